@@ -1,0 +1,22 @@
+using UnityEngine;
+using System.CodeDom;
+using UnityEngine;
+using uFrame.Kernel;
+using uFrame.Attributes;
+using uFrame.IOC;
+using uFrame.MVVM;
+using Invert.Common;
+using Invert.Core;
+using Invert.Core.GraphDesigner;
+/// <summary>
+/// This class is used to contains the logic for the 'BaseObject' viewmodel.  ViewModels are used for databinding, they can accept/receive events from the view, as well as commands from the controllers.
+/// </summary>
+public class BaseObjectViewModel : BaseObjectViewModelBase {
+    /// <summary>
+    /// Constructor
+    /// </summary>
+    /// <param name="aggregator">The event aggregator which is used by the internals for pub/sub</param>
+    public BaseObjectViewModel(uFrame.Kernel.IEventAggregator aggregator) : 
+            base(aggregator) {
+    }
+}

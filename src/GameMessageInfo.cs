@@ -1,0 +1,5 @@
+using PixelCrushers.DialogueSystem;
+
+public class GameMessageInfo : GameMessageInfoBase
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// This controller has no overrides, so the base class does everything.
+/// </summary>
+public class GameMessageUIController : GameMessageUIControllerBase
+{
+}

@@ -1,0 +1,9 @@
+using PixelCrushers.DialogueSystem;
+
+/// <summary>
+/// This controller has no overrides, so the base class does everything.
+/// </summary>
+public class LevelSelectionDebugUIController : LevelSelectionDebugUIControllerBase
+{
+
+}

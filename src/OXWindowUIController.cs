@@ -1,0 +1,10 @@
+using UniRx;
+using UnityEngine;
+
+/// <summary>
+/// This controller has no overrides, so the base class does everything.
+/// </summary>
+public class OXWindowUIController : OXWindowUIControllerBase
+{
+
+}

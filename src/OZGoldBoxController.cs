@@ -1,0 +1,17 @@
+using PixelCrushers.DialogueSystem;
+using UniRx;
+using UnityEngine;
+
+public class OZGoldBoxController : OZGoldBoxControllerBase
+{
+    public override void SetupObject(BaseObjectViewModel baseObject, GameObject go)
+    {
+        base.SetupObject(baseObject, go);
+        var goldBox = baseObject as OZGoldBoxViewModel;
+
+        var actor = DialogueManager.MasterDatabase.GetActor(goldBox.Name);
+
+        // The gold amount comes from the actor whose name matches this box.
+        goldBox.Gold = DialogueLua.GetActorField(goldBox.Name, "Gold").AsInt;
+    }
+}

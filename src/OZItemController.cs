@@ -1,0 +1,9 @@
+using PixelCrushers.DialogueSystem;
+using UnityEngine;
+
+/// <summary>
+/// This controller has no overrides, so the base class does everything.
+/// </summary>
+public class OZItemController : OZItemControllerBase
+{
+}

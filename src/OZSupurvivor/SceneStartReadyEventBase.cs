@@ -1,0 +1,18 @@
+namespace OZSupurvivor
+{
+    using Entitas;
+    using uFrame.Attributes;
+    using uFrame.ECS;
+    using uFrame.Kernel;
+    using uFrame.Serialization;
+    using uFrame.Systems;
+    using UnityEngine;
+    using uFrame.Kernel.Serialization;
+
+    /// <summary>
+    /// Event with no data for the scene start being ready.
+    /// </summary>
+    public class SceneStartReadyEventBase
+    {
+    }
+}

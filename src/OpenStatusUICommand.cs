@@ -1,0 +1,17 @@
+using UnityEngine;
+using uFrame.MVVM;
+using ozlib;
+using uFrame.Kernel;
+using UniRx;
+
+//@Command
+public class OpenStatusUICommand : OpenStatusUICommandBase
+{
+}
+
+/// <summary>
+/// Has no parameters; sending the command is the request.
+/// </summary>
+public class OpenStatusUICommandBase
+{
+}

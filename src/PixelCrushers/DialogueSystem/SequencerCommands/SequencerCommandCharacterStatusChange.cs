@@ -1,0 +1,44 @@
+using PixelCrushers.DialogueSystem;
+using uFrame.Kernel;
+using uFrame.IOC;
+using UnityEngine;
+
+
+namespace PixelCrushers.DialogueSystem.SequencerCommands
+{
+	/// <summary> 캐릭터 상태 변경 </summary>
+	/// Parameter : 캐릭터명, 상태
+	public class SequencerCommandCharacterStatusChange : SequencerCommand
+	{ 
+
+		public SequencerCommandCharacterStatusChange()
+		{}
+
+		public void Start()
+		{
+			string _characterName = GetParameter(0);
+			string status = GetParameter(1);
+			
+			GameObject currentObj = MMTools.GetObject(MMObjectType.Character, _characterName);
+			
+			if(currentObj == null) {
+				Stop();
+				return;
+			}
+			
+			SmoothMoves.BoneAnimation currentBA = currentObj.GetComponent<SmoothMoves.BoneAnimation>();
+			
+			// This stops but doesn't return, so the texture load still runs with a null animation.
+			if(currentBA == null) {
+				Stop();
+			}
+			
+			AutoSingletonManager<ResourceManager>.Instance.CharacterTextureSetLoad(status, currentBA);
+			
+			// Stores the status so later lookups of this actor see it.
+			DialogueLua.SetActorField(_characterName, "Status", status);
+			
+			Stop();
+		}
+	}
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+using System;
+using uFrame.Kernel;
+using uFrame.MVVM;
+using uFrame.MVVM.Services;
+using UniRx;
+using UniRx.Async;
+using uFrame.Attributes;
+
+/// <summary>
+/// Command with no payload that saves the gallery UI state.
+/// </summary>
+[Serializable]
+[uFrameCommand]
+public class SaveGalleryUICommand : ViewModelCommand
+{
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+using UnityEngine.Events;
+
+public class ShowOXWindowPortalCommand : ShowOXWindowPortalCommandBase
+{
+}

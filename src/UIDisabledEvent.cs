@@ -1,0 +1,16 @@
+using UnityEngine;
+using uFrame.MVVM.Services;
+using uFrame.Serialization;
+using uFrame.MVVM;
+
+//@Event
+public class UIDisabledEvent : UIDisabledEventBase
+{
+}
+
+/// <summary>
+/// Has no payload; its arrival is the whole signal.
+/// </summary>
+public class UIDisabledEventBase
+{
+}
