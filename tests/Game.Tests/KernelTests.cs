@@ -1,0 +1,23 @@
+using System.Linq;
+using uFrame.Kernel;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class KernelTests
+    {
+        [Fact]
+        public void BootLoadsSystemsAndServicesThenRegistersIntroSceneRoot()
+        {
+            var run = new GameRun();
+
+            Assert.True(uFrameKernel.IsKernelLoaded);
+            Assert.Single(run.Published<KernelLoadedEvent>());
+            Assert.Single(run.Published<GameReadyEvent>());
+            Assert.True(run.Events.FindIndex(e => e is KernelLoadedEvent) < run.Events.FindIndex(e => e is GameReadyEvent));
+            var scenes = run.Resolve<SceneManagementService>().LoadedScenes;
+            Assert.Equal(new[] { "IntroScene" }, scenes.Select(s => s.Name));
+            Assert.Contains(run.Published<SceneLoaderEvent>(), e => e.State == SceneState.Loaded && e.Name == "IntroScene");
+        }
+    }
+}
