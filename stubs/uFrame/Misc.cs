@@ -44,14 +44,15 @@ namespace uFrame.Serialization
     }
 }
 
+// uFrame's generated views name these without any import.
+[AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
+public class UFGroup : Attribute { public string Name; public UFGroup(string name) { Name = name; } }
+
+[AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
+public class UFToggleGroup : Attribute { public string Name; public UFToggleGroup(string name) { Name = name; } }
+
 namespace uFrame.Attributes
 {
-    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
-    public class UFGroup : Attribute { public string Name; public UFGroup(string name) { Name = name; } }
-
-    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
-    public class UFToggleGroup : Attribute { public string Name; public UFToggleGroup(string name) { Name = name; } }
-
     [AttributeUsage(AttributeTargets.All)]
     public class uFrameCommand : Attribute { }
 }
