@@ -34,6 +34,7 @@ namespace Host
         {
             Engine.Reset();
             uFrameKernel.DestroyKernel();
+            ForgetSceneObjects();
             Application.WorkFolder = System.IO.Path.GetFullPath(workFolder);
             Directory.CreateDirectory(Application.WorkFolder);
             SceneManager.Table.Clear();
@@ -41,6 +42,18 @@ namespace Host
             foreach (var s in scenes) { var views = s.Value; var name = s.Key; SceneManager.Table[name] = () => BuildScene(name, views); }
             SceneManager.LoadScene("KernelScene");
             SceneManager.LoadSceneAsync("IntroScene", LoadSceneMode.Additive);
+        }
+
+        /// <summary>
+        /// As a new process would: the game's static caches of scene objects and view models
+        /// (a singleton's instance, a cached view model) are dropped with the old scene.
+        /// </summary>
+        static void ForgetSceneObjects()
+        {
+            foreach (var t in game.GetTypes().Where(t => !t.ContainsGenericParameters))
+                foreach (var f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+                    if (!f.IsInitOnly && !f.IsLiteral && (typeof(UnityEngine.Object).IsAssignableFrom(f.FieldType) || typeof(uFrame.MVVM.ViewModel).IsAssignableFrom(f.FieldType)))
+                        f.SetValue(null, null);
         }
 
         /// <summary>Every leaf class of the game that is a system loader or a service sits on the kernel.</summary>
@@ -52,6 +65,8 @@ namespace Host
                 && typeof(MonoBehaviour).IsAssignableFrom(t) && !game.GetTypes().Any(d => d.BaseType == t)).ToList();
             Add(kernel, "Systems", leaves.Where(t => typeof(ISystemLoader).IsAssignableFrom(t)));
             Add(kernel, "Services", leaves.Where(t => typeof(ISystemService).IsAssignableFrom(t)));
+            var gameManagerView = GameType("GameManagerView");
+            if (gameManagerView != null) new GameObject("GameManager", gameManagerView) { tag = "GameManager" }.transform.SetParent(kernel.transform);
         }
 
         static void Add(GameObject kernel, string folder, IEnumerable<Type> types)
