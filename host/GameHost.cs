@@ -62,7 +62,7 @@ namespace Host
             var kernel = new GameObject("_Kernel");
             kernel.AddComponent<uFrameKernel>();
             var leaves = game.GetTypes().Where(t => t.IsClass && !t.IsAbstract && !t.ContainsGenericParameters
-                && typeof(MonoBehaviour).IsAssignableFrom(t) && !game.GetTypes().Any(d => d.BaseType == t)).ToList();
+                && !t.Name.EndsWith("Base") && typeof(MonoBehaviour).IsAssignableFrom(t) && !game.GetTypes().Any(d => d.BaseType == t)).ToList();
             Add(kernel, "Systems", leaves.Where(t => typeof(ISystemLoader).IsAssignableFrom(t)));
             Add(kernel, "Services", leaves.Where(t => typeof(ISystemService).IsAssignableFrom(t)));
             var gameManagerView = GameType("GameManagerView");
@@ -141,7 +141,7 @@ namespace Host
             { Input.AddTouch(new Vector2(x, y)); return; }
             var go = FindActive(arg);
             if (go == null) { output.WriteLine("no active object named " + arg); return; }
-            Input.AddTouch(go.transform.position);
+            Input.AddTouch(Camera.main != null ? (Vector2)Camera.main.WorldToScreenPoint(go.transform.position) : (Vector2)go.transform.position);
         }
 
         static string Path(GameObject g) { return g.transform.parent == null ? g.name : Path(g.transform.parent.gameObject) + "/" + g.name; }

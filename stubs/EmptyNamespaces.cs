@@ -20,7 +20,7 @@ namespace UniRx.Async { }
 namespace UniRx.Triggers { }
 namespace UniRx.Diagnostics { }
 namespace UnityEditor { }
-namespace UnityEngine.EventSystems { }
+namespace UnityEngine.Assertions { }
 namespace System.CodeDom { }
 namespace System.Reactive { }
 namespace System.Reactive.Linq { }

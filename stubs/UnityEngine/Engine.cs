@@ -25,6 +25,7 @@ namespace UnityEngine
         /// <summary>Forgets every object and coroutine, for a fresh start of the game.</summary>
         public static void Reset()
         {
+            if (Resetting != null) Resetting();
             foreach (var g in objects) g.destroyed = true;
             foreach (var c in live) c.destroyed = true;
             objects.Clear(); live.Clear(); coroutines.Clear(); pendingDestroy.Clear();
@@ -347,6 +348,8 @@ namespace UnityEngine
         // ---- the frame ----
 
         public static event Action BeforeUpdate;
+        /// <summary>Called when Reset starts, so frame-driven libraries (tweens) drop what they hold.</summary>
+        public static event Action Resetting;
 
         /// <summary>One frame: Start, Update, coroutines, LateUpdate, end of frame, destroys.</summary>
         public static void Frame()

@@ -281,5 +281,6 @@ namespace UnityEngine
     {
         public Vector2 anchoredPosition, sizeDelta, anchorMin, anchorMax, pivot = new Vector2(0.5f, 0.5f), offsetMin, offsetMax;
         public Rect rect { get { return new Rect(0, 0, sizeDelta.x, sizeDelta.y); } }
+        public Vector3 anchoredPosition3D { get { return new Vector3(anchoredPosition.x, anchoredPosition.y, localPosition.z); } set { anchoredPosition = value; localPosition = new Vector3(localPosition.x, localPosition.y, value.z); } }
     }
 }

@@ -125,7 +125,13 @@ namespace UnityEngine
     public class Texture : Object { public int width, height; }
     public class Texture2D : Texture { public Texture2D() { } public Texture2D(int width, int height) { this.width = width; this.height = height; } }
     public class Sprite : Object { public Texture2D texture = new Texture2D(); public Rect rect; }
-    public class Material : Object { public Color color = Color.white; }
+    public class Material : Object
+    {
+        public Color color = Color.white;
+        readonly Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
+        public void SetTextureOffset(string name, Vector2 value) { offsets[name] = value; }
+        public Vector2 GetTextureOffset(string name) { Vector2 v; offsets.TryGetValue(name, out v); return v; }
+    }
     public class Font : Object { }
 
     /// <summary>Unity's Resources folder: src/Resources, copied beside the program.</summary>
@@ -220,7 +226,7 @@ namespace UnityEngine
     /// </summary>
     public static class SavedReferences
     {
-        static readonly string[] engineNamespaces = { "UnityEngine", "UnityEngine.UI", "TMPro" };
+        static readonly string[] engineNamespaces = { "UnityEngine", "UnityEngine.UI", "UnityEngine.Audio", "TMPro" };
 
         static bool IsEngineType(Type t) { return t.Namespace != null && engineNamespaces.Contains(t.Namespace) && typeof(Object).IsAssignableFrom(t) && !t.IsAbstract; }
 

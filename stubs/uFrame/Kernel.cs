@@ -20,7 +20,7 @@ namespace uFrame.Kernel
 
     public interface IDisposableContainer
     {
-        CompositeDisposable Disposer { get; }
+        CompositeDisposable Disposer { get; set; }
     }
 
     public static class DisposableContainerExtensions
@@ -55,7 +55,7 @@ namespace uFrame.Kernel
     public class uFrameComponent : MonoBehaviour, IDisposableContainer
     {
         CompositeDisposable _disposer;
-        public CompositeDisposable Disposer { get { return _disposer ?? (_disposer = new CompositeDisposable()); } }
+        public CompositeDisposable Disposer { get { return _disposer ?? (_disposer = new CompositeDisposable()); } set { _disposer = value; } }
 
         protected IEventAggregator EventAggregator { get { return uFrameKernel.EventAggregator; } }
 

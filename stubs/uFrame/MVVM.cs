@@ -164,7 +164,7 @@ namespace uFrame.MVVM
 
         public IEventAggregator Aggregator { get; set; }
         public virtual string Identifier { get; set; }
-        public CompositeDisposable Disposer { get { return _disposer ?? (_disposer = new CompositeDisposable()); } }
+        public CompositeDisposable Disposer { get { return _disposer ?? (_disposer = new CompositeDisposable()); } set { _disposer = value; } }
 
         public virtual void Bind() { }
         public virtual void Read(ISerializerStream stream) { Identifier = stream.DeserializeString("Identifier"); }
@@ -212,7 +212,7 @@ namespace uFrame.MVVM
     public abstract class Controller : IDisposableContainer
     {
         CompositeDisposable _disposer;
-        public CompositeDisposable Disposer { get { return _disposer ?? (_disposer = new CompositeDisposable()); } }
+        public CompositeDisposable Disposer { get { return _disposer ?? (_disposer = new CompositeDisposable()); } set { _disposer = value; } }
 
         [Inject] public IUFrameContainer Container { get; set; }
         [Inject] public IEventAggregator EventAggregator { get; set; }

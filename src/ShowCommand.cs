@@ -1,0 +1,13 @@
+using System;
+using UnityEngine;
+using uFrame.MVVM;
+using uFrame.Attributes;
+
+/// <summary>
+/// Shows a BaseUI; the view sets Sender to its model before sending it.
+/// </summary>
+[Serializable]
+[uFrameCommand]
+public class ShowCommand : ViewModelCommand
+{
+}
