@@ -1,6 +1,5 @@
 using BehaviorDesigner.Runtime;
 using BehaviorDesigner.Runtime.Tasks;
-using MMTools.GameManager.EventManager;
 using System;
 using UniRx;
 using uFrame.Kernel;

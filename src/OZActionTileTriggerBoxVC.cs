@@ -5,8 +5,7 @@ using UnityEngine;
 using UniRx;
 using uFrame.Kernel;
 using MonsterLove.StateMachine;
-using MMTools;
-using MMTools.MMUI;
+using static MMTools;
 using PixelCrushers.DialogueSystem;
 
 public class OZActionTileTriggerBoxVC : OZActionTileTriggerBoxVCBase, IEventTriggerBox {

@@ -1,6 +1,6 @@
 using UnityEngine;
 using MonsterLove.StateMachine;
-using MMTools;
+using static MMTools;
 using UniRx;
 using uFrame.Kernel;
 

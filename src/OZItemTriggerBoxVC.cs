@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using DG.Tweening;
-using MMTools;
+using static MMTools;
 using UniRx;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;

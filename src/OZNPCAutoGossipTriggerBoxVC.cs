@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
 using DG.Tweening;
-using MMTools;
+using static MMTools;
 using UniRx;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;

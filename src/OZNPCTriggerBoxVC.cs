@@ -1,4 +1,4 @@
-using MMTools;
+using static MMTools;
 using PixelCrushers.DialogueSystem;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
 using GameDataEditor;
-using MMTools;
+using static MMTools;
 using PixelCrushers.DialogueSystem;
 using System.Collections;
 using System.Text;
