@@ -65,6 +65,8 @@ namespace Host
                 && !t.Name.EndsWith("Base") && typeof(MonoBehaviour).IsAssignableFrom(t) && !game.GetTypes().Any(d => d.BaseType == t)).ToList();
             Add(kernel, "Systems", leaves.Where(t => typeof(ISystemLoader).IsAssignableFrom(t)));
             Add(kernel, "Services", leaves.Where(t => typeof(ISystemService).IsAssignableFrom(t)));
+            new GameObject("Dialogue Manager", typeof(PixelCrushers.DialogueSystem.DialogueSystemController)).transform.SetParent(kernel.transform);
+            new GameObject("GameUICanvas", typeof(Canvas)) { tag = "GameUICanvas" }.transform.SetParent(kernel.transform);
             var gameManagerView = GameType("GameManagerView");
             if (gameManagerView != null) new GameObject("GameManager", gameManagerView) { tag = "GameManager" }.transform.SetParent(kernel.transform);
         }

@@ -5,7 +5,7 @@ using BehaviorDesigner.Runtime.Tasks;
 using UnityEngine;
 
 [TaskCategory("Dorvivex/OZ")]
-[RequiredComponent(typeof(IsoObject))]
+[RequireComponent(typeof(IsoObject))]
 public class IsInBoundary: Conditional
 {
     public SharedRect boundary;

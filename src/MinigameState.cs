@@ -5,7 +5,7 @@ using UniRx;
 using uFrame.Kernel;
 using UnityEngine;
 
-[RequiredComponent(typeof(IsoObject))]
+[RequireComponent(typeof(IsoObject))]
 [TaskCategory("Dorvivex/OZ")]
 public class MinigameState : Conditional
 {
@@ -53,9 +53,9 @@ public class MinigameState : Conditional
         // The fail count is never reset after OnAwake, so it counts every timeup before this
         // success across restarts.
         _analyticsMinigameClearEvent.failCount = _failCount;
-        if (QuestManager.CurQuestInfo != null)
+        if (MMTools.GameManager.EventManager.QuestManager.CurQuestInfo != null)
         {
-            _analyticsMinigameClearEvent.gameName = QuestManager.CurQuestInfo.FullName;
+            _analyticsMinigameClearEvent.gameName = MMTools.GameManager.EventManager.QuestManager.CurQuestInfo.FullName;
         }
         // Whole seconds, truncated; for example 12.9 seconds is reported as 12.
         _analyticsMinigameClearEvent.clearTimespan = (int)DateTime.Now.Subtract(_minigameStartDateTime).TotalSeconds;

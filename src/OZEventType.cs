@@ -15,13 +15,14 @@ public enum OZEventType
 
 /// <summary>
 /// How a popup is shown while the game is in the Popup status. None is first, so a default
-/// OZPopupType means no popup.
+/// OZPopupType means no popup. An OnlyUI popup leaves the game status alone (BasePopupUIView).
 /// </summary>
 public enum OZPopupType
 {
     None,
     OnScreen,
-    NewScreen
+    NewScreen,
+    OnlyUI
 }
 
 /// <summary>

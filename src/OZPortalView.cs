@@ -186,7 +186,7 @@ public class OZPortalView : OZPortalViewBase
     {
         base.OnResetAllDataReadyEventHandler(data);
 
-        if (data.State == ResetAllDataState.End)
+        if (data.State == ResetAllDataEventState.Completed)
         {
             OZPortal.NextLevelCollections.Clear();
             // The watch is dropped after a full data reset; nothing shown re-adds it until

@@ -10,7 +10,7 @@ using PixelCrushers.DialogueSystem.SequencerCommands;
 /// <summary>
 /// 立绘表示要求
 /// </summary>
-public class ShowIllustCommand : ShowIllustCommandBase
+public partial class ShowIllustCommand : ShowIllustCommandBase
 {
     /// <summary>
     /// Sequencer command that raised this request, kept so handlers can reach it; nothing here sets

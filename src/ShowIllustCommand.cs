@@ -6,7 +6,7 @@ using UniRx;
 using UnityEngine.Events;
 
 //@Command
-public class ShowIllustCommand : ShowIllustCommandBase
+public partial class ShowIllustCommand : ShowIllustCommandBase
 {
 }
 

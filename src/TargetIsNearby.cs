@@ -2,7 +2,7 @@ using BehaviorDesigner.Runtime;
 using BehaviorDesigner.Runtime.Tasks;
 using UnityEngine;
 
-[RequiredComponent(typeof(IsoObject))]
+[RequireComponent(typeof(IsoObject))]
 [TaskCategory("Dorvivex/OZ")]
 public class TargetIsNearby : Conditional
 {

@@ -1,8 +1,9 @@
 using BehaviorDesigner.Runtime;
 using BehaviorDesigner.Runtime.Tasks;
 using HedgehogTeam.EasyTouch;
+using UnityEngine;
 
-[RequiredComponent(typeof(IsoObject))]
+[RequireComponent(typeof(IsoObject))]
 [TaskCategory("Dorvivex/OZ")]
 public class TouchReceived : Conditional
 {

@@ -7,7 +7,7 @@ using uFrame.Attributes;
 using uFrame.Serialization;
 using UnityEngine.Events;
 
-public class UIDepthChangeEvent : UIDepthChangeEventBase
+public partial class UIDepthChangeEvent : UIDepthChangeEventBase
 {
     /// <summary>
     /// The callback is optional and stays null when omitted, so handlers must check it before

@@ -6,7 +6,7 @@ using ozlib;
 using uFrame.MVVM;
 
 //@Event
-public class UIDepthChangeEvent : UIDepthChangeEventBase
+public partial class UIDepthChangeEvent : UIDepthChangeEventBase
 {
 }
 

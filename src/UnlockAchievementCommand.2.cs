@@ -9,7 +9,7 @@ using uFrame.Serialization;
 /// <summary>
 /// 実績解放機能.
 /// </summary>
-public class UnlockAchievementCommand : UnlockAchievementCommandBase
+public partial class UnlockAchievementCommand : UnlockAchievementCommandBase
 {
     /// <summary>
     /// Percentage defaults to 100, so a call with only an ID requests a full unlock; pass a smaller

@@ -6,7 +6,7 @@ using UniRx;
 using UnityEngine.Events;
 
 //@Command
-public class UnlockAchievementCommand : UnlockAchievementCommandBase
+public partial class UnlockAchievementCommand : UnlockAchievementCommandBase
 {
 
 }

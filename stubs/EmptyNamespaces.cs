@@ -24,8 +24,6 @@ namespace UnityEngine.Assertions { }
 namespace System.CodeDom { }
 namespace System.Reactive { }
 namespace System.Reactive.Linq { }
-namespace UniLinq { }
-namespace UberLogger { }
 namespace Vectrosity { }
 namespace MonsterLove.StateMachine { }
 namespace Pathfinding { }
@@ -34,3 +32,4 @@ namespace Game.Utility { }
 namespace DialogueSystem { }
 namespace PixelCrushers.DialogueSystem.UnityGUI { }
 namespace UnityEngine.UI.Extensions { }
+namespace Prime31.ZestKit { }

@@ -88,6 +88,7 @@ namespace PixelCrushers.DialogueSystem
         }
 
         public string LookupValue(string title) { return Field.LookupValue(fields, title); }
+        public bool LookupBool(string title) { return string.Equals(LookupValue(title), "true", StringComparison.OrdinalIgnoreCase); }
         public bool IsFieldAssigned(string title) { return !string.IsNullOrEmpty(LookupValue(title)); }
         public Field AssignedField(string title) { return IsFieldAssigned(title) ? Field.Lookup(fields, title) : null; }
 
@@ -113,7 +114,7 @@ namespace PixelCrushers.DialogueSystem
 
     public class Actor : Asset
     {
-        public bool IsPlayer { get { return string.Equals(LookupValue("IsPlayer"), "true", StringComparison.OrdinalIgnoreCase); } }
+        public bool IsPlayer { get { return LookupBool("IsPlayer"); } }
         public string LocalizedName { get { return LocalizedValue("Name"); } }
     }
 

@@ -107,6 +107,9 @@ namespace PixelCrushers.DialogueSystem
         public string GetOverrideName() { return string.IsNullOrEmpty(overrideName) ? name : overrideName; }
     }
 
+    /// <summary>The player's usable-object selector; the game only requires it on the player.</summary>
+    public class Selector : MonoBehaviour { }
+
     /// <summary>A line's text with its tags done: [var=Name] and [lua(code)] give their values,
     /// emphasis tags [em1]..[/em1] are removed.</summary>
     public class FormattedText
@@ -693,8 +696,9 @@ namespace PixelCrushers.DialogueSystem
         }
     }
 
-    /// <summary>The dialogue state as save text: Lua assignments of the Variable, Item, Actor and
-    /// Location tables' values, then the text of GetCustomSaveData's handlers.</summary>
+    /// <summary>The dialogue state as save text: Lua assignments of the Variable, Item and Actor
+    /// tables' values, then the text of GetCustomSaveData's handlers (locations are not saved
+    /// unless a handler adds them).</summary>
     public static class PersistentDataManager
     {
         public delegate string GetCustomSaveDataDelegate();
@@ -705,7 +709,7 @@ namespace PixelCrushers.DialogueSystem
             var sb = new StringBuilder();
             foreach (var pair in DialogueLua.GetTable("Variable").Pairs)
                 if (IsSaved(pair.Value)) sb.Append("Variable[").Append(Key(pair.Key)).Append("]=").Append(Value(pair.Value)).Append("; ");
-            foreach (var tableName in new[] { "Item", "Actor", "Location" })
+            foreach (var tableName in new[] { "Item", "Actor" })
                 foreach (var pair in DialogueLua.GetTable(tableName).Pairs)
                     if (pair.Value.Type == DataType.Table) sb.Append(tableName).Append('[').Append(Key(pair.Key)).Append("]=").Append(Value(pair.Value)).Append("; ");
             if (GetCustomSaveData != null)

@@ -53,7 +53,7 @@ namespace UniRx
         public void Dispose() { IsDisposed = true; Clear(); }
     }
 
-    class AnonymousObserver<T> : IObserver<T>
+    public class AnonymousObserver<T> : IObserver<T>
     {
         readonly Action<T> _next; readonly Action<Exception> _error; readonly Action _completed;
         public AnonymousObserver(Action<T> next, Action<Exception> error, Action completed) { _next = next; _error = error; _completed = completed; }
@@ -124,96 +124,6 @@ namespace UniRx
             return Create<T>(o => { o.OnNext(value); o.OnCompleted(); return Disposable.Empty; });
         }
 
-        public static IObservable<T> Where<T>(this IObservable<T> source, Func<T, bool> predicate)
-        {
-            return Create<T>(o => source.Subscribe(new AnonymousObserver<T>(x => { if (predicate(x)) o.OnNext(x); }, o.OnError, o.OnCompleted)));
-        }
-
-        public static IObservable<R> Select<T, R>(this IObservable<T> source, Func<T, R> selector)
-        {
-            return Create<R>(o => source.Subscribe(new AnonymousObserver<T>(x => o.OnNext(selector(x)), o.OnError, o.OnCompleted)));
-        }
-
-        public static IObservable<R> OfType<T, R>(this IObservable<T> source)
-        {
-            return Create<R>(o => source.Subscribe(new AnonymousObserver<T>(x => { if (x is R) o.OnNext((R)(object)x); }, o.OnError, o.OnCompleted)));
-        }
-
-        /// <summary>The first value only, then completes.</summary>
-        public static IObservable<T> First<T>(this IObservable<T> source)
-        {
-            return Create<T>(o =>
-            {
-                IDisposable sub = null; bool done = false;
-                sub = source.Subscribe(new AnonymousObserver<T>(x =>
-                {
-                    if (done) return;
-                    done = true; o.OnNext(x); o.OnCompleted();
-                    if (sub != null) sub.Dispose();
-                }, o.OnError, o.OnCompleted));
-                if (done) sub.Dispose();
-                return Disposable.Create(() => sub.Dispose());
-            });
-        }
-
-        /// <summary>The last value when the source completes.</summary>
-        public static IObservable<T> Last<T>(this IObservable<T> source)
-        {
-            return Create<T>(o =>
-            {
-                bool has = false; T last = default(T);
-                return source.Subscribe(new AnonymousObserver<T>(x => { has = true; last = x; }, o.OnError, () =>
-                {
-                    if (has) o.OnNext(last); else o.OnError(new InvalidOperationException("sequence is empty"));
-                    o.OnCompleted();
-                }));
-            });
-        }
-
-        /// <summary>Each source in turn, the next when the one before completes.</summary>
-        public static IObservable<T> Concat<T>(this IObservable<T> first, params IObservable<T>[] rest)
-        {
-            var all = new List<IObservable<T>> { first };
-            all.AddRange(rest);
-            return Create<T>(o =>
-            {
-                var current = new IDisposable[1];
-                int index = 0;
-                Action next = null;
-                next = () =>
-                {
-                    if (index >= all.Count) { o.OnCompleted(); return; }
-                    current[0] = all[index++].Subscribe(new AnonymousObserver<T>(o.OnNext, o.OnError, () => next()));
-                };
-                next();
-                return Disposable.Create(() => { if (current[0] != null) current[0].Dispose(); index = all.Count; });
-            });
-        }
-
-        public static IDisposable Subscribe<T>(this IObservable<T> source)
-        {
-            return source.Subscribe(new AnonymousObserver<T>(null, null, null));
-        }
-
-        public static IDisposable Subscribe<T>(this IObservable<T> source, Action<T> onNext)
-        {
-            return source.Subscribe(new AnonymousObserver<T>(onNext, null, null));
-        }
-
-        public static IDisposable Subscribe<T>(this IObservable<T> source, Action<T> onNext, Action<Exception> onError)
-        {
-            return source.Subscribe(new AnonymousObserver<T>(onNext, onError, null));
-        }
-
-        public static IDisposable Subscribe<T>(this IObservable<T> source, Action<T> onNext, Action onCompleted)
-        {
-            return source.Subscribe(new AnonymousObserver<T>(onNext, null, onCompleted));
-        }
-
-        public static IDisposable Subscribe<T>(this IObservable<T> source, Action<T> onNext, Action<Exception> onError, Action onCompleted)
-        {
-            return source.Subscribe(new AnonymousObserver<T>(onNext, onError, onCompleted));
-        }
     }
 
     public static class DisposableExtensions
@@ -225,3 +135,101 @@ namespace UniRx
         }
     }
 }
+
+/// <summary>
+/// The operators and Subscribe overloads, in the global namespace: src calls them on the kernel's
+/// streams from files that import UniRx and from files that import only System and uFrame.Kernel.
+/// </summary>
+public static class ObservableOperators
+{
+        public static UniRx.IObservable<T> Where<T>(this UniRx.IObservable<T> source, Func<T, bool> predicate)
+        {
+            return UniRx.Observable.Create<T>(o => source.Subscribe(new UniRx.AnonymousObserver<T>(x => { if (predicate(x)) o.OnNext(x); }, o.OnError, o.OnCompleted)));
+        }
+
+        public static UniRx.IObservable<R> Select<T, R>(this UniRx.IObservable<T> source, Func<T, R> selector)
+        {
+            return UniRx.Observable.Create<R>(o => source.Subscribe(new UniRx.AnonymousObserver<T>(x => o.OnNext(selector(x)), o.OnError, o.OnCompleted)));
+        }
+
+        public static UniRx.IObservable<R> OfType<T, R>(this UniRx.IObservable<T> source)
+        {
+            return UniRx.Observable.Create<R>(o => source.Subscribe(new UniRx.AnonymousObserver<T>(x => { if (x is R) o.OnNext((R)(object)x); }, o.OnError, o.OnCompleted)));
+        }
+
+        /// <summary>The first value only, then completes.</summary>
+        public static UniRx.IObservable<T> First<T>(this UniRx.IObservable<T> source)
+        {
+            return UniRx.Observable.Create<T>(o =>
+            {
+                IDisposable sub = null; bool done = false;
+                sub = source.Subscribe(new UniRx.AnonymousObserver<T>(x =>
+                {
+                    if (done) return;
+                    done = true; o.OnNext(x); o.OnCompleted();
+                    if (sub != null) sub.Dispose();
+                }, o.OnError, o.OnCompleted));
+                if (done) sub.Dispose();
+                return UniRx.Disposable.Create(() => sub.Dispose());
+            });
+        }
+
+        /// <summary>The last value when the source completes.</summary>
+        public static UniRx.IObservable<T> Last<T>(this UniRx.IObservable<T> source)
+        {
+            return UniRx.Observable.Create<T>(o =>
+            {
+                bool has = false; T last = default(T);
+                return source.Subscribe(new UniRx.AnonymousObserver<T>(x => { has = true; last = x; }, o.OnError, () =>
+                {
+                    if (has) o.OnNext(last); else o.OnError(new InvalidOperationException("sequence is empty"));
+                    o.OnCompleted();
+                }));
+            });
+        }
+
+        /// <summary>Each source in turn, the next when the one before completes.</summary>
+        public static UniRx.IObservable<T> Concat<T>(this UniRx.IObservable<T> first, params UniRx.IObservable<T>[] rest)
+        {
+            var all = new List<UniRx.IObservable<T>> { first };
+            all.AddRange(rest);
+            return UniRx.Observable.Create<T>(o =>
+            {
+                var current = new IDisposable[1];
+                int index = 0;
+                Action next = null;
+                next = () =>
+                {
+                    if (index >= all.Count) { o.OnCompleted(); return; }
+                    current[0] = all[index++].Subscribe(new UniRx.AnonymousObserver<T>(o.OnNext, o.OnError, () => next()));
+                };
+                next();
+                return UniRx.Disposable.Create(() => { if (current[0] != null) current[0].Dispose(); index = all.Count; });
+            });
+        }
+
+        public static IDisposable Subscribe<T>(this UniRx.IObservable<T> source)
+        {
+            return source.Subscribe(new UniRx.AnonymousObserver<T>(null, null, null));
+        }
+
+        public static IDisposable Subscribe<T>(this UniRx.IObservable<T> source, Action<T> onNext)
+        {
+            return source.Subscribe(new UniRx.AnonymousObserver<T>(onNext, null, null));
+        }
+
+        public static IDisposable Subscribe<T>(this UniRx.IObservable<T> source, Action<T> onNext, Action<Exception> onError)
+        {
+            return source.Subscribe(new UniRx.AnonymousObserver<T>(onNext, onError, null));
+        }
+
+        public static IDisposable Subscribe<T>(this UniRx.IObservable<T> source, Action<T> onNext, Action onCompleted)
+        {
+            return source.Subscribe(new UniRx.AnonymousObserver<T>(onNext, null, onCompleted));
+        }
+
+        public static IDisposable Subscribe<T>(this UniRx.IObservable<T> source, Action<T> onNext, Action<Exception> onError, Action onCompleted)
+        {
+            return source.Subscribe(new UniRx.AnonymousObserver<T>(onNext, onError, onCompleted));
+        }
+    }

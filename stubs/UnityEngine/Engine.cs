@@ -179,7 +179,7 @@ namespace UnityEngine
             if (c.awoken) Call(c, "OnDestroy", null);
             c.destroyed = true;
             live.Remove(c);
-            coroutines.RemoveAll(x => x.owner == c);
+            foreach (var x in coroutines.Where(x => x.owner == c).ToList()) Finish(x);
         }
 
         // ---- clone (Instantiate) ----

@@ -23,15 +23,6 @@ namespace uFrame.Kernel
         CompositeDisposable Disposer { get; set; }
     }
 
-    public static class DisposableContainerExtensions
-    {
-        public static IDisposable DisposeWith(this IDisposable disposable, IDisposableContainer container)
-        {
-            container.Disposer.Add(disposable);
-            return disposable;
-        }
-    }
-
     public class KernelLoadedEvent { public uFrameKernel Kernel; }
     public class GameReadyEvent { }
     public class SystemsLoadedEvent { public uFrameKernel Kernel; }
@@ -179,15 +170,15 @@ namespace uFrame.Kernel
     }
 }
 
-namespace UniRx
+/// <summary>
+/// DisposeWith in the global namespace: src calls it from files that import uFrame.Kernel, UniRx,
+/// or neither.
+/// </summary>
+public static class DisposableContainerExtensions
 {
-    /// <summary>DisposeWith as the files that import only UniRx reach it (the uFrame.Kernel one wins where both are imported).</summary>
-    public static class DisposableContainerUniRxExtensions
+    public static T DisposeWith<T>(this T disposable, uFrame.Kernel.IDisposableContainer container) where T : System.IDisposable
     {
-        public static T DisposeWith<T>(this T disposable, uFrame.Kernel.IDisposableContainer container) where T : System.IDisposable
-        {
-            container.Disposer.Add(disposable);
-            return disposable;
-        }
+        container.Disposer.Add(disposable);
+        return disposable;
     }
 }

@@ -113,6 +113,11 @@ namespace uFrame.MVVM
         {
             Property = property; IsElementProperty = isElementProperty; IsCollectionProperty = isCollectionProperty; IsEnum = isEnum; IsComputed = isComputed;
         }
+        /// <summary>A ModelCollection property: it has no single value, so Property stays null.</summary>
+        public ViewModelPropertyInfo(IEnumerable collection, bool isElementProperty, bool isCollectionProperty, bool isEnum, bool isComputed = false)
+        {
+            IsElementProperty = isElementProperty; IsCollectionProperty = isCollectionProperty; IsEnum = isEnum; IsComputed = isComputed;
+        }
     }
 
     public enum NotifyCollectionChangedAction { Add, Remove, Reset }

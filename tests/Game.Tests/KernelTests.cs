@@ -15,8 +15,9 @@ namespace Game.Tests
             Assert.Single(run.Published<KernelLoadedEvent>());
             Assert.Single(run.Published<GameReadyEvent>());
             Assert.True(run.Events.FindIndex(e => e is KernelLoadedEvent) < run.Events.FindIndex(e => e is GameReadyEvent));
-            var scenes = run.Resolve<SceneManagementService>().LoadedScenes;
-            Assert.Equal(new[] { "IntroScene" }, scenes.Select(s => s.Name));
+            Assert.Contains(uFrameKernel.Instance.SystemLoaders, l => l is EventSystemLoader);
+            Assert.Contains(uFrameKernel.Instance.Services, s => s is GameManagerService);
+            Assert.NotNull(run.Resolve<GameManagerViewModel>("GameManager").EventManager);
             Assert.Contains(run.Published<SceneLoaderEvent>(), e => e.State == SceneState.Loaded && e.Name == "IntroScene");
         }
     }

@@ -1,0 +1,7 @@
+/// <summary>
+/// This controller has no overrides, so the base class does everything.
+/// </summary>
+public class BaseDebugUIController : BaseDebugUIControllerBase
+{
+
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// No overrides; the generated base does everything.
+/// </summary>
+public class FieldCamControlController : FieldCamControlControllerBase
+{
+}

@@ -1,0 +1,13 @@
+using uFrame.Kernel;
+using uFrame.MVVM;
+
+/// <summary>
+/// Derived class for project-specific members. It only forwards the aggregator to the base.
+/// </summary>
+public partial class OXWindowUIViewModel : OXWindowUIViewModelBase
+{
+    public OXWindowUIViewModel(IEventAggregator aggregator)
+        : base(aggregator)
+    {
+    }
+}

@@ -1,0 +1,63 @@
+using PixelCrushers.DialogueSystem;
+using UnityEngine;
+
+/// <summary>
+/// Gold box view: once set up it places its icon, trigger box and collider and joins its trigger
+/// box. Taking the box sets Status_0 (OZGoldBoxTriggerBoxVC.GetGold): the status is written to the
+/// actor in Lua, so a taken box stays taken, and the box fades out.
+/// </summary>
+public class OZGoldBoxView : OZGoldBoxViewBase
+{
+    private OZGoldBoxTriggerBoxVC _trigger;
+
+    public override void Awake()
+    {
+        base.Awake();
+        // The trigger box sits on the "TriggerBox" child; it finds this view as its parent.
+        _trigger = GetComponentInChildren<OZGoldBoxTriggerBoxVC>(true);
+    }
+
+    protected override void SetupViewComponent()
+    {
+        base.SetupViewComponent();
+        SetupItem();
+        if (_trigger != null)
+            _trigger.Initialize();
+    }
+
+    /// <summary>
+    /// The offset entry matching the current status places the trigger box; without one the box
+    /// keeps what its layout gives.
+    /// </summary>
+    protected override void SetupTriggerBox()
+    {
+        base.SetupTriggerBox();
+        if (_trigger == null || _trigger.boxCollider2D == null || _trigger.triggerBoxOffsetInfos == null)
+            return;
+        for (int i = 0; i < _trigger.triggerBoxOffsetInfos.Length; i++)
+        {
+            var info = _trigger.triggerBoxOffsetInfos[i];
+            if (info.objStatus == OZGoldBox.ObjectStatus)
+            {
+                _trigger.boxCollider2D.offset = info.offset;
+                _trigger.boxCollider2D.size = info.size;
+                _trigger.boxCollider2D.transform.rotation = Quaternion.Euler(info.rotation);
+                return;
+            }
+        }
+    }
+
+    public override void ObjectStatusChanged(ObjectStatus value)
+    {
+        base.ObjectStatusChanged(value);
+        if (!OZGoldBox.IsUFrameBindingFinished)
+            return;
+        DialogueLua.SetActorField(OZGoldBox.Name, "Status", value.ToString());
+        if (!_isInitialized)
+            return;
+        if (value == ObjectStatus.Status_0)
+            StartCoroutine(FadeOut(false));
+        else
+            SetupItem();
+    }
+}

@@ -1,0 +1,15 @@
+using uFrame.Kernel;
+using uFrame.MVVM;
+
+/// <summary>
+/// This class is used to contains the logic for the 'OZItem' viewmodel.  ViewModels are used for databinding, they can accept/receive events from the view, as well as commands from the controllers.
+/// </summary>
+public partial class OZItemViewModel : OZItemViewModelBase {
+    /// <summary>
+    /// Constructor
+    /// </summary>
+    /// <param name="aggregator">The event aggregator which is used by the internals for pub/sub</param>
+    public OZItemViewModel(uFrame.Kernel.IEventAggregator aggregator) : 
+            base(aggregator) {
+    }
+}

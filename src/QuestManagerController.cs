@@ -1,0 +1,7 @@
+using UniRx;
+using uFrame.MVVM;
+using uFrame.IOC;
+
+public class QuestManagerController : QuestManagerControllerBase
+{
+}
