@@ -18,14 +18,8 @@ namespace Host
     {
         static readonly Assembly game = typeof(uFrameKernel).Assembly;
 
-        /// <summary>The scenes the code loads: each one's root and the views it holds, by type name.</summary>
-        static readonly Dictionary<string, string[]> scenes = new Dictionary<string, string[]>
-        {
-            { "IntroScene", new[] { "IntroSceneRootView" } },
-            { "MainMenuScene", new[] { "MainMenuRootView", "MenuScreenView", "CreditScreenView" } },
-            { "LoadingScene", new[] { "LoadingUIView" } },
-            { "EndingScene", new[] { "EndingUIView" } },
-        };
+        /// <summary>The scenes the code loads. Each is its root plus the layouts in Resources/Scenes/&lt;name&gt;/.</summary>
+        static readonly string[] scenes = { "IntroScene", "MainMenuScene", "LoadingScene", "EndingScene" };
 
         public static Type GameType(string name) { return game.GetType(name); }
 
@@ -39,7 +33,7 @@ namespace Host
             Directory.CreateDirectory(Application.WorkFolder);
             SceneManager.Table.Clear();
             SceneManager.Table["KernelScene"] = BuildKernelScene;
-            foreach (var s in scenes) { var views = s.Value; var name = s.Key; SceneManager.Table[name] = () => BuildScene(name, views); }
+            foreach (var s in scenes) { var name = s; SceneManager.Table[name] = () => BuildScene(name); }
             SceneManager.LoadScene("KernelScene");
             SceneManager.LoadSceneAsync("IntroScene", LoadSceneMode.Additive);
         }
@@ -66,7 +60,9 @@ namespace Host
             Add(kernel, "Systems", leaves.Where(t => typeof(ISystemLoader).IsAssignableFrom(t)));
             Add(kernel, "Services", leaves.Where(t => typeof(ISystemService).IsAssignableFrom(t)));
             new GameObject("Dialogue Manager", typeof(PixelCrushers.DialogueSystem.DialogueSystemController)).transform.SetParent(kernel.transform);
-            new GameObject("GameUICanvas", typeof(Canvas)) { tag = "GameUICanvas" }.transform.SetParent(kernel.transform);
+            var canvas = new GameObject("GameUICanvas", typeof(Canvas)) { tag = "GameUICanvas" };
+            canvas.transform.SetParent(kernel.transform);
+            AddLayouts("Scenes/KernelScene", canvas.transform);
             var gameManagerView = GameType("GameManagerView");
             if (gameManagerView != null) new GameObject("GameManager", gameManagerView) { tag = "GameManager" }.transform.SetParent(kernel.transform);
         }
@@ -83,18 +79,22 @@ namespace Host
             }
         }
 
-        /// <summary>A scene: its root (the scene's own root type when the game has one) and the views of the game it holds.</summary>
-        static void BuildScene(string name, string[] views)
+        /// <summary>A scene: its root (the scene's own root type when the game has one) and its layouts.</summary>
+        static void BuildScene(string name)
         {
             var rootType = GameType(name) ?? GameType(name.StartsWith("Level_") ? "LevelScene" : name) ?? typeof(uFrame.Kernel.Scene);
             var root = new GameObject(name);
             ((uFrame.Kernel.Scene)root.AddComponent(rootType)).Name = name;
-            foreach (var v in views.Select(GameType).Where(t => t != null))
-            {
-                var go = new GameObject(v.Name);
-                go.transform.SetParent(root.transform);
-                go.AddComponent(v);
-            }
+            AddLayouts("Scenes/" + name, root.transform);
+        }
+
+        /// <summary>Every layout file of a Resources folder, in name order, under parent.</summary>
+        static void AddLayouts(string folder, Transform parent)
+        {
+            var dir = System.IO.Path.Combine(Resources.Root, folder);
+            if (!Directory.Exists(dir)) return;
+            foreach (var file in Directory.GetFiles(dir, "*.layout").OrderBy(f => f, StringComparer.Ordinal))
+                Layout.Load(folder + "/" + System.IO.Path.GetFileNameWithoutExtension(file), parent);
         }
 
         public static void Frames(int n) { for (int i = 0; i < n; i++) Engine.Frame(); }

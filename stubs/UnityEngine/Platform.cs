@@ -138,8 +138,6 @@ namespace UnityEngine
     public static class Resources
     {
         public static string Root = Path.Combine(AppContext.BaseDirectory, "Resources");
-        /// <summary>Builds a GameObject from a layout file, when one exists for the path (set by the host).</summary>
-        public static Func<string, GameObject> LayoutLoader;
 
         public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
         public static Object Load(string path) { return Load(path, typeof(Object)); }
@@ -154,7 +152,7 @@ namespace UnityEngine
             }
             if (type == typeof(GameObject) || type == typeof(Object))
             {
-                var go = LayoutLoader != null ? LayoutLoader(path) : null;
+                var go = Layout.LoadAsset(path);
                 if (go != null) return go;
                 Engine.CreatingAsset = true;
                 try { return new GameObject(Path.GetFileName(path)); }

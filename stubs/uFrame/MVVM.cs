@@ -419,7 +419,8 @@ namespace uFrame.MVVM
             return d;
         }
 
-        /// <summary>One view per item of the collection, made by createView, under parent (this view when null).</summary>
+        /// <summary>One view per item of the collection, made by createView, under parent (this view when
+        /// null). With viewFirst, the views already under parent come first: their view models join the collection.</summary>
         public IDisposable BindToViewCollection<T>(ModelCollection<T> collection, Func<ViewModel, ViewBase> createView,
             Action<ViewBase> added, Action<ViewBase> removed, Transform parent, bool viewFirst = false) where T : ViewModel
         {
@@ -440,11 +441,20 @@ namespace uFrame.MVVM
                 if (removed != null) removed(v);
                 if (v) Destroy(v.gameObject);
             };
-            foreach (var vm in collection.ToList()) add(vm);
+            if (viewFirst)
+                foreach (var v in (parent ?? transform).GetComponentsInChildren<ViewBase>(true).Where(v => v != this))
+                {
+                    var vm = Services.ViewService.FetchViewModel(v) as T;
+                    if (vm == null || views.ContainsKey(vm)) continue;
+                    views[vm] = v;
+                    if (!collection.Contains(vm)) collection.Add(vm);
+                    if (added != null) added(v);
+                }
+            foreach (var vm in collection.ToList()) if (!views.ContainsKey(vm)) add(vm);
             var d = collection.Changes.Subscribe(e =>
             {
                 if (e.OldItems != null) foreach (ViewModel vm in e.OldItems) remove(vm);
-                if (e.NewItems != null) foreach (T vm in e.NewItems) add(vm);
+                if (e.NewItems != null) foreach (T vm in e.NewItems) if (!views.ContainsKey(vm)) add(vm);
             });
             Disposer.Add(d);
             return d;

@@ -1,0 +1,116 @@
+// Layouts: the plainest form of a saved prefab or view, written for this project (there are no
+// Unity scene or prefab files). One object a line, two spaces of indent a level of children:
+//
+//   Name : Component, OtherComponent - | field=value; otherField=@child/path
+//
+// "-" marks the object inactive. After "|" come values for the fields of its components: text,
+// numbers, true/false, enum names, or "@path" for an object of the layout (from its root).
+// Component names are the short type names of the game, the engine stand-in and its libraries.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+
+namespace UnityEngine
+{
+    public static class Layout
+    {
+        static readonly Dictionary<string, Type> types = new Dictionary<string, Type>();
+
+        /// <summary>Builds Resources/&lt;path&gt;.layout under parent; null when there is no such file.</summary>
+        public static GameObject Load(string path, Transform parent = null)
+        {
+            var file = Path.Combine(Resources.Root, path + ".layout");
+            return File.Exists(file) ? Build(File.ReadAllLines(file), parent) : null;
+        }
+
+        /// <summary>A prefab for Resources.Load: built as an asset, outside every scene.</summary>
+        public static GameObject LoadAsset(string path)
+        {
+            bool outer = Engine.CreatingAsset;
+            Engine.CreatingAsset = true;
+            try { return Load(path); }
+            finally { Engine.CreatingAsset = outer; }
+        }
+
+        public static Type FindType(string name)
+        {
+            Type t;
+            if (types.TryGetValue(name, out t)) return t;
+            t = typeof(Layout).Assembly.GetTypes().Where(x => x.Name == name && typeof(Component).IsAssignableFrom(x))
+                .OrderBy(x => x.Namespace == null ? 0 : 1).FirstOrDefault();
+            if (t == null) throw new ArgumentException("layout: no component type named " + name);
+            return types[name] = t;
+        }
+
+        static GameObject Build(string[] lines, Transform parent)
+        {
+            GameObject root = null;
+            var stack = new List<GameObject>();
+            var values = new List<KeyValuePair<GameObject, string>>();
+            foreach (var raw in lines)
+            {
+                if (raw.Trim().Length == 0 || raw.TrimStart().StartsWith("#")) continue;
+                int depth = (raw.Length - raw.TrimStart().Length) / 2;
+                var line = raw.Trim();
+                string fields = null;
+                int bar = line.IndexOf('|');
+                if (bar >= 0) { fields = line.Substring(bar + 1).Trim(); line = line.Substring(0, bar).Trim(); }
+                bool inactive = line.EndsWith(" -") || line == "-";
+                if (inactive) line = line.Substring(0, line.Length - 1).Trim();
+                var parts = line.Split(new[] { ':' }, 2);
+                var go = new GameObject(parts[0].Trim());
+                if (parts.Length > 1)
+                    foreach (var typeName in parts[1].Split(',').Select(x => x.Trim()).Where(x => x.Length > 0))
+                        go.AddComponent(FindType(typeName));
+                while (stack.Count > depth) stack.RemoveAt(stack.Count - 1);
+                var p = stack.Count > 0 ? stack[stack.Count - 1].transform : parent;
+                if (p != null) go.transform.SetParent(p, false);
+                if (root == null) root = go;
+                if (inactive) go.activeSelfValue = false;
+                stack.Add(go);
+                if (fields != null) values.Add(new KeyValuePair<GameObject, string>(go, fields));
+            }
+            foreach (var pair in values)
+                foreach (var assignment in pair.Value.Split(';').Select(x => x.Trim()).Where(x => x.Length > 0))
+                {
+                    int eq = assignment.IndexOf('=');
+                    Set(root, pair.Key, assignment.Substring(0, eq).Trim(), assignment.Substring(eq + 1).Trim());
+                }
+            return root;
+        }
+
+        static void Set(GameObject root, GameObject go, string field, string text)
+        {
+            const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+            foreach (var c in go.components)
+                for (var t = c.GetType(); t != null && t != typeof(Component); t = t.BaseType)
+                {
+                    var f = t.GetField(field, flags | BindingFlags.DeclaredOnly);
+                    if (f != null) { f.SetValue(c, Parse(root, f.FieldType, text)); return; }
+                    var p = t.GetProperty(field, flags | BindingFlags.DeclaredOnly);
+                    if (p != null && p.CanWrite) { p.SetValue(c, Parse(root, p.PropertyType, text)); return; }
+                }
+            throw new ArgumentException("layout: no field " + field + " on " + go.name);
+        }
+
+        static object Parse(GameObject root, Type type, string text)
+        {
+            if (text.StartsWith("@"))
+            {
+                var path = text.Substring(1);
+                var t = path.Length == 0 ? root.transform : root.transform.Find(path);
+                if (t == null) throw new ArgumentException("layout: no object at " + path);
+                if (type == typeof(GameObject)) return t.gameObject;
+                if (type == typeof(Transform)) return t;
+                return t.gameObject.GetComponent(type);
+            }
+            if (type == typeof(string)) return text;
+            if (type == typeof(bool)) return bool.Parse(text);
+            if (type.IsEnum) return Enum.Parse(type, text);
+            return Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
+        }
+    }
+}
