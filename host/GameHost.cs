@@ -60,7 +60,7 @@ namespace Host
             Add(kernel, "Systems", leaves.Where(t => typeof(ISystemLoader).IsAssignableFrom(t)));
             Add(kernel, "Services", leaves.Where(t => typeof(ISystemService).IsAssignableFrom(t)));
             new GameObject("Dialogue Manager", typeof(PixelCrushers.DialogueSystem.DialogueSystemController)).transform.SetParent(kernel.transform);
-            var canvas = new GameObject("GameUICanvas", typeof(Canvas)) { tag = "GameUICanvas" };
+            var canvas = new GameObject("GameUICanvas", typeof(RectTransform), typeof(Canvas)) { tag = "GameUICanvas" };
             canvas.transform.SetParent(kernel.transform);
             AddLayouts("Scenes/KernelScene", canvas.transform);
             var gameManagerView = GameType("GameManagerView");

@@ -4,8 +4,8 @@ using uFrame.MVVM;
 
 /// <summary>
 /// Registers the game UI's view model managers and controllers (HUD, game messages and their
-/// pieces, system message, pause menu, language picker, OX window) and their shared named view
-/// models. The popup base, the modal popup and the other screens are registered by
+/// pieces, system message, pause menu, language picker, OX window, the quest book and its nodes)
+/// and their shared named view models. The popup base, the modal popup and the other screens are registered by
 /// UISubsystemLoaderBase, the BaseUI manager and controller by DebugSystemLoaderBase.
 /// </summary>
 public class UISystemLoaderBase : SystemLoader
@@ -148,6 +148,34 @@ public class UISystemLoaderBase : SystemLoader
         set { _LanguageUIController = value; }
     }
 
+    private QuestUIViewModel _QuestUI;
+
+    /// <summary>The shared "QuestUI" view model (the quest book), injected and bound by that name.</summary>
+    [Inject("QuestUI")]
+    public virtual QuestUIViewModel QuestUI
+    {
+        get { return _QuestUI ?? (_QuestUI = this.CreateViewModel<QuestUIViewModel>("QuestUI")); }
+        set { }
+    }
+
+    private QuestUIController _QuestUIController;
+
+    [Inject]
+    public virtual QuestUIController QuestUIController
+    {
+        get { return _QuestUIController ?? (_QuestUIController = Container.CreateInstance(typeof(QuestUIController)) as QuestUIController); }
+        set { _QuestUIController = value; }
+    }
+
+    private QuestNodeController _QuestNodeController;
+
+    [Inject]
+    public virtual QuestNodeController QuestNodeController
+    {
+        get { return _QuestNodeController ?? (_QuestNodeController = Container.CreateInstance(typeof(QuestNodeController)) as QuestNodeController); }
+        set { _QuestNodeController = value; }
+    }
+
     private OXWindowUIController _OXWindowUIController;
 
     [Inject]
@@ -177,11 +205,16 @@ public class UISystemLoaderBase : SystemLoader
         Container.RegisterController<LanguageUIController>(this.LanguageUIController);
         Container.RegisterViewModelManager<OXWindowUIViewModel>(new ViewModelManager<OXWindowUIViewModel>());
         Container.RegisterController<OXWindowUIController>(this.OXWindowUIController);
+        Container.RegisterViewModelManager<QuestUIViewModel>(new ViewModelManager<QuestUIViewModel>());
+        Container.RegisterController<QuestUIController>(this.QuestUIController);
+        Container.RegisterViewModelManager<QuestNodeViewModel>(new ViewModelManager<QuestNodeViewModel>());
+        Container.RegisterController<QuestNodeController>(this.QuestNodeController);
         Container.RegisterViewModel<GameHUDUIViewModel>(this.GameHUDUI, "GameHUDUI");
         Container.RegisterViewModel<GameMessageUIViewModel>(this.GameMessageUI, "GameMessageUI");
         Container.RegisterViewModel<PauseUIViewModel>(this.PauseUI, "PauseUI");
         Container.RegisterViewModel<LanguageUIViewModel>(this.LanguageUI, "LanguageUI");
         Container.RegisterViewModel<OXWindowUIViewModel>(this.OXWindowUI, "OXWindowUI");
         Container.RegisterViewModel<SystemMessageUIViewModel>(this.SystemMessageUI, "SystemMessageUI");
+        Container.RegisterViewModel<QuestUIViewModel>(this.QuestUI, "QuestUI");
     }
 }

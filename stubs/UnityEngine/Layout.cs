@@ -4,7 +4,8 @@
 //   Name : Component, OtherComponent - | field=value; otherField=@child/path
 //
 // "-" marks the object inactive. After "|" come values for the fields of its components: text,
-// numbers, true/false, enum names, or "@path" for an object of the layout (from its root).
+// numbers, true/false, enum names, "@path" for an object of the layout (from its root), or "none"
+// for a saved reference that stays empty (the code finds that object itself).
 // Component names are the short type names of the game, the engine stand-in and its libraries.
 using System;
 using System.Collections.Generic;
@@ -89,6 +90,7 @@ namespace UnityEngine
                 for (var t = c.GetType(); t != null && t != typeof(Component); t = t.BaseType)
                 {
                     var f = t.GetField(field, flags | BindingFlags.DeclaredOnly);
+                    if (f != null && text == "none" && typeof(Object).IsAssignableFrom(f.FieldType)) { SavedReferences.KeepNone(c, f.Name); return; }
                     if (f != null) { f.SetValue(c, Parse(root, f.FieldType, text)); return; }
                     var p = t.GetProperty(field, flags | BindingFlags.DeclaredOnly);
                     if (p != null && p.CanWrite) { p.SetValue(c, Parse(root, p.PropertyType, text)); return; }

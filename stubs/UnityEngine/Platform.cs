@@ -226,6 +226,11 @@ namespace UnityEngine
     {
         static readonly string[] engineNamespaces = { "UnityEngine", "UnityEngine.UI", "UnityEngine.Audio", "TMPro" };
 
+        static readonly HashSet<KeyValuePair<Component, string>> keptEmpty = new HashSet<KeyValuePair<Component, string>>();
+
+        /// <summary>A layout says the saved reference is empty ("field=none"): Fill leaves it null.</summary>
+        internal static void KeepNone(Component c, string field) { keptEmpty.Add(new KeyValuePair<Component, string>(c, field)); }
+
         static bool IsEngineType(Type t) { return t.Namespace != null && engineNamespaces.Contains(t.Namespace) && typeof(Object).IsAssignableFrom(t) && !t.IsAbstract; }
 
         internal static void Fill(Component c)
@@ -237,7 +242,7 @@ namespace UnityEngine
                 {
                     if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
                     if (f.GetCustomAttribute<NonSerializedAttribute>() != null || f.GetCustomAttribute<HideInInspector>() != null && !IsEngineType(f.FieldType)) continue;
-                    if (!IsEngineType(f.FieldType) || f.GetValue(c) as Object) continue;
+                    if (!IsEngineType(f.FieldType) || f.GetValue(c) as Object || keptEmpty.Remove(new KeyValuePair<Component, string>(c, f.Name))) continue;
                     f.SetValue(c, Make(c, f.Name, f.FieldType));
                 }
             }
