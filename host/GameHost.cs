@@ -18,7 +18,7 @@ namespace Host
     {
         static readonly Assembly game = typeof(uFrameKernel).Assembly;
 
-        /// <summary>The scenes the code loads. Each is its root plus the layouts in Resources/Scenes/&lt;name&gt;/.</summary>
+        /// <summary>The scenes the code loads, with every Resources/Scenes/Level_* folder. Each is its root plus the layouts in Resources/Scenes/&lt;name&gt;/.</summary>
         static readonly string[] scenes = { "IntroScene", "MainMenuScene", "LoadingScene", "EndingScene" };
 
         public static Type GameType(string name) { return game.GetType(name); }
@@ -33,7 +33,10 @@ namespace Host
             Directory.CreateDirectory(Application.WorkFolder);
             SceneManager.Table.Clear();
             SceneManager.Table["KernelScene"] = BuildKernelScene;
-            foreach (var s in scenes) { var name = s; SceneManager.Table[name] = () => BuildScene(name); }
+            var levels = Directory.Exists(System.IO.Path.Combine(Resources.Root, "Scenes"))
+                ? Directory.GetDirectories(System.IO.Path.Combine(Resources.Root, "Scenes"), "Level_*").Select(d => System.IO.Path.GetFileName(d))
+                : Enumerable.Empty<string>();
+            foreach (var s in scenes.Concat(levels)) { var name = s; SceneManager.Table[name] = () => BuildScene(name); }
             SceneManager.LoadScene("KernelScene");
             SceneManager.LoadSceneAsync("IntroScene", LoadSceneMode.Additive);
         }
@@ -84,7 +87,9 @@ namespace Host
         {
             var rootType = GameType(name) ?? GameType(name.StartsWith("Level_") ? "LevelScene" : name) ?? typeof(uFrame.Kernel.Scene);
             var root = new GameObject(name);
-            ((uFrame.Kernel.Scene)root.AddComponent(rootType)).Name = name;
+            var scene = (uFrame.Kernel.Scene)root.AddComponent(rootType);
+            scene.Name = name;
+            if (scene is LevelScene) ((LevelScene)scene).levelName = name;
             AddLayouts("Scenes/" + name, root.transform);
         }
 
