@@ -50,7 +50,9 @@ public enum ObjectStatus
     Status_0,
     Status_1,
     Status_2,
-    Status_3
+    Status_3,
+    Status_4,
+    Status_5
 }
 
 /// <summary>The playable characters, as the Player actor's "CharacterType" field names them.</summary>

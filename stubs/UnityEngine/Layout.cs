@@ -3,7 +3,7 @@
 //
 //   Name : Component, OtherComponent - | field=value; otherField=@child/path
 //
-// "-" marks the object inactive. After "|" come values for the fields of its components: text,
+// "-" marks the object inactive. Under a RectTransform (a UI canvas) every object has one too. After "|" come values for the fields of its components: text,
 // numbers, true/false, enum names, "@path" for an object of the layout (from its root), or "none"
 // for a saved reference that stays empty (the code finds that object itself).
 // Component names are the short type names of the game, the engine stand-in and its libraries.
@@ -69,6 +69,7 @@ namespace UnityEngine
                 while (stack.Count > depth) stack.RemoveAt(stack.Count - 1);
                 var p = stack.Count > 0 ? stack[stack.Count - 1].transform : parent;
                 if (p != null) go.transform.SetParent(p, false);
+                if (p is RectTransform) go.AddComponent<RectTransform>();
                 if (root == null) root = go;
                 if (inactive) go.activeSelfValue = false;
                 stack.Add(go);

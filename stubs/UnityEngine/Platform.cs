@@ -163,8 +163,12 @@ namespace UnityEngine
             return placeholder;
         }
 
+        /// <summary>The objects of a folder, or the blank sprites a sheet ("&lt;path&gt;.sheet": a sprite name a line) holds.</summary>
         public static T[] LoadAll<T>(string path) where T : Object
         {
+            var sheet = Path.Combine(Root, path + ".sheet");
+            if (File.Exists(sheet) && typeof(T).IsAssignableFrom(typeof(Sprite)))
+                return File.ReadAllLines(sheet).Where(l => l.Trim().Length > 0).Select(l => (T)(Object)new Sprite { name = l.Trim() }).ToArray();
             var dir = Path.Combine(Root, path);
             if (!Directory.Exists(dir)) return new T[0];
             return Directory.GetFiles(dir).Select(f => Path.Combine(path, Path.GetFileNameWithoutExtension(f)))
@@ -259,6 +263,7 @@ namespace UnityEngine
                     go.sceneName = owner.gameObject.sceneName;
                     go.isAsset = owner.gameObject.isAsset;
                     go.transform.SetParent(owner.transform, false);
+                    if (owner.transform is RectTransform) go.AddComponent<RectTransform>();
                     child = go.transform;
                 }
                 if (type == typeof(GameObject)) return child.gameObject;

@@ -16,8 +16,10 @@ namespace Game.Tests
         public readonly string WorkFolder = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
         public readonly List<object> Events = new List<object>();
 
-        public GameRun(int frames = 3)
+        /// <summary>workFolder: boot again on an earlier run's folder, as a restart would.</summary>
+        public GameRun(int frames = 3, string workFolder = null)
         {
+            if (workFolder != null) WorkFolder = workFolder;
             GameHost.Boot(WorkFolder);
             uFrameKernel.EventAggregator.GetEvent<object>().Subscribe(e => Events.Add(e));
             GameHost.Frames(frames);
