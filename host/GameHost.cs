@@ -89,8 +89,14 @@ namespace Host
             var root = new GameObject(name);
             var scene = (uFrame.Kernel.Scene)root.AddComponent(rootType);
             scene.Name = name;
-            if (scene is LevelScene) ((LevelScene)scene).levelName = name;
             AddLayouts("Scenes/" + name, root.transform);
+            var level = scene as LevelScene;
+            if (level != null)
+            {
+                level.levelName = name;
+                var field = root.transform.Find("_GameSceneRoot/Field");
+                if (field != null) level.levelField = field.gameObject;
+            }
         }
 
         /// <summary>Every layout file of a Resources folder, in name order, under parent.</summary>

@@ -704,6 +704,9 @@ namespace PixelCrushers.DialogueSystem
         public delegate string GetCustomSaveDataDelegate();
         public static GetCustomSaveDataDelegate GetCustomSaveData = null;
 
+        // A fresh start of the game drops the handlers of the last one, as a new process would.
+        static PersistentDataManager() { UnityEngine.Engine.Resetting += () => GetCustomSaveData = null; }
+
         public static string GetSaveData()
         {
             var sb = new StringBuilder();

@@ -3,7 +3,7 @@
 //
 //   Name : Component, OtherComponent - | field=value; otherField=@child/path
 //
-// "-" marks the object inactive. Under a RectTransform (a UI canvas) every object has one too. After "|" come values for the fields of its components: text,
+// "-" marks the object inactive; "tag=Name" sets its tag; vectors are written "x,y,z". Under a RectTransform (a UI canvas) every object has one too. After "|" come values for the fields of its components: text,
 // numbers, true/false, enum names, "@path" for an object of the layout (from its root), or "none"
 // for a saved reference that stays empty (the code finds that object itself).
 // Component names are the short type names of the game, the engine stand-in and its libraries.
@@ -87,6 +87,7 @@ namespace UnityEngine
         static void Set(GameObject root, GameObject go, string field, string text)
         {
             const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+            if (field == "tag") { go.tag = text; return; }
             foreach (var c in go.components)
                 for (var t = c.GetType(); t != null && t != typeof(Component); t = t.BaseType)
                 {
@@ -111,6 +112,12 @@ namespace UnityEngine
                 return t.gameObject.GetComponent(type);
             }
             if (type == typeof(string)) return text;
+            if (type == typeof(Vector3) || type == typeof(Vector2))
+            {
+                var n = text.Split(',').Select(x => float.Parse(x, CultureInfo.InvariantCulture)).ToArray();
+                var v = new Vector3(n[0], n[1], n.Length > 2 ? n[2] : 0f);
+                return type == typeof(Vector2) ? (object)(Vector2)v : v;
+            }
             if (type == typeof(bool)) return bool.Parse(text);
             if (type.IsEnum) return Enum.Parse(type, text);
             return Convert.ChangeType(text, type, CultureInfo.InvariantCulture);

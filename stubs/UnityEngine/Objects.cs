@@ -134,7 +134,10 @@ namespace UnityEngine
 
         public static GameObject Find(string name)
         {
-            if (name.Contains("/")) return Engine.Roots().Select(r => name.StartsWith(r.name + "/") ? r.transform.Find(name.Substring(r.name.Length + 1)) : null)
+            if (name.StartsWith("/")) return Engine.Roots().Select(r => name.StartsWith("/" + r.name + "/") ? r.transform.Find(name.Substring(r.name.Length + 2)) : null)
+                .FirstOrDefault(t => t != null && t.gameObject.activeInHierarchy)?.gameObject;
+            int slash = name.IndexOf('/');
+            if (slash > 0) return Engine.LiveObjects().Where(g => g.name == name.Substring(0, slash)).Select(g => g.transform.Find(name.Substring(slash + 1)))
                 .FirstOrDefault(t => t != null && t.gameObject.activeInHierarchy)?.gameObject;
             return Engine.LiveObjects().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
         }

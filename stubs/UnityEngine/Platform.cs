@@ -42,7 +42,15 @@ namespace UnityEngine
     {
         public delegate void LogCallback(string condition, string stackTrace, LogType type);
         public static event LogCallback logMessageReceived;
-        internal static void RaiseLog(string text, string stack, LogType type) { if (logMessageReceived != null) logMessageReceived(text, stack, type); }
+        static bool raising;
+        /// <summary>A log written inside a log handler is not handed to the handlers again.</summary>
+        internal static void RaiseLog(string text, string stack, LogType type)
+        {
+            if (logMessageReceived == null || raising) return;
+            raising = true;
+            try { logMessageReceived(text, stack, type); }
+            finally { raising = false; }
+        }
 
         /// <summary>The folder that stands for the device's storage; set by the host or a test.</summary>
         public static string WorkFolder = Path.Combine(Path.GetTempPath(), "game-work");
@@ -168,7 +176,7 @@ namespace UnityEngine
         {
             var sheet = Path.Combine(Root, path + ".sheet");
             if (File.Exists(sheet) && typeof(T).IsAssignableFrom(typeof(Sprite)))
-                return File.ReadAllLines(sheet).Where(l => l.Trim().Length > 0).Select(l => (T)(Object)new Sprite { name = l.Trim() }).ToArray();
+                return File.ReadAllLines(sheet).Where(l => l.Trim().Length > 0).Select(l => (T)(Object)new Sprite { name = l.Trim(), texture = new Texture2D { name = Path.GetFileName(path) } }).ToArray();
             var dir = Path.Combine(Root, path);
             if (!Directory.Exists(dir)) return new T[0];
             return Directory.GetFiles(dir).Select(f => Path.Combine(path, Path.GetFileNameWithoutExtension(f)))

@@ -172,7 +172,7 @@ namespace Game.Tests
             run.Publish(new SaveAllDataCommand());
 
             Assert.Equal(new[] { "SaveAllDataCommand", "SaveAllDataEvent:Ready", "SaveGDEDataCommand", "SaveGameDataCommand", "ShowSystemMessageCommand", "SaveAllDataEvent:Completed" },
-                Trace(run).OrderBy(n => n == "SaveAllDataCommand" ? 0 : 1));
+                Trace(run));
             Assert.True(Assert.Single(run.Published<SaveGameDataCommand>()).ShouldSavePlayerPosition);
             Assert.Equal(new[] { Localized(GDEItemKeys.Game_LocalizedText_Local_GameMessage_SaveData) }, Messages(run));
             Assert.Equal(new Vector3(2f, 5f, 0f), SaveData.playerPosition);
@@ -217,6 +217,19 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void D3_SaveTextHoldsTheLocationValuesOnceAfterARestart()
+        {
+            var first = new GameRun(1);
+            var run = Restart(first);
+
+            run.Publish(new SaveGameDataCommand());
+
+            var locations = SaveText(run).Split("; ").Where(a => a.StartsWith("Location[")).ToList();
+            Assert.NotEmpty(locations);
+            Assert.Equal(locations.Distinct().Count(), locations.Count);
+        }
+
+        [Fact]
         public void D4_LoadGameAppliesTheSaveTextThenRefreshesEventDataFromLua()
         {
             var run = new GameRun();
@@ -241,13 +254,11 @@ namespace Game.Tests
             var run = new GameRun();
             run.Events.Clear();
             run.Publish(new LoadAllDataCommand());
-            Assert.Equal(new[] { "LoadAllDataEvent:Ready", "LoadGDEDataCommand", "RefreshAllEventDataCommand", "LoadGameDataCommand", "LoadAllDataEvent:Completed" },
-                Trace(run).Where(n => n != "LoadAllDataCommand"));
+            Assert.Equal(new[] { "LoadAllDataCommand", "LoadAllDataEvent:Ready", "LoadGDEDataCommand", "LoadGameDataCommand", "RefreshAllEventDataCommand", "LoadAllDataEvent:Completed" }, Trace(run));
 
             run.Events.Clear();
             run.Publish(new ReloadAllDataCommand());
-            Assert.Equal(new[] { "ReloadGDEDataCommand", "RefreshAllEventDataCommand", "LoadGameDataCommand" },
-                Trace(run).Where(n => n != "ReloadAllDataCommand"));
+            Assert.Equal(new[] { "ReloadAllDataCommand", "ReloadGDEDataCommand", "LoadGameDataCommand", "RefreshAllEventDataCommand" }, Trace(run));
         }
 
         [Fact]
@@ -303,8 +314,8 @@ namespace Game.Tests
         public void D7_StatusIllustAndGalleryUiLoadSaveAndReloadTheirGdeData()
         {
             var run = new GameRun();
-            var status = run.Resolve<StatusUIViewModel>("StatusUI");
-            var illust = run.Resolve<IllustUIViewModel>("IllustUI");
+            var status = UnityEngine.Object.FindObjectOfType<StatusUIView>().StatusUI;
+            var illust = UnityEngine.Object.FindObjectOfType<IllustUIView>().IllustUI;
             var gallery = run.Resolve<GalleryUIViewModel>("GalleryUI");
 
             run.Publish(new LoadGDEDataCommand());
@@ -428,9 +439,10 @@ namespace Game.Tests
             int calls = 0;
             Application.LogCallback guard = (c, s, t) => { if (++calls > 20) throw new InvalidOperationException("log handler re-entered by: " + c); };
             Application.logMessageReceived += guard;
+            GSExceptionHandler handler = null;
             try
             {
-                var handler = new GameObject("ExceptionHandler").AddComponent<GSExceptionHandler>();
+                handler = new GameObject("ExceptionHandler").AddComponent<GSExceptionHandler>();
                 Action<Action> log = a => { calls = 0; a(); };
 
                 log(() => Debug.LogError("first error"));
@@ -448,7 +460,12 @@ namespace Game.Tests
                 log(() => Debug.LogError("while disabled"));
                 Assert.Contains("broken", handler.con);
             }
-            finally { Application.logMessageReceived -= guard; }
+            finally
+            {
+                // The handler must not stay on the static log event for the next tests.
+                if (handler != null) Application.logMessageReceived -= (Application.LogCallback)Delegate.CreateDelegate(typeof(Application.LogCallback), handler, "HandleProcess");
+                Application.logMessageReceived -= guard;
+            }
         }
     }
 }
