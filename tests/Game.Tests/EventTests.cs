@@ -1,0 +1,345 @@
+using System.Collections.Generic;
+using System.Linq;
+using BehaviorDesigner.Runtime;
+using BehaviorDesigner.Runtime.Tasks;
+using Host;
+using PixelCrushers.DialogueSystem;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>Jobs E1..E11 (issue "Dialogue, events and quests"), each through what its real trigger publishes.</summary>
+    public class EventTests
+    {
+        readonly GameRun run = new GameRun();
+        readonly GameObject player, girl;
+
+        GameManagerViewModel GameManager { get { return run.Resolve<GameManagerViewModel>("GameManager"); } }
+        EventManagerViewModel EventManager { get { return GameManager.EventManager; } }
+        QuestManagerViewModel Quests { get { return EventManager.QuestManager; } }
+
+        class TriggerBox : IEventTriggerBox { public OZEventInfo ValidEventInfo { get; set; } }
+
+        /// <summary>In a level: Normal status, the player and the Munchkin girl (the quest NPC) in the field.</summary>
+        public EventTests()
+        {
+            player = Object.Instantiate(Resources.Load<GameObject>("OZ/Prefabs/Characters/Parents/Player"));
+            player.name = "Player";
+            player.tag = "Player";
+            girl = new GameObject("MunchkinGirl");
+            GameManager.CharacterCollection.Add(girl);
+            DialogueLua.SetVariable("CurLevelGroup", "EastCity");
+            run.Publish(new GameStatusChangeCommand { NextStatus = GameStatus.Normal });
+            GameHost.Frames(2);
+        }
+
+        static string Quest(string field) { return DialogueLua.GetQuestField("Quest_1", field).AsString; }
+        static string Var(string name) { return DialogueLua.GetVariable(name).AsString; }
+        static bool Locked(string group) { return DialogueLua.GetLocationField("LevelGroup_" + group, "IsLocked").AsBool; }
+        static bool Condition(string function, string name) { return Lua.IsTrue(function + "(\"" + name + "\")"); }
+
+        /// <summary>What an NPC's trigger box publishes when the player enters it.</summary>
+        OZEventInfo Find(string events)
+        {
+            var box = new TriggerBox();
+            run.Publish(new FindValidEventCommand { Sender = box, AvailableEventList = events });
+            return box.ValidEventInfo;
+        }
+
+        /// <summary>What the trigger icon publishes when touched.</summary>
+        void Start(OZEventInfo info) { run.Publish(new StartEventCommand { eventInfo = info }); GameHost.Frames(2); }
+        void Start(string eventName) { run.Publish(new StartEventCommand { eventName = eventName }); GameHost.Frames(2); }
+        void Click(string button) { Assert.True(GameHost.Run("click " + button, System.IO.TextWriter.Null)); GameHost.Frames(2); }
+
+        /// <summary>Presses continue until the conversation is over.</summary>
+        void PlayToEnd()
+        {
+            for (int i = 0; i < 600 && DialogueManager.IsConversationActive; i++)
+            {
+                run.Publish(new OnContinueDialogueCommand());
+                GameHost.Frames(5);
+            }
+            Assert.False(DialogueManager.IsConversationActive);
+        }
+
+        void PlayQuestEntry(int entry)
+        {
+            var info = Find("Quest/MunchkinGirl");
+            Assert.Equal("Quest_1_" + entry, info.QuestInfo.FullName);
+            Start(info);
+            if (entry == 1) Click("BtnOk");
+            PlayToEnd();
+        }
+
+        List<ConversationEventState> ConversationStates()
+        {
+            return run.Published<ConversationEvent>().Select(e => e.State).ToList();
+        }
+
+        // ---- E1, E2 ----
+
+        [Fact]
+        public void E1_FindValidEventOffersTheQuestsFirstEntryOnlyWhileItIsUnassigned()
+        {
+            var info = Find("Quest/MunchkinGirl");
+            Assert.Equal(OZEventType.Quest, info.EventType);
+            Assert.Equal("Quest/MunchkinGirl", info.Title);
+            Assert.Equal("Quest_1_1", info.QuestInfo.FullName);
+            Assert.Equal(2, info.QuestInfo.EntrySize);
+
+            DialogueLua.SetQuestField("Quest_1", "State", "success");
+            Assert.Null(Find("Quest/MunchkinGirl"));
+        }
+
+        /// <summary>While entry 1 of a three-entry quest runs (not yet done), which later entry may start.</summary>
+        [Theory]
+        [InlineData("Linear", false, false)]
+        [InlineData("Parallel", true, false)]
+        [InlineData("Optional", true, true)]
+        public void E2_EntryRulesDecideWhichEntryMayStartNext(string type, bool entry2, bool entry3)
+        {
+            DialogueLua.SetQuestField("Quest_1", "QuestType", type);
+            DialogueLua.SetQuestField("Quest_1", "Entry_Count", 3);
+            DialogueLua.SetQuestField("Quest_1", "Entry_3_State", "unassigned");
+            Assert.True(Condition("CheckQuestEventCondition", "Quest_1_1"));
+            Assert.False(Condition("CheckQuestEventCondition", "Quest_1_2"));
+
+            Quests.ExecuteSetupQuest(new OZEventSerial(1, 1));
+
+            Assert.False(Condition("CheckQuestEventCondition", "Quest_1_1"));
+            Assert.Equal(entry2, Condition("CheckQuestEventCondition", "Quest_1_2"));
+            Assert.Equal(entry3, Condition("CheckQuestEventCondition", "Quest_1_3"));
+        }
+
+        // ---- E3 ----
+
+        [Fact]
+        public void E3_OkInTheQuestWindowStartsTheQuestInEventStatus()
+        {
+            Start(Find("Quest/MunchkinGirl"));
+            Assert.Equal(GameStatus.Popup, GameManager.GameStatus);
+            Assert.Equal("unassigned", Quest("State"));
+
+            Click("BtnOk");
+
+            Assert.Equal(GameStatus.Event, GameManager.GameStatus);
+            Assert.Equal(OZEventType.Quest, run.Published<GameStatusChangedEvent>().Last().EventType);
+            Assert.Equal("Quest/MunchkinGirl", EventManager.CurEventInfo.Title);
+            Assert.Equal("Quest/MunchkinGirl", Var("CurEvent"));
+            Assert.True(Quests.IsOnQuest);
+            Assert.Equal("Quest_1_1", Quests.CurQuestInfo.FullName);
+            Assert.Equal("active", Quest("State"));
+            Assert.Equal("active", Quest("Entry_1_State"));
+            Assert.Equal("Quest_1", Var("CurQuestEvent"));
+            Assert.Equal(new[] { ConversationEventState.DialogueStart }, ConversationStates());
+            Assert.True(DialogueManager.IsConversationActive);
+        }
+
+        [Fact]
+        public void E3_CancelInTheQuestWindowStartsNothingAndReturnsToNormal()
+        {
+            Start(Find("Quest/MunchkinGirl"));
+
+            Click("BtnCancel");
+
+            Assert.Equal(GameStatus.Normal, GameManager.GameStatus);
+            Assert.Equal("MunchkinGirl", Assert.Single(run.Published<QuestCancelSelectedEvent>()).Trigger);
+            Assert.False(Quests.IsOnQuest);
+            Assert.Equal("unassigned", Quest("State"));
+            Assert.Equal("", Var("CurQuestEvent"));
+            Assert.False(DialogueManager.IsConversationActive);
+        }
+
+        // ---- E4, E11 ----
+
+        [Fact]
+        public void E4_E11_AQuestPlaysEntryByEntryLockingOtherLevelGroupsUntilItsLastEntry()
+        {
+            PlayQuestEntry(1);
+
+            Assert.Equal(new[] { ConversationEventState.DialogueStart, ConversationEventState.DialogueEnd }, ConversationStates().FindAll(s => s != ConversationEventState.End));
+            Assert.Equal("success", Quest("Entry_1_State"));
+            Assert.Equal("active", Quest("State"));
+            Assert.Equal("Quest_1_1", Var("LastQuestEvent"));
+            Assert.Equal(1, Quests.CurQuestInfo.CompletedEntryCount);
+            Assert.False(Quests.CurQuestInfo.IsLastEntry());
+            Assert.True(Locked("YellowBrickRoad"));
+            Assert.False(Locked("EastCity"));
+            Assert.Empty(run.Published<UnlockAchievementCommand>());
+
+            run.Events.Clear();
+            PlayQuestEntry(2);
+
+            Assert.Empty(run.Published<ShowOXWindowQuestCommand>());
+            Assert.Equal("success", Quest("Entry_2_State"));
+            Assert.Equal("success", Quest("State"));
+            Assert.True(QuestLog.IsQuestSuccessful("Quest_1"));
+            Assert.True(Quests.CurQuestInfo.IsLastEntry());
+            Assert.Equal("Quest_1_2", Var("LastQuestEvent"));
+            Assert.False(Locked("YellowBrickRoad"));
+            Assert.True(Quests.QuestData["Quest_1"].isCompleted);
+            Assert.Equal(1, Quests.CompletedQuestCount);
+            Assert.Equal(1, Quests.TotalQuestCount);
+            Assert.Single(run.Published<UnlockAchievementCommand>());
+            Assert.Null(Find("Quest/MunchkinGirl"));
+        }
+
+        // ---- E5 ----
+
+        [Fact]
+        public void E5_ALoopDirectionPutsItselfBackSoItCanPlayAgain()
+        {
+            for (int round = 0; round < 2; round++)
+            {
+                Assert.True(Condition("CheckDirectionEventCondition", "Direction_1_1"));
+                Start("Direction/MunchkinGirl");
+                Assert.True(EventManager.DirectionManager.IsOnDirection);
+                Assert.Equal("Direction_1", Var("CurDirectionEvent"));
+                Assert.Equal("active", DialogueLua.GetQuestField("Direction_1", "State").AsString);
+                PlayToEnd();
+
+                Assert.False(EventManager.DirectionManager.IsOnDirection);
+                Assert.Equal("unassigned", DialogueLua.GetQuestField("Direction_1", "State").AsString);
+                Assert.Equal("", Var("CurDirectionEvent"));
+            }
+        }
+
+        [Fact]
+        public void E5_ATutorialPlaysOnceWithoutLeavingNormalStatus()
+        {
+            Start("Tutorial/MunchkinGirl");
+
+            Assert.Single(run.Published<TutorialStartEvent>());
+            Assert.Equal(GameStatus.Normal, GameManager.GameStatus);
+            Assert.Equal("Tutorial_1", EventManager.TutorialManager.CurTutorialInfo.MainName);
+            Assert.Equal("active", DialogueLua.GetQuestField("Tutorial_1", "State").AsString);
+            Assert.Empty(run.Published<TutorialEndEvent>());
+
+            PlayToEnd();
+
+            Assert.Single(run.Published<TutorialEndEvent>());
+            Assert.Equal("success", DialogueLua.GetQuestField("Tutorial_1", "State").AsString);
+            Assert.Equal(new[] { ConversationEventState.DialogueStart, ConversationEventState.DialogueEnd }, ConversationStates().FindAll(s => s != ConversationEventState.End));
+            Assert.False(Condition("CheckTutorialEventCondition", "Tutorial_1_1"));
+        }
+
+        // ---- E6 ----
+
+        [Fact]
+        public void E6_ALoadRebuildsTheRunningQuestFromTheSavedDialogueData()
+        {
+            PlayQuestEntry(1);
+            run.Publish(new SaveGameDataCommand());
+            run.Publish(new ResetAllEventDataCommand());
+            Assert.False(Quests.IsOnQuest);
+            Assert.Null(EventManager.CurEventInfo);
+            Assert.Equal("", Var("CurQuestEvent"));
+
+            run.Publish(new LoadGameDataCommand());
+
+            Assert.True(Quests.IsOnQuest);
+            Assert.Equal("Quest_1", Quests.CurQuestInfo.MainName);
+            Assert.Equal(1, Quests.CurQuestInfo.CompletedEntryCount);
+            Assert.Equal("Quest_1", Var("CurQuestEvent"));
+            Assert.Equal("Quest/MunchkinGirl", EventManager.CurEventInfo.Title);
+            Assert.Equal("Quest_1_2", Find("Quest/MunchkinGirl").QuestInfo.FullName);
+            var book = run.Resolve<QuestUIViewModel>("QuestUI").QuestNodeCollection;
+            Assert.Equal(new[] { true, false }, book.Where(n => n.IsActive).Select(n => n.IsGained));
+        }
+
+        [Fact]
+        public void E6_ARefreshOfAFinishedQuestLeavesNoQuestRunning()
+        {
+            DialogueLua.SetQuestField("Quest_1", "State", "success");
+            DialogueLua.SetQuestField("Quest_1", "Entry_1_State", "success");
+            DialogueLua.SetQuestField("Quest_1", "Entry_2_State", "success");
+
+            run.Publish(new RefreshAllEventDataCommand { QuestInfo = new OZQuestInfo("Quest_1") });
+
+            Assert.False(Quests.IsOnQuest);
+            Assert.Equal("", Var("CurQuestEvent"));
+        }
+
+        // ---- E7 ----
+
+        [Fact]
+        public void E7_PlayerGossipBarksInNormalStatusOnly()
+        {
+            var bark = player.GetComponentInChildren<OZBarkUI>();
+            run.Publish(new GameStatusChangeCommand { NextStatus = GameStatus.Event });
+            run.Publish(new StartPlayerGossipCommand { eventName = "GossipAuto/Player", speaker = player.transform, listener = player.transform, barkHistory = new BarkHistory(BarkOrder.Sequence) });
+            GameHost.Frames(2);
+            Assert.False(bark.IsPlaying);
+
+            run.Publish(new GameStatusChangeToPrevStatusCommand());
+            run.Publish(new StartPlayerGossipCommand { eventName = "GossipAuto/Player", speaker = player.transform, listener = player.transform, barkHistory = new BarkHistory(BarkOrder.Sequence) });
+            GameHost.Frames(2);
+
+            Assert.True(bark.IsPlaying);
+            Assert.NotEmpty(bark.barkText.text);
+        }
+
+        // ---- E8 ----
+
+        [Fact]
+        public void E8_AddQuestNodeDrawsOneNodeAndFinishes()
+        {
+            PlayQuestEntry(1);
+
+            var book = run.Resolve<QuestUIViewModel>("QuestUI").QuestNodeCollection.Where(n => n.IsActive).ToList();
+            Assert.Equal(new[] { true, false }, book.Select(n => n.IsGained));
+            Assert.Single(run.Published<FinishAddQuestNodeCommand>());
+            Assert.Empty(run.Published<CompleteQuestUICommand>());
+
+            PlayQuestEntry(2);
+            Assert.All(book, n => Assert.True(n.IsGained));
+        }
+
+        // ---- E9 ----
+
+        [Fact]
+        public void E9_QuestConditionsFollowTheQuestAndEntryStates()
+        {
+            var active = new IsQuestActive { questName = new SharedString { Value = "Quest_1" } };
+            var entryActive = new IsQuestEntryActive { questName = new SharedString { Value = "Quest_1" }, questEntry = new SharedInt { Value = 1 } };
+            var entrySuccess = new IsQuestEntrySuccess { questName = new SharedString { Value = "Quest_1" }, questEntry = new SharedInt { Value = 1 } };
+            var success = new IsQuestSuccess { questName = new SharedString { Value = "Quest_1" } };
+            Assert.Equal(TaskStatus.Failure, active.OnUpdate());
+
+            Quests.ExecuteSetupQuest(new OZEventSerial(1, 1));
+            Assert.Equal(TaskStatus.Success, active.OnUpdate());
+            Assert.Equal(TaskStatus.Success, entryActive.OnUpdate());
+            Assert.Equal(TaskStatus.Failure, entrySuccess.OnUpdate());
+
+            Quests.ExecuteCompleteQuest();
+            Assert.Equal(TaskStatus.Success, entrySuccess.OnUpdate());
+            Assert.Equal(TaskStatus.Failure, success.OnUpdate());
+        }
+
+        // ---- E10 ----
+
+        [Fact]
+        public void E10_TheTutorialArrowHidesWhenSomethingEntersItsTrigger()
+        {
+            var tutorials = new GameObject("_GameSceneRoot");
+            var field = new GameObject("Field"); field.transform.SetParent(tutorials.transform);
+            var folder = new GameObject("Tutorials"); folder.transform.SetParent(field.transform);
+            var arrow = new GameObject("TutorialArrowTrigger"); arrow.transform.SetParent(folder.transform);
+            var trigger = new GameObject("ArrowTrigger");
+            trigger.transform.position = new Vector3(100, 100, 0);
+            trigger.AddComponent<BoxCollider2D>().isTrigger = true;
+            trigger.AddComponent<TutorialArrowTriggerControl>();
+            GameHost.Frames(2);
+            Assert.True(arrow.activeSelf);
+
+            var walker = new GameObject("Walker");
+            walker.transform.position = new Vector3(100, 100, 0);
+            walker.AddComponent<BoxCollider2D>();
+            walker.AddComponent<Rigidbody2D>();
+            GameHost.Frames(2);
+
+            Assert.False(arrow.activeSelf);
+        }
+    }
+}
