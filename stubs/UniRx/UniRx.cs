@@ -19,10 +19,6 @@ namespace UniRx
 
     public interface ISubject<T> : IObserver<T>, IObservable<T> { }
 
-    public struct Unit
-    {
-        public static readonly Unit Default = new Unit();
-    }
 
     /// <summary>Calls back an action on dispose, once.</summary>
     public static class Disposable
@@ -118,21 +114,6 @@ namespace UniRx
     public static class Observable
     {
         public static IObservable<T> Create<T>(Func<IObserver<T>, IDisposable> subscribe) { return new AnonymousObservable<T>(subscribe); }
-
-        public static IObservable<T> Return<T>(T value)
-        {
-            return Create<T>(o => { o.OnNext(value); o.OnCompleted(); return Disposable.Empty; });
-        }
-
-    }
-
-    public static class DisposableExtensions
-    {
-        public static T AddTo<T>(this T disposable, ICollection<IDisposable> container) where T : IDisposable
-        {
-            container.Add(disposable);
-            return disposable;
-        }
     }
 }
 
@@ -142,94 +123,55 @@ namespace UniRx
 /// </summary>
 public static class ObservableOperators
 {
-        public static UniRx.IObservable<T> Where<T>(this UniRx.IObservable<T> source, Func<T, bool> predicate)
-        {
-            return UniRx.Observable.Create<T>(o => source.Subscribe(new UniRx.AnonymousObserver<T>(x => { if (predicate(x)) o.OnNext(x); }, o.OnError, o.OnCompleted)));
-        }
-
-        public static UniRx.IObservable<R> Select<T, R>(this UniRx.IObservable<T> source, Func<T, R> selector)
-        {
-            return UniRx.Observable.Create<R>(o => source.Subscribe(new UniRx.AnonymousObserver<T>(x => o.OnNext(selector(x)), o.OnError, o.OnCompleted)));
-        }
-
-        public static UniRx.IObservable<R> OfType<T, R>(this UniRx.IObservable<T> source)
-        {
-            return UniRx.Observable.Create<R>(o => source.Subscribe(new UniRx.AnonymousObserver<T>(x => { if (x is R) o.OnNext((R)(object)x); }, o.OnError, o.OnCompleted)));
-        }
-
-        /// <summary>The first value only, then completes.</summary>
-        public static UniRx.IObservable<T> First<T>(this UniRx.IObservable<T> source)
-        {
-            return UniRx.Observable.Create<T>(o =>
-            {
-                IDisposable sub = null; bool done = false;
-                sub = source.Subscribe(new UniRx.AnonymousObserver<T>(x =>
-                {
-                    if (done) return;
-                    done = true; o.OnNext(x); o.OnCompleted();
-                    if (sub != null) sub.Dispose();
-                }, o.OnError, o.OnCompleted));
-                if (done) sub.Dispose();
-                return UniRx.Disposable.Create(() => sub.Dispose());
-            });
-        }
-
-        /// <summary>The last value when the source completes.</summary>
-        public static UniRx.IObservable<T> Last<T>(this UniRx.IObservable<T> source)
-        {
-            return UniRx.Observable.Create<T>(o =>
-            {
-                bool has = false; T last = default(T);
-                return source.Subscribe(new UniRx.AnonymousObserver<T>(x => { has = true; last = x; }, o.OnError, () =>
-                {
-                    if (has) o.OnNext(last); else o.OnError(new InvalidOperationException("sequence is empty"));
-                    o.OnCompleted();
-                }));
-            });
-        }
-
-        /// <summary>Each source in turn, the next when the one before completes.</summary>
-        public static UniRx.IObservable<T> Concat<T>(this UniRx.IObservable<T> first, params UniRx.IObservable<T>[] rest)
-        {
-            var all = new List<UniRx.IObservable<T>> { first };
-            all.AddRange(rest);
-            return UniRx.Observable.Create<T>(o =>
-            {
-                var current = new IDisposable[1];
-                int index = 0;
-                Action next = null;
-                next = () =>
-                {
-                    if (index >= all.Count) { o.OnCompleted(); return; }
-                    current[0] = all[index++].Subscribe(new UniRx.AnonymousObserver<T>(o.OnNext, o.OnError, () => next()));
-                };
-                next();
-                return UniRx.Disposable.Create(() => { if (current[0] != null) current[0].Dispose(); index = all.Count; });
-            });
-        }
-
-        public static IDisposable Subscribe<T>(this UniRx.IObservable<T> source)
-        {
-            return source.Subscribe(new UniRx.AnonymousObserver<T>(null, null, null));
-        }
-
-        public static IDisposable Subscribe<T>(this UniRx.IObservable<T> source, Action<T> onNext)
-        {
-            return source.Subscribe(new UniRx.AnonymousObserver<T>(onNext, null, null));
-        }
-
-        public static IDisposable Subscribe<T>(this UniRx.IObservable<T> source, Action<T> onNext, Action<Exception> onError)
-        {
-            return source.Subscribe(new UniRx.AnonymousObserver<T>(onNext, onError, null));
-        }
-
-        public static IDisposable Subscribe<T>(this UniRx.IObservable<T> source, Action<T> onNext, Action onCompleted)
-        {
-            return source.Subscribe(new UniRx.AnonymousObserver<T>(onNext, null, onCompleted));
-        }
-
-        public static IDisposable Subscribe<T>(this UniRx.IObservable<T> source, Action<T> onNext, Action<Exception> onError, Action onCompleted)
-        {
-            return source.Subscribe(new UniRx.AnonymousObserver<T>(onNext, onError, onCompleted));
-        }
+    public static UniRx.IObservable<T> Where<T>(this UniRx.IObservable<T> source, Func<T, bool> predicate)
+    {
+        return UniRx.Observable.Create<T>(o => source.Subscribe(new UniRx.AnonymousObserver<T>(x => { if (predicate(x)) o.OnNext(x); }, o.OnError, o.OnCompleted)));
     }
+
+    public static UniRx.IObservable<R> Select<T, R>(this UniRx.IObservable<T> source, Func<T, R> selector)
+    {
+        return UniRx.Observable.Create<R>(o => source.Subscribe(new UniRx.AnonymousObserver<T>(x => o.OnNext(selector(x)), o.OnError, o.OnCompleted)));
+    }
+
+    /// <summary>The first value only, then completes.</summary>
+    public static UniRx.IObservable<T> First<T>(this UniRx.IObservable<T> source)
+    {
+        return UniRx.Observable.Create<T>(o =>
+        {
+            IDisposable sub = null; bool done = false;
+            sub = source.Subscribe(new UniRx.AnonymousObserver<T>(x =>
+            {
+                if (done) return;
+                done = true; o.OnNext(x); o.OnCompleted();
+                if (sub != null) sub.Dispose();
+            }, o.OnError, o.OnCompleted));
+            if (done) sub.Dispose();
+            return UniRx.Disposable.Create(() => sub.Dispose());
+        });
+    }
+
+    public static IDisposable Subscribe<T>(this UniRx.IObservable<T> source)
+    {
+        return source.Subscribe(new UniRx.AnonymousObserver<T>(null, null, null));
+    }
+
+    public static IDisposable Subscribe<T>(this UniRx.IObservable<T> source, Action<T> onNext)
+    {
+        return source.Subscribe(new UniRx.AnonymousObserver<T>(onNext, null, null));
+    }
+
+    public static IDisposable Subscribe<T>(this UniRx.IObservable<T> source, Action<T> onNext, Action<Exception> onError)
+    {
+        return source.Subscribe(new UniRx.AnonymousObserver<T>(onNext, onError, null));
+    }
+
+    public static IDisposable Subscribe<T>(this UniRx.IObservable<T> source, Action<T> onNext, Action onCompleted)
+    {
+        return source.Subscribe(new UniRx.AnonymousObserver<T>(onNext, null, onCompleted));
+    }
+
+    public static IDisposable Subscribe<T>(this UniRx.IObservable<T> source, Action<T> onNext, Action<Exception> onError, Action onCompleted)
+    {
+        return source.Subscribe(new UniRx.AnonymousObserver<T>(onNext, onError, onCompleted));
+    }
+}
