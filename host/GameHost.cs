@@ -123,6 +123,8 @@ namespace Host
                 case "click": Click(arg, output); Frames(1); break;
                 case "key": Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), arg, true)); Frames(1); break;
                 case "tap": Tap(arg, output); Frames(1); break;
+                case "type": TypeInto(arg, output); Frames(1); break;
+                case "ad": if (!UnityEngine.Advertisements.AdStandIn.Set(arg)) output.WriteLine("ad: finish|skip|fail|notready"); break;
                 case "dump": output.Write(Dump(arg)); break;
                 case "quit": return false;
                 default: output.WriteLine("unknown command: " + parts[0]); break;
@@ -144,6 +146,16 @@ namespace Host
             if (button != null) button.Click();
             else if (toggle != null) toggle.Click();
             else output.WriteLine("no active button or toggle named " + name);
+        }
+
+        /// <summary>type NAME TEXT: the active InputField of that name gets the text, then its edit ends.</summary>
+        static void TypeInto(string arg, TextWriter output)
+        {
+            var parts = arg.Split(new[] { ' ' }, 2);
+            var go = FindActive(parts[0]);
+            var field = go == null ? null : go.GetComponent<UnityEngine.UI.InputField>();
+            if (field != null) field.EndEdit(parts.Length > 1 ? parts[1] : "");
+            else output.WriteLine("no active input field named " + parts[0]);
         }
 
         static void Tap(string arg, TextWriter output)
@@ -200,13 +212,14 @@ namespace Host
 
     public static class Program
     {
-        /// <summary>Host [--work DIR] [SCRIPT]: commands from the script file, else from standard input.</summary>
+        /// <summary>Host [--work DIR] [--debug] [SCRIPT]: commands from the script file, else from standard input.</summary>
         public static int Main(string[] args)
         {
             string work = "work", script = null;
             for (int i = 0; i < args.Length; i++)
             {
                 if (args[i] == "--work" && i + 1 < args.Length) work = args[++i];
+                else if (args[i] == "--debug") Debug.isDebugBuild = true;
                 else script = args[i];
             }
             GameHost.Boot(work);

@@ -110,9 +110,10 @@ public class EventManagerController : EventManagerControllerBase
 
         // Only the sub-manager matching the event type is reset. Quest and direction are reset
         // only on their last entry, and a tutorial is reset every time. CurEventInfo is cleared
-        // either way.
+        // either way; the event is kept as LastEventInfo.
         if (eventManager.IsOnEvent)
         {
+            eventManager.LastEventInfo = eventManager.CurEventInfo;
             if (eventManager.CurEventInfo.EventType == OZEventType.Quest && eventManager.QuestManager.IsOnQuest && eventManager.QuestManager.CurQuestInfo.IsLastEntry())
             {
                 eventManager.QuestManager.ExecuteResetQuest();

@@ -13,7 +13,8 @@ using UnityEngine.UI;
 /// portrait face and background that SetDialoguePortrait sets), a stage direction (text with
 /// [em] tags, or no speaking actor) in the narration box; the continue button, the Continue
 /// sequencer command and a registered finished-sequence handler go on to the next line.
-/// Player choices are buttons "Response_N" under the response panel.
+/// Player choices are buttons "Response_N" under the response panel. When an event's conversation
+/// closes, the event ends (ConversationEvent End, event data reset, status back).
 /// </summary>
 public class OZDialogueUI : AbstractDialogueUI
 {
@@ -93,6 +94,7 @@ public class OZDialogueUI : AbstractDialogueUI
     {
         base.Close();
         HideAll();
+        EndCurrentEvent();
     }
 
     public override void ShowSubtitle(Subtitle subtitle)
@@ -186,6 +188,23 @@ public class OZDialogueUI : AbstractDialogueUI
     #endregion
 
     #region Helpers
+    /// <summary>
+    /// The conversation of the current event has closed: ConversationEvent End with the event's type
+    /// and info (its listeners still read the event's data), then the event data reset and, for an
+    /// event that moved the game into Event status (all but tutorials), the status before it.
+    /// </summary>
+    void EndCurrentEvent()
+    {
+        var gameManager = uFrameKernel.Container.Resolve<GameManagerViewModel>("GameManager");
+        if (gameManager == null || gameManager.EventManager == null || !gameManager.EventManager.IsOnEvent) return;
+        OZEventInfo eventInfo = gameManager.EventManager.CurEventInfo;
+        var events = uFrameKernel.EventAggregator;
+        events.Publish(new ConversationEvent { State = ConversationEventState.End, EventType = eventInfo.EventType, EventInfo = eventInfo });
+        events.Publish(new ResetEventDataCommand());
+        if (eventInfo.EventType != OZEventType.Tutorial)
+            events.Publish(new GameStatusChangeToPrevStatusCommand { PrevEventType = eventInfo.EventType });
+    }
+
     IEnumerator HideDialogueItemLater()
     {
         yield return new WaitForSeconds(dialogueItemSeconds);

@@ -50,11 +50,11 @@ public class PauseUIView : PauseUIViewBase {
 		_btnToMenu = tGroupButton.Find("BtnToMenu").GetComponent<Button>();
 		_btnQuitGame = tGroupButton.Find("BtnQuitGame").GetComponent<Button>();
 
-		_textSaveGameButton = _btnSaveGame.GetComponentInChildren<TextMeshProUGUI>();
-		_textAchievementButton = _btnAchievement.GetComponentInChildren<TextMeshProUGUI>();
-		_textToMenuButton = _btnToMenu.GetComponentInChildren<TextMeshProUGUI>();
-		_textQuitGameButton = _btnQuitGame.GetComponentInChildren<TextMeshProUGUI>();
-		_textCloseButton = _btnClose.GetComponentInChildren<TextMeshProUGUI>();
+		_textSaveGameButton = _btnSaveGame.GetComponentInChildren<TextMeshProUGUI>(true);
+		_textAchievementButton = _btnAchievement.GetComponentInChildren<TextMeshProUGUI>(true);
+		_textToMenuButton = _btnToMenu.GetComponentInChildren<TextMeshProUGUI>(true);
+		_textQuitGameButton = _btnQuitGame.GetComponentInChildren<TextMeshProUGUI>(true);
+		_textCloseButton = _btnClose.GetComponentInChildren<TextMeshProUGUI>(true);
 
 		_sbChapterDescription = new StringBuilder();
 	}

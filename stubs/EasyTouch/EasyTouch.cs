@@ -6,7 +6,8 @@
 // frame; Moved / Stationary give TouchDown, Ended / Canceled give TouchUp. A touch over a UI element
 // also raises OverUIElement (pressed) and UIElementTouchUp (released, after TouchUp).
 // pickedObject: the screen point through Camera.main (as is if there is no main camera) into the
-// world, then the topmost active, enabled Collider2D containing it (the one nearest the camera,
+// world, then the topmost active, enabled Collider2D containing it, triggers aside (trigger boxes are
+// not on the pickable layers) (the one nearest the camera,
 // smallest z; on a tie the one made last). pickedUIElement: the last active raycast-target Graphic
 // whose rectangle (RectTransformUtility.WorldRect) holds the point, if no CanvasGroup blocks it.
 using System;
@@ -92,7 +93,7 @@ namespace HedgehogTeam.EasyTouch
         {
             Collider2D best = null;
             foreach (var c in Object.FindObjectsOfType<Collider2D>())
-                if (c.OverlapPoint(world) && (best == null || c.transform.position.z <= best.transform.position.z)) best = c;
+                if (!c.isTrigger && c.OverlapPoint(world) && (best == null || c.transform.position.z <= best.transform.position.z)) best = c;
             return best == null ? null : best.gameObject;
         }
 

@@ -31,6 +31,7 @@
 //   (empty = true), "script" Lua code run when the entry is entered, "sequence" a sequence string
 //   (see Sequencer.cs). "links" are entry ids in the same conversation, or
 //   { "conversation": id, "entry": id } for another one. The first entry is the START entry.
+// - "globalUserScript" (optional) is Lua run once when the database is loaded.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -195,6 +196,8 @@ namespace PixelCrushers.DialogueSystem
         public List<Location> locations = new List<Location>();
         public List<Variable> variables = new List<Variable>();
         public List<Conversation> conversations = new List<Conversation>();
+        /// <summary>Lua run once when the database is loaded (the functions its scripts and the game call).</summary>
+        public string globalUserScript = string.Empty;
 
         public Actor GetActor(int id) { return actors.Find(a => a.id == id); }
         public Actor GetActor(string actorName) { return actors.Find(a => a.Name == actorName); }
@@ -257,6 +260,8 @@ namespace PixelCrushers.DialogueSystem
                         db.variables.Add(v);
                     }
                 }
+                JsonElement script;
+                if (root.TryGetProperty("globalUserScript", out script)) db.globalUserScript = script.GetString();
                 JsonElement convs;
                 if (root.TryGetProperty("conversations", out convs))
                     foreach (var c in convs.EnumerateArray()) db.conversations.Add(ReadConversation(db, c));

@@ -420,11 +420,12 @@ namespace PixelCrushers.DialogueSystem
             if (masterDatabase == null) LoadDatabase(Instance != null ? Instance.databaseResource : DefaultDatabaseResource);
         }
 
-        /// <summary>Reads the database and fills the Lua tables from it.</summary>
+        /// <summary>Reads the database, fills the Lua tables from it and runs its global user script.</summary>
         internal static void LoadDatabase(string resourcePath)
         {
             masterDatabase = DialogueDatabase.Load(resourcePath);
             DialogueLua.InitializeTables(masterDatabase);
+            if (!string.IsNullOrEmpty(masterDatabase.globalUserScript)) Lua.Run(masterDatabase.globalUserScript);
         }
 
         /// <summary>Puts the Lua tables back to the database's values (registered functions stay).</summary>

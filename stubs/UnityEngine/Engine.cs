@@ -34,6 +34,7 @@ namespace UnityEngine
             SceneManagement.SceneManager.Clear();
             Time.Reset();
             Input.Clear();
+            Application.QuitRequested = false;
         }
 
         internal static IEnumerable<GameObject> LiveObjects() { return objects.Where(g => !g.destroyed && !g.isAsset).ToList(); }
@@ -254,6 +255,21 @@ namespace UnityEngine
                     var v = f.GetValue(copy);
                     object mapped;
                     if (v is Object && map.TryGetValue(v, out mapped)) f.SetValue(copy, mapped);
+                    else if (v is Array && v.GetType().GetElementType().IsValueType && !v.GetType().GetElementType().IsPrimitive)
+                    {
+                        var fresh = (Array)((Array)v).Clone();
+                        for (int i = 0; i < fresh.Length; i++)
+                        {
+                            var item = fresh.GetValue(i);
+                            foreach (var ef in item.GetType().GetFields())
+                                if (ef.GetValue(item) != null && map.TryGetValue(ef.GetValue(item), out mapped)) ef.SetValue(item, mapped);
+                            fresh.SetValue(item, i);
+                        }
+                        f.SetValue(copy, fresh);
+                    }
+                    else if (v is UnityEngine.Events.UnityEventBase)
+                        f.SetValue(copy, ((UnityEngine.Events.UnityEventBase)v).CopyFor(d => d.Target is Layout.SavedCall
+                            ? ((Layout.SavedCall)d.Target).For(d, o => { object m; return o != null && map.TryGetValue(o, out m) ? m : o; }) : d));
                     else if (v is IList && !(v is Array && !typeof(Object).IsAssignableFrom(v.GetType().GetElementType())) && f.FieldType.IsGenericType || v is Object[])
                     {
                         var list = (IList)v;

@@ -5,7 +5,11 @@
 //
 // "-" marks the object inactive; "tag=Name" sets its tag; vectors are written "x,y,z". Under a RectTransform (a UI canvas) every object has one too. After "|" come values for the fields of its components: text,
 // numbers, true/false, enum names, "@path" for an object of the layout (from its root), or "none"
-// for a saved reference that stays empty (the code finds that object itself).
+// for a saved reference that stays empty (the code finds that object itself). An event field
+// (onClick, onValueChanged) takes a call saved in the inspector: "@path#Method(arg)" calls Method of
+// that object's component with arg, "@path#Method" passes the event's own value (if any).
+// An array field takes its items comma-separated ("@a,@b"; empty: none); a struct item "@path" is
+// filled from the children of that object named after its fields.
 // Component names are the short type names of the game, the engine stand-in and its libraries.
 using System;
 using System.Collections.Generic;
@@ -93,6 +97,7 @@ namespace UnityEngine
                 {
                     var f = t.GetField(field, flags | BindingFlags.DeclaredOnly);
                     if (f != null && text == "none" && typeof(Object).IsAssignableFrom(f.FieldType)) { SavedReferences.KeepNone(c, f.Name); return; }
+                    if (f != null && text.StartsWith("@") && text.Contains("#") && f.FieldType.GetMethod("AddListener") != null) { AddCall(root, f.GetValue(c), text); return; }
                     if (f != null) { f.SetValue(c, Parse(root, f.FieldType, text)); return; }
                     var p = t.GetProperty(field, flags | BindingFlags.DeclaredOnly);
                     if (p != null && p.CanWrite) { p.SetValue(c, Parse(root, p.PropertyType, text)); return; }
@@ -100,13 +105,64 @@ namespace UnityEngine
             throw new ArgumentException("layout: no field " + field + " on " + go.name);
         }
 
+        /// <summary>A persistent call "@path#Method(arg)" added to a UnityEvent as a listener.</summary>
+        static void AddCall(GameObject root, object evt, string text)
+        {
+            int hash = text.IndexOf('#');
+            var path = text.Substring(1, hash - 1);
+            var t = path.Length == 0 ? root.transform : root.transform.Find(path);
+            var call = text.Substring(hash + 1);
+            int open = call.IndexOf('(');
+            var name = open < 0 ? call : call.Substring(0, open);
+            var arg = open < 0 ? null : call.Substring(open + 1, call.Length - open - 2);
+            var target = t == null ? null : t.gameObject.components.FirstOrDefault(x => x.GetType().GetMethods().Any(m => m.Name == name));
+            if (target == null) throw new ArgumentException("layout: no method " + name + " at " + path);
+            var generic = evt.GetType();
+            while (generic != null && !generic.IsGenericType) generic = generic.BaseType;
+            var methods = target.GetType().GetMethods().Where(m => m.Name == name).ToList();
+            var method = methods.FirstOrDefault(m => m.GetParameters().Length == (arg != null || generic != null ? 1 : 0)) ?? methods[0];
+            var ps = method.GetParameters();
+            Func<object, object[]> args = v => arg != null ? new[] { Parse(root, ps[0].ParameterType, arg) } : ps.Length == 1 ? new[] { v } : new object[0];
+            var saved = new SavedCall { target = target, method = method, args = args };
+            if (generic == null) ((UnityEngine.Events.UnityEvent)evt).AddListener(saved.Run);
+            else typeof(Layout).GetMethod("Listen", BindingFlags.NonPublic | BindingFlags.Static).MakeGenericMethod(generic.GetGenericArguments())
+                .Invoke(null, new object[] { evt, saved });
+        }
+
+        static void Listen<T>(UnityEngine.Events.UnityEvent<T> evt, SavedCall call) { evt.AddListener(call.Run<T>); }
+
+        /// <summary>A call saved with a prefab: Instantiate gives the copy's event the same call on the copied target (Engine.Clone).</summary>
+        internal class SavedCall
+        {
+            public Component target; public MethodInfo method; public Func<object, object[]> args;
+            public void Run() { method.Invoke(target, args(null)); }
+            public void Run<T>(T v) { method.Invoke(target, args(v)); }
+            public Delegate For(Delegate listener, Func<object, object> map)
+            {
+                return Delegate.CreateDelegate(listener.GetType(), new SavedCall { target = (Component)map(target), method = method, args = args }, listener.Method);
+            }
+        }
+
         static object Parse(GameObject root, Type type, string text)
         {
+            if (type.IsArray)
+            {
+                var items = text.Length == 0 ? new string[0] : text.Split(',').Select(x => x.Trim()).ToArray();
+                var array = Array.CreateInstance(type.GetElementType(), items.Length);
+                for (int i = 0; i < items.Length; i++) array.SetValue(Parse(root, type.GetElementType(), items[i]), i);
+                return array;
+            }
             if (text.StartsWith("@"))
             {
                 var path = text.Substring(1);
                 var t = path.Length == 0 ? root.transform : root.transform.Find(path);
                 if (t == null) throw new ArgumentException("layout: no object at " + path);
+                if (type.IsValueType)
+                {
+                    var item = Activator.CreateInstance(type);
+                    foreach (var sf in type.GetFields()) if (t.Find(sf.Name) != null) sf.SetValue(item, Parse(root, sf.FieldType, text + "/" + sf.Name));
+                    return item;
+                }
                 if (type == typeof(GameObject)) return t.gameObject;
                 if (type == typeof(Transform)) return t;
                 return t.gameObject.GetComponent(type);

@@ -62,7 +62,7 @@ namespace UnityEngine
         public static string version = "1.0.0";
         public static bool isPlaying = true;
         public static bool isEditor { get { return false; } }
-        public static bool QuitRequested { get; private set; }
+        public static bool QuitRequested { get; internal set; }
         public static void Quit() { QuitRequested = true; Debug.Log("Application.Quit"); }
         public static void OpenURL(string url) { Debug.Log("OpenURL " + url); }
     }

@@ -116,10 +116,17 @@ namespace UnityEngine
         public Material material { get { return _material; } set { _material = value; } }
     }
 
-    /// <summary>Keeps its parameters and triggers as plain state; each call is logged.</summary>
+    /// <summary>
+    /// Keeps its parameters and triggers as plain state; each call is logged. The common UI states
+    /// play at once: trigger "Show" turns a CanvasGroup on the same object visible (alpha 1,
+    /// interactable, blocking raycasts), "Hide" and "Hidden" turn it invisible and inert; without a
+    /// CanvasGroup they are only recorded. A layout may name the method that the Show clip's
+    /// animation event calls (showEvent), sent to the object once Show is set.
+    /// </summary>
     public class Animator : Behaviour
     {
         public float speed = 1f;
+        public string showEvent;
         public string CurrentState { get; private set; }
         Dictionary<string, object> _parameters;
         HashSet<string> _triggers;
@@ -136,7 +143,15 @@ namespace UnityEngine
         HashSet<string> triggers { get { Own(); return _triggers; } }
 
         void Log(string what) { Debug.Log("[anim] " + name + " " + what); }
-        public void SetTrigger(string name) { triggers.Add(name); Log("trigger " + name); }
+        public void SetTrigger(string name)
+        {
+            triggers.Add(name); Log("trigger " + name);
+            if (name != "Show" && name != "Hide" && name != "Hidden") return;
+            CurrentState = name;
+            var group = GetComponent<CanvasGroup>();
+            if (group != null) group.alpha = (group.interactable = group.blocksRaycasts = name == "Show") ? 1f : 0f;
+            if (name == "Show" && !string.IsNullOrEmpty(showEvent)) gameObject.SendMessage(showEvent);
+        }
         public void ResetTrigger(string name) { triggers.Remove(name); }
         public bool IsTriggerSet(string name) { return triggers.Contains(name); }
         public void SetBool(string name, bool value) { parameters[name] = value; Log(name + "=" + value); }

@@ -11,18 +11,32 @@ namespace UnityEngine.Events
     public delegate void UnityAction<T0>(T0 arg0);
     public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
 
-    public class UnityEvent
+    public abstract class UnityEventBase
+    {
+        internal abstract System.Collections.IList Calls { get; }
+        /// <summary>Instantiate's copy of a component's event: its own list of the same listeners, each passed through remap.</summary>
+        internal UnityEventBase CopyFor(Func<Delegate, Delegate> remap)
+        {
+            var copy = (UnityEventBase)Activator.CreateInstance(GetType());
+            foreach (Delegate l in Calls) copy.Calls.Add(remap(l));
+            return copy;
+        }
+    }
+
+    public class UnityEvent : UnityEventBase
     {
         readonly List<UnityAction> listeners = new List<UnityAction>();
+        internal override System.Collections.IList Calls { get { return listeners; } }
         public void AddListener(UnityAction call) { listeners.Add(call); }
         public void RemoveListener(UnityAction call) { listeners.Remove(call); }
         public void RemoveAllListeners() { listeners.Clear(); }
         public void Invoke() { foreach (var l in listeners.ToList()) l(); }
     }
 
-    public class UnityEvent<T0>
+    public class UnityEvent<T0> : UnityEventBase
     {
         readonly List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
+        internal override System.Collections.IList Calls { get { return listeners; } }
         public void AddListener(UnityAction<T0> call) { listeners.Add(call); }
         public void RemoveListener(UnityAction<T0> call) { listeners.Remove(call); }
         public void RemoveAllListeners() { listeners.Clear(); }
@@ -71,8 +85,37 @@ namespace UnityEngine.UI
         public class ToggleEvent : UnityEvent<bool> { }
         public ToggleEvent onValueChanged = new ToggleEvent();
         bool _isOn;
-        public bool isOn { get { return _isOn; } set { if (_isOn == value) return; _isOn = value; onValueChanged.Invoke(value); } }
+        ToggleGroup _group;
+        /// <summary>The group a layout puts this toggle in (saved in the prefab; src never sets it).</summary>
+        public ToggleGroup group { get { return _group; } set { if (_group != null) _group.toggles.Remove(this); _group = value; if (value != null) value.toggles.Add(this); } }
+        /// <summary>
+        /// In a group, turning on turns the group's other toggles off first (their callbacks
+        /// run before this one's), and the last one on stays on unless the group allows none.
+        /// </summary>
+        public bool isOn
+        {
+            get { return _isOn; }
+            set
+            {
+                if (_isOn == value) return;
+                _isOn = value;
+                if (_group != null && (_isOn || (!_group.AnyTogglesOn() && !_group.allowSwitchOff)))
+                {
+                    _isOn = true;
+                    foreach (var t in _group.toggles.ToArray()) if (t != this) t.isOn = false;
+                }
+                onValueChanged.Invoke(_isOn);
+            }
+        }
         public void Click() { if (IsInteractable() && isActiveAndEnabled) isOn = !isOn; }
+    }
+
+    /// <summary>Holds the toggles that name it as their group: at most one of them is on.</summary>
+    public class ToggleGroup : UIBehaviour
+    {
+        public bool allowSwitchOff;
+        internal readonly List<Toggle> toggles = new List<Toggle>();
+        public bool AnyTogglesOn() { return toggles.Any(t => t.isOn); }
     }
 
     public class Text : MaskableGraphic

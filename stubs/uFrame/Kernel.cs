@@ -42,7 +42,7 @@ namespace uFrame.Kernel
         void Loaded();
     }
 
-    /// <summary>A component of the game that takes part in the kernel's events once it is loaded.</summary>
+    /// <summary>A component of the game that gets its [Inject] members and takes part in the kernel's events once it is loaded.</summary>
     public class uFrameComponent : MonoBehaviour, IDisposableContainer
     {
         CompositeDisposable _disposer;
@@ -57,6 +57,7 @@ namespace uFrame.Kernel
         {
             while (!uFrameKernel.IsKernelLoaded) yield return null;
             KernelLoading();
+            uFrameKernel.Container.Inject(this);
             KernelLoaded();
         }
 

@@ -175,7 +175,6 @@ namespace Game.Tests
             Assert.Equal("success", Quest("Entry_2_State"));
             Assert.Equal("success", Quest("State"));
             Assert.True(QuestLog.IsQuestSuccessful("Quest_1"));
-            Assert.True(Quests.CurQuestInfo.IsLastEntry());
             Assert.Equal("Quest_1_2", Var("LastQuestEvent"));
             Assert.False(Locked("YellowBrickRoad"));
             Assert.True(Quests.QuestData["Quest_1"].isCompleted);
@@ -183,6 +182,32 @@ namespace Game.Tests
             Assert.Equal(1, Quests.TotalQuestCount);
             Assert.Single(run.Published<UnlockAchievementCommand>());
             Assert.Null(Find("Quest/MunchkinGirl"));
+        }
+
+        [Fact]
+        public void E4_TheEndOfTheLastEntryEndsTheEvent()
+        {
+            // The intro goes on to the main menu meanwhile; it is over before the quest starts.
+            GameHost.Frames(450);
+            run.Publish(new GameStatusChangeCommand { NextStatus = GameStatus.Normal });
+            PlayQuestEntry(1);
+            Assert.Equal(GameStatus.Normal, GameManager.GameStatus);
+            run.Events.Clear();
+
+            PlayQuestEntry(2);
+
+            var end = Assert.Single(run.Published<ConversationEvent>(), e => e.State == ConversationEventState.End);
+            Assert.Equal(OZEventType.Quest, end.EventType);
+            Assert.Equal("Quest/MunchkinGirl", end.EventInfo.Title);
+            Assert.Single(run.Published<SaveAllDataCommand>());
+            Assert.Null(EventManager.CurEventInfo);
+            Assert.Equal("Quest/MunchkinGirl", EventManager.LastEventInfo.Title);
+            Assert.Equal("", Var("CurEvent"));
+            Assert.False(Quests.IsOnQuest);
+            Assert.Equal(GameStatus.Normal, GameManager.GameStatus);
+            var pop = run.Published<GameStatusChangedEvent>().Last();
+            Assert.Equal(GameStatusChangeType.Pop, pop.ChangeType);
+            Assert.Equal(OZEventType.Quest, pop.PrevEventType);
         }
 
         // ---- E5 ----
@@ -242,7 +267,6 @@ namespace Game.Tests
             Assert.Equal("Quest_1", Quests.CurQuestInfo.MainName);
             Assert.Equal(1, Quests.CurQuestInfo.CompletedEntryCount);
             Assert.Equal("Quest_1", Var("CurQuestEvent"));
-            Assert.Equal("Quest/MunchkinGirl", EventManager.CurEventInfo.Title);
             Assert.Equal("Quest_1_2", Find("Quest/MunchkinGirl").QuestInfo.FullName);
             var book = run.Resolve<QuestUIViewModel>("QuestUI").QuestNodeCollection;
             Assert.Equal(new[] { true, false }, book.Where(n => n.IsActive).Select(n => n.IsGained));

@@ -1,0 +1,164 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using GameDataEditor;
+using Host;
+using PixelCrushers.DialogueSystem;
+using uFrame.Kernel;
+using UniRx;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>Jobs V1..V8 (issue "UI screens"): each screen opened from the start as its trigger opens it.</summary>
+    public class UIScreensTests
+    {
+        static string Run(string line)
+        {
+            var output = new StringWriter();
+            GameHost.Run(line, output);
+            Assert.DoesNotContain("no active", output.ToString());
+            return output.ToString();
+        }
+
+        static T Gde<T>(string key) where T : IGDEData { return AutoSingletonManager<GDEHelper>.Instance.GetData<T>(key); }
+        static GameStatus Status(GameRun run) { return run.Resolve<GameManagerViewModel>("GameManager").GameStatus; }
+
+        /// <summary>From the start into the first level through New Game.</summary>
+        static GameRun ToFirstLevel()
+        {
+            var run = new GameRun();
+            Run("seconds 15");
+            Run("click BtnNewGame");
+            Run("seconds 15");
+            return run;
+        }
+
+        static GameObject Active(string name) { return GameObject.Find(name); }
+        static string TextOf(string path) { return GameObject.Find(path).GetComponent<TMPro.TextMeshProUGUI>().text; }
+
+        // V1: the HUD's status button opens the screen with the player's character; an unlocked
+        // equipment slot opens its popup, a locked one is not shown.
+        [Fact]
+        public void StatusScreenShowsCharacterAndEquipmentPopup()
+        {
+            var run = ToFirstLevel();
+            Run("click BtnStatusUI");
+            Run("frames 5");
+            Assert.Equal("양철 나무꾼", TextOf("StatusUIView/Status/CharacterInfo/Info/CharacterName"));
+            Assert.Equal("양철 팔", TextOf("StatusUIView/Status/CharacterInfo/Info/Equip/EquipItemElement_0/ItemDescription"));
+            Assert.Null(Active("StatusUIView/Status/CharacterInfo/Info/Equip/EquipItemElement_1"));
+            Run("click EquipItemElement_0");
+            Assert.NotNull(Active("StatusUIView/Status/EquipPopup"));
+            Assert.Equal("양철공이 만들어 준 양철 팔.", TextOf("StatusUIView/Status/EquipPopup/EquipDescription/EquipMainDescription"));
+            Assert.False(DialogueLua.GetActorField("Tinwoodman", "Item_0_New").AsBool);
+            Run("click EquipPopup/CloseButton");
+            Assert.Null(Active("StatusUIView/Status/EquipPopup"));
+        }
+
+        // V2: a locked gallery entry shows its hint; the unlock the story's ShowGalleryWindow asks
+        // for makes the entry open its popup with the name and the unlocked description.
+        [Fact]
+        public void GalleryTabHintThenUnlockedPopup()
+        {
+            var run = ToFirstLevel();
+            Run("click BtnStatusUI");
+            Run("click GalleryToggle/ToggleIcon");
+            Run("frames 3");
+            Run("click GalleryElement0");
+            Assert.Null(Active("StatusUIView/GalleryPopup"));
+            Assert.NotNull(Active("StatusUIView/GalleryHintPopup"));
+            run.Publish(new UnlockGalleryCommand { galleryName = "MunchkinGirl", descriptionIndex = 0, shouldSave = true });
+            Run("frames 3");
+            Assert.True(Gde<GDEUser_GalleryUIData>("Gallery_MunchkinGirl").newUnlock);
+            Run("click GalleryElement0");
+            Assert.NotNull(Active("StatusUIView/GalleryPopup"));
+            Assert.Equal("먼치킨 소녀", TextOf("StatusUIView/GalleryPopup/GalleryName/Text"));
+            Assert.Equal("동쪽 나라 먼치킨 마을에 사는 소녀.", TextOf("StatusUIView/GalleryPopup/GalleryDescriptionScroll/GalleryDescription/Description0"));
+            Assert.False(Gde<GDEUser_GalleryUIData>("Gallery_MunchkinGirl").newUnlock);
+        }
+
+        // V3: the story's ShowIllust sequence plays the cut-in with its caption and unlocks the
+        // illustration; the close button ends the sequence.
+        [Fact]
+        public void IllustrationCutInUnlocksAndEndsOnClose()
+        {
+            var run = ToFirstLevel();
+            Assert.False(Gde<GDEGame_IllustDataData>("Illust_1").unlocked);
+            DialogueManager.PlaySequence("ShowIllust(Illust_1)");
+            Run("seconds 2");
+            Assert.NotNull(Active("IllustUIView/IllustPanel"));
+            Assert.Equal(Gde<GDEGame_LocalizedTextData>("Local_IllustData_Caption_1").kr, TextOf("IllustUIView/IllustPanel/CaptionPanel/TextBoundary/Text"));
+            Assert.True(Gde<GDEGame_IllustDataData>("Illust_1").unlocked);
+            Run("seconds 5");
+            Run("click IllustPanel/CloseButton");
+            Run("seconds 2");
+            Assert.Null(Active("IllustUIView/IllustPanel"));
+        }
+
+        // V4: the main menu's illustration gallery: a locked picture does not enlarge, an unlocked
+        // one opens the enlarged picture with its caption.
+        [Fact]
+        public void MainMenuIllustGalleryEnlargesOnlyUnlockedPicture()
+        {
+            var run = new GameRun();
+            Run("seconds 15");
+            Run("click BtnIllustGallery");
+            Run("frames 3");
+            Assert.Equal("1 / 1", TextOf("PnlGalleryMenu/PageNo"));
+            Run("click Illust0");
+            Assert.Null(Active("PnlGalleryMenu/IllustPopup"));
+            Gde<GDEGame_IllustDataData>("Illust_1").unlocked = true;
+            Run("click Illust0");
+            Assert.NotNull(Active("PnlGalleryMenu/IllustPopup"));
+            Assert.Equal("Illust_1", GameObject.Find("PnlGalleryMenu/IllustPopup/ImagePanel").GetComponent<UnityEngine.UI.Image>().sprite.name);
+            Run("click IllustPopup/ImagePanel");
+            Assert.Null(Active("PnlGalleryMenu/IllustPopup"));
+        }
+
+        // V5: while the basket tutorial is unfinished a buff is free; once it is finished the
+        // buff needs a finished ad, which the stand-in never gives.
+        [Fact]
+        public void BasketBuffFreeOnlyDuringTutorial()
+        {
+            var run = ToFirstLevel();
+            run.Publish(new OpenBasketUICommand());
+            Run("frames 3");
+            Run("click Element0/UseButton");
+            Assert.Equal(BuffType.StoneNavigator, Assert.Single(run.Published<ActivateBuffCommand>()).buffType);
+
+            run = ToFirstLevel();
+            Gde<GDEGame_SaveDataData>(GDEItemKeys.Game_SaveData_SaveData).isBasketUITutorialFinished = true;
+            run.Publish(new OpenBasketUICommand());
+            Run("frames 3");
+            Run("click Element0/UseButton");
+            Run("seconds 2");
+            Assert.Empty(run.Published<ActivateBuffCommand>());
+        }
+
+        // V7: the minigame timer counts down to time-up; reaching the goal count is a success.
+        [Fact]
+        public void MinigameTimerTimesUpAndGoalSucceeds()
+        {
+            var run = ToFirstLevel();
+            run.Publish(new SetMinigameTimerCommand { time = 3 });
+            run.Publish(new SetMinigameGoalCommand { controlCommand = MinigameGoalCommand.SetMaxCount, value = 2 });
+            Run("frames 2");
+            Assert.Equal("2", TextOf("MinigameUIView/TimerPanel/Time"));
+            Assert.Equal("0 / 2", TextOf("MinigameUIView/TimerPanel/Objective"));
+            Run("seconds 3.5");
+            Assert.Single(run.Published<MinigameTimeupEvent>());
+
+            run.Publish(new SetMinigameTimerCommand { time = 30 });
+            run.Publish(new SetMinigameGoalCommand { controlCommand = MinigameGoalCommand.SetMaxCount, value = 2 });
+            run.Publish(new SetMinigameGoalCommand { controlCommand = MinigameGoalCommand.CountUp, value = 1 });
+            Assert.Empty(run.Published<MinigameSuccessEvent>());
+            run.Publish(new SetMinigameGoalCommand { controlCommand = MinigameGoalCommand.CountUp, value = 1 });
+            Assert.Single(run.Published<MinigameSuccessEvent>());
+            Run("seconds 31");
+            Assert.Single(run.Published<MinigameTimeupEvent>());
+        }
+    }
+}
