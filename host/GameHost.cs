@@ -66,6 +66,7 @@ namespace Host
             var canvas = new GameObject("GameUICanvas", typeof(RectTransform), typeof(Canvas)) { tag = "GameUICanvas" };
             canvas.transform.SetParent(kernel.transform);
             AddLayouts("Scenes/KernelScene", canvas.transform);
+            AddLayouts("Scenes/KernelScene/World", kernel.transform);
             var gameManagerView = GameType("GameManagerView");
             if (gameManagerView != null) new GameObject("GameManager", gameManagerView) { tag = "GameManager" }.transform.SetParent(kernel.transform);
         }
