@@ -365,5 +365,26 @@ namespace Game.Tests
 
             Assert.False(arrow.activeSelf);
         }
+
+        // ---- ambient player gossip ----
+
+        [Fact]
+        public void PlayerGossipBarksAboutTwoAndAHalfSecondsAfterTheLevelStartsInNormalStatus()
+        {
+            // Only the level's own player (under Characters) is wanted here.
+            Object.Destroy(player);
+            Assert.True(GameHost.Run("seconds 9", System.IO.TextWriter.Null));
+            Click("BtnNewGame");
+            for (int i = 0; i < 2000 && !run.Published<LevelStartReadyEvent>().Any(e => e.State == LevelStartReadyEventState.End); i++) GameHost.Frames(1);
+            Assert.Contains(run.Published<LevelStartReadyEvent>(), e => e.State == LevelStartReadyEventState.End);
+            float start = Time.time;
+            var bark = GameObject.FindObjectsOfType<OZPlayerView>().Single(v => v.transform.parent != null && v.transform.parent.name == "Characters").GetComponentInChildren<OZBarkUI>();
+            while (Time.time < start + 2.3f) GameHost.Frames(1);
+            Assert.False(bark.barkPanel.activeSelf);
+            while (Time.time < start + 2.7f) GameHost.Frames(1);
+            Assert.Equal(GameStatus.Normal, GameManager.GameStatus);
+            Assert.True(bark.barkPanel.activeSelf);
+            Assert.Equal("장작 패기 좋은 날이군.", bark.barkText.text);   // "GossipAuto/Player" in the fresh folder's language
+        }
     }
 }
