@@ -32,19 +32,8 @@ public class OZGoldBoxView : OZGoldBoxViewBase
     protected override void SetupTriggerBox()
     {
         base.SetupTriggerBox();
-        if (_trigger == null || _trigger.boxCollider2D == null || _trigger.triggerBoxOffsetInfos == null)
-            return;
-        for (int i = 0; i < _trigger.triggerBoxOffsetInfos.Length; i++)
-        {
-            var info = _trigger.triggerBoxOffsetInfos[i];
-            if (info.objStatus == OZGoldBox.ObjectStatus)
-            {
-                _trigger.boxCollider2D.offset = info.offset;
-                _trigger.boxCollider2D.size = info.size;
-                _trigger.boxCollider2D.transform.rotation = Quaternion.Euler(info.rotation);
-                return;
-            }
-        }
+        if (_trigger != null)
+            TriggerBoxOffsetInfo.Apply(_trigger.boxCollider2D, _trigger.triggerBoxOffsetInfos, OZGoldBox.ObjectStatus);
     }
 
     public override void ObjectStatusChanged(ObjectStatus value)

@@ -81,22 +81,7 @@ public class OZNPCView : OZNPCViewBase
         if (_ozNPCTriggerBoxVC != null && _ozNPCTriggerBoxVC.boxCollider2D != null)
         {
             var box = _ozNPCTriggerBoxVC.boxCollider2D;
-            bool didSetFlag = false;
-            if (_ozNPCTriggerBoxVC.triggerBoxOffsetInfos != null)
-            {
-                for (int i = 0; i < _ozNPCTriggerBoxVC.triggerBoxOffsetInfos.Length; i++)
-                {
-                    var info = _ozNPCTriggerBoxVC.triggerBoxOffsetInfos[i];
-                    if (info.objStatus == OZNPC.ObjectStatus)
-                    {
-                        box.offset = info.offset;
-                        box.size = info.size;
-                        box.transform.rotation = Quaternion.Euler(info.rotation);
-                        didSetFlag = true;
-                        break;
-                    }
-                }
-            }
+            bool didSetFlag = TriggerBoxOffsetInfo.Apply(box, _ozNPCTriggerBoxVC.triggerBoxOffsetInfos, OZNPC.ObjectStatus);
             if (!didSetFlag)
             {
                 // Around the feet: the lower part of the body, at least the minimum box.
