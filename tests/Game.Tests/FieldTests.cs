@@ -128,11 +128,14 @@ namespace Game.Tests
             Assert.True(Player.GetComponent<OZPlayerView>().OZPlayer.IsControllable);
         }
 
-        // ---- F8: the action tile starts its tutorial ----
+        // ---- E10, F8: the tutorial arrow hides as the player walks into its trigger; the action tile starts its tutorial ----
 
         [Fact]
         public void WalkingOntoTheActionTileRunsItsTutorialOnce()
         {
+            Assert.True(GameObject.Find("Tutorials/TutorialArrowTrigger").activeSelf);
+            Run("tap ArrowTrigger"); Run("seconds 5");
+            Assert.False(GameObject.Find("Tutorials").transform.Find("TutorialArrowTrigger").gameObject.activeSelf);
             Run("tap Pos_Tile"); Run("seconds 3");
             Assert.True(DialogueManager.IsConversationActive);
             Assert.Equal("Tutorial/Tile_Tutorial", GameManager.EventManager.CurEventInfo.Title);
@@ -151,13 +154,15 @@ namespace Game.Tests
         {
             Run("tap Pos_GoldBox"); Run("seconds 4");
             Assert.Equal("GoldBox_1", run.Published<ClosestTargetInTriggerBoxChangedEvent>().Last().target.name);
-            var action = run.Published<RegisterActionButtonEventCommand>().Last();
-            action.ActionEvent();
-            GameHost.Frames(2);
-            Assert.Equal("Status_0", DialogueLua.GetActorField("GoldBox_1", "Status").AsString);
-
             Run("tap Pos_Axe"); Run("seconds 3");
             Assert.Equal("Axe", run.Published<ClosestTargetInTriggerBoxChangedEvent>().Last().target.name);
+            // The gold box is no longer the closest: the HUD's action button no longer takes it.
+            Run("click BtnAction"); GameHost.Frames(2);
+            Assert.Equal("Status_1", DialogueLua.GetActorField("GoldBox_1", "Status").AsString);
+
+            Run("tap Pos_GoldBox"); Run("seconds 4");
+            Run("click BtnAction"); GameHost.Frames(2);
+            Assert.Equal("Status_0", DialogueLua.GetActorField("GoldBox_1", "Status").AsString);
         }
 
         // ---- F10: teleport ----
