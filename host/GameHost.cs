@@ -181,7 +181,7 @@ namespace Host
             return sb.ToString();
         }
 
-        static readonly string[] shown = { "text", "sprite", "alpha", "interactable", "isOn", "Name" };
+        static readonly string[] shown = { "text", "sprite", "alpha", "interactable", "isOn", "Name", "Position" };
 
         static void DumpTree(Transform t, int depth, StringBuilder sb)
         {
@@ -199,7 +199,7 @@ namespace Host
         static string Member(Component c, string name)
         {
             var type = c.GetType();
-            if (type.Namespace == null || !(type.Namespace.StartsWith("UnityEngine") || type.Namespace.StartsWith("TMPro") || type.Namespace.StartsWith("uFrame"))) return null;
+            if (!(c is IsoObject) && (type.Namespace == null || !(type.Namespace.StartsWith("UnityEngine") || type.Namespace.StartsWith("TMPro") || type.Namespace.StartsWith("uFrame")))) return null;
             object v = null;
             var f = type.GetField(name);
             var p = f == null ? type.GetProperty(name) : null;
