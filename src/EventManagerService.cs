@@ -52,6 +52,7 @@ public class EventManagerService : EventManagerServiceBase
         Lua.RegisterFunction("SetupDirectionEventEnding", this, typeof(EventManagerService).GetMethod("SetupDirectionEventEnding"));
 
         Lua.RegisterFunction("CheckGalleryEventAvailable", this, typeof(EventManagerService).GetMethod("CheckGalleryEventAvailable"));
+        Lua.RegisterFunction("SetObjStatus", this, typeof(EventManagerService).GetMethod("SetObjStatus"));
     }
     void OnDisable()
     {
@@ -72,6 +73,7 @@ public class EventManagerService : EventManagerServiceBase
         Lua.UnregisterFunction("SetupDirectionEventEnding");
 
         Lua.UnregisterFunction("CheckGalleryEventAvailable");
+        Lua.UnregisterFunction("SetObjStatus");
     }
     #endregion
 
@@ -592,6 +594,29 @@ public class EventManagerService : EventManagerServiceBase
     public bool CheckGalleryEventAvailable(string objName)
     {
         return IsGalleryEventAvailable(objName);
+    }
+
+    /// <summary>
+    /// Lua SetObjStatus(objType, objName, status): the player's change waits for the event to end
+    /// (status-change Fx); any other field object takes the status at once.
+    /// </summary>
+    public void SetObjStatus(string objType, string objName, string status)
+    {
+        var objectStatus = status.ConvertStringToEnum<ObjectStatus>();
+        var go = MMTools.GetObject(objType.ConvertStringToEnum<MMObjectType>(), objName);
+        if (go == null)
+            return;
+
+        var playerView = go.GetComponent<OZPlayerView>();
+        if (playerView != null)
+        {
+            playerView.ChangeStatusAfterQuest(objectStatus);
+            return;
+        }
+
+        var objectView = go.GetComponent<BaseObjectView>();
+        if (objectView != null)
+            objectView.ExecuteSetObjectStatus(objectStatus);
     }
     #endregion
 

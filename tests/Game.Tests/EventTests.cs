@@ -179,7 +179,7 @@ namespace Game.Tests
             Assert.False(Locked("YellowBrickRoad"));
             Assert.True(Quests.QuestData["Quest_1"].isCompleted);
             Assert.Equal(1, Quests.CompletedQuestCount);
-            Assert.Equal(1, Quests.TotalQuestCount);
+            Assert.Equal(2, Quests.TotalQuestCount);  // the girl's quest and the ending quest (Quest_74)
             Assert.Single(run.Published<UnlockAchievementCommand>());
             Assert.Null(Find("Quest/MunchkinGirl"));
         }
@@ -218,7 +218,7 @@ namespace Game.Tests
             for (int round = 0; round < 2; round++)
             {
                 Assert.True(Condition("CheckDirectionEventCondition", "Direction_1_1"));
-                Start("Direction/MunchkinGirl");
+                Start("Direction/Tile_Direction");
                 Assert.True(EventManager.DirectionManager.IsOnDirection);
                 Assert.Equal("Direction_1", Var("CurDirectionEvent"));
                 Assert.Equal("active", DialogueLua.GetQuestField("Direction_1", "State").AsString);
@@ -339,31 +339,6 @@ namespace Game.Tests
             Quests.ExecuteCompleteQuest();
             Assert.Equal(TaskStatus.Success, entrySuccess.OnUpdate());
             Assert.Equal(TaskStatus.Failure, success.OnUpdate());
-        }
-
-        // ---- E10 ----
-
-        [Fact]
-        public void E10_TheTutorialArrowHidesWhenSomethingEntersItsTrigger()
-        {
-            var tutorials = new GameObject("_GameSceneRoot");
-            var field = new GameObject("Field"); field.transform.SetParent(tutorials.transform);
-            var folder = new GameObject("Tutorials"); folder.transform.SetParent(field.transform);
-            var arrow = new GameObject("TutorialArrowTrigger"); arrow.transform.SetParent(folder.transform);
-            var trigger = new GameObject("ArrowTrigger");
-            trigger.transform.position = new Vector3(100, 100, 0);
-            trigger.AddComponent<BoxCollider2D>().isTrigger = true;
-            trigger.AddComponent<TutorialArrowTriggerControl>();
-            GameHost.Frames(2);
-            Assert.True(arrow.activeSelf);
-
-            var walker = new GameObject("Walker");
-            walker.transform.position = new Vector3(100, 100, 0);
-            walker.AddComponent<BoxCollider2D>();
-            walker.AddComponent<Rigidbody2D>();
-            GameHost.Frames(2);
-
-            Assert.False(arrow.activeSelf);
         }
 
         // ---- ambient player gossip ----

@@ -105,5 +105,98 @@ namespace Game.Tests
             Assert.Equal("Status_1", DialogueLua.GetActorField("Dorothy", "Status").AsString);
             Assert.Equal("None", DialogueLua.GetActorField("Scarecrow", "Status").AsString);
         }
+
+        static GameObject Girl { get { return MMTools.GetObject(MMObjectType.Character, "MunchkinGirl"); } }
+
+        [Fact]
+        public void StagingCommandsTurnAnimateFadeAndPlaceTheNpc()
+        {
+            var girl = Girl;
+            var body = girl.GetComponentInChildren<SmoothMoves.BoneAnimation>();
+            var action = girl.GetComponentInChildren<CharacterAutoAction>();
+            Assert.True(Play("CharacterDirection(MunchkinGirl, 6); BalloonAnimation(MunchkinGirl, Balloon_Question)", 1.2f));
+            Assert.Equal("Balloon_Question", body.currentClipName);
+            Assert.True(Play("PlayAnimation(MunchkinGirl, Bow); CharacterStatusChange(MunchkinGirl, Tinwoodman_Human)", 1.2f));
+            Assert.Equal("Bow", body.currentClipName);
+            Assert.NotEmpty(body.textureSwaps);
+            Assert.Equal("Tinwoodman_Human", DialogueLua.GetActorField("MunchkinGirl", "Status").AsString);
+
+            Assert.True(Play("CharacterFade(out, MunchkinGirl)", 2f));
+            Assert.Equal(0f, action.wrappingColor.a);
+            Assert.True(Play("Disappear(Character, MunchkinGirl)", 2f));
+            Assert.Null(Girl);
+
+            DialogueLua.SetActorField("MunchkinGirl", "Status", "Status_1");
+            Assert.True(Play("Appear(Character, MunchkinGirl, Position_Entrance, Entrance_TheEastCity, true)", 2f));
+            Assert.Equal(new Vector3(4, 2, 0), Girl.GetComponent<IsoObject>().Position);
+            Girl.SetActive(false);
+            Assert.True(Play("SetObjActive(Character, MunchkinGirl); ActivateBehaviorTree(Character, MunchkinGirl)", 0.2f));
+            Assert.True(Girl.activeSelf);
+        }
+
+        [Fact]
+        public void FxRainAndChangePlayerCommandsEnd()
+        {
+            Assert.True(Play("GenerateFx(Fx, Fx_Smoke, 4, 2, true, 0); GenerateFxToTarget(Fx, Fx_Heart, Character, MunchkinGirl, true, 0); PlayFx(Fx_Smoke); StopFx(Fx_Smoke); CreateRainFx(); ControlRainFx(2, 1.5)", 2f));
+            Assert.Single(run.Published<GenerateFxCommand>());
+            Assert.Equal(Girl, run.Published<GenerateFxToTargetCommand>().Single().targetObject);
+            Assert.Equal(2, run.Published<ControlFxCommand>().Count);
+            Assert.Contains(Camera.GetComponentsInChildren<Transform>(), t => t.name == "Rain");
+            Assert.True(Play("ClearRainFx(); ChangePlayer(Dorothy)", 2f));
+            Assert.DoesNotContain(Camera.GetComponentsInChildren<Transform>(), t => t.name == "Rain");
+            Assert.Equal(OZFellowName.Dorothy, OZTools.Player.OZPlayer.CharacterType);
+        }
+
+        [Fact]
+        public void WindowCommandsPublishTheirScreensAndWaitForThem()
+        {
+            DialogueLua.SetVariable("CurEventTrigger", "MunchkinGirl");
+            var sequencer = DialogueManager.PlaySequence("ShowDialogueItem(Item_Axe); ShowGalleryWindow(); StartMiniGame(); ShowIllust(Illust_None)");
+            GameHost.Frames(150);
+            Assert.True(sequencer.IsPlaying);
+            Assert.Equal("Item_Axe", run.Published<ShowDialogueItemCommand>().Single().dialogueItemName);
+            Assert.Equal("MunchkinGirl", run.Published<UnlockGalleryCommand>().Single().galleryName);
+            Assert.Equal(0, run.Published<ShowGalleryCommand>().Single().descriptionIndex);
+            Assert.Equal(GameStatus.MiniGame, run.Published<GameStatusChangeCommand>().Single().NextStatus);
+
+            run.Publish(new CloseShowGalleryWindowCommand());
+            run.Publish(new PixelCrushers.DialogueSystem.SequencerCommands.FinishMiniGameCommand());
+            GameHost.Frames(2);
+            Assert.False(sequencer.IsPlaying);
+            Assert.Single(run.Published<GameStatusChangeToPrevStatusCommand>());
+        }
+
+        [Fact]
+        public void SetPortalLockLocksThePortalThroughLuaAndABadValueStopsTheCommand()
+        {
+            var portal = Object.FindObjectOfType<OZPortalView>();
+            Assert.True(Play("SetPortalLock(Portal_Inner_YellowBrickRoad, true)", 0.2f));
+            Assert.True(DialogueLua.GetActorField("Portal_Inner_YellowBrickRoad", "IsLocked").AsBool);
+            Assert.True(Play("SetPortalLock(Portal_Inner_YellowBrickRoad, ); CharacterDirection(MunchkinGirl, 9)", 0.2f));
+        }
+
+        [Fact]
+        public void StartEventStartsTheDirectionByNameAndSkipsOneWithoutValidEntry()
+        {
+            Assert.True(Play("StartEvent(Direction/Tile_Direction)", 0.2f));
+            Assert.Equal("Direction/Tile_Direction", run.Published<StartEventCommand>().Single().eventName);
+            Assert.Equal("Direction_1", DialogueLua.GetVariable("CurDirectionEvent").AsString);
+            Assert.True(Play("StartEvent(Direction/Tile_Direction)", 0.2f));
+            Assert.Single(run.Published<StartEventCommand>());
+        }
+
+        [Fact]
+        public void ChangeLevelEndsInTheNewLevelAndShowEndingPublishesTheEndingScene()
+        {
+            Assert.True(Play("ChangeLevel(Level_East_YellowBrickRoad, Entrance_YellowBrickRoad_TheEastCity)", 20f));
+            Assert.Equal("Level_East_YellowBrickRoad", Object.FindObjectOfType<LevelScene>().levelName);
+            var settings = (LevelSceneSettings)run.Published<SceneTransitionCommand>().Single().SceneSettings;
+            Assert.Equal("Entrance_YellowBrickRoad_TheEastCity", settings.playerPosName);
+
+            Assert.True(Play("ShowEnding()", 0.2f));
+            var ending = run.Published<SceneTransitionCommand>().Last();
+            Assert.Equal("EndingScene", ending.LoadSceneName);
+            Assert.Equal("Level_East_YellowBrickRoad", ending.UnloadSceneName);
+        }
     }
 }

@@ -26,11 +26,12 @@ namespace PixelCrushers.DialogueSystem.SequencerCommands
 				return;
 			}
 			
-			SmoothMoves.BoneAnimation currentBA = currentObj.GetComponent<SmoothMoves.BoneAnimation>();
+			// The bone animation sits on the character's body child.
+			SmoothMoves.BoneAnimation currentBA = currentObj.GetComponentInChildren<SmoothMoves.BoneAnimation>();
 			
-			// This stops but doesn't return, so the texture load still runs with a null animation.
 			if(currentBA == null) {
 				Stop();
+				return;
 			}
 			
 			AutoSingletonManager<ResourceManager>.Instance.CharacterTextureSetLoad(status, currentBA);
