@@ -36,6 +36,26 @@ namespace Game.Tests
             return run;
         }
 
+        class TriggerBox : IEventTriggerBox { public OZEventInfo ValidEventInfo { get; set; } }
+
+        /// <summary>The quest entry an object's quest conversation offers, started as its trigger icon starts it
+        /// (null: the running one) and continued until it ends or waits for the minigame.</summary>
+        static void PlayQuest(GameRun run, string conversation)
+        {
+            if (conversation != null)
+            {
+                var box = new TriggerBox();
+                run.Publish(new FindValidEventCommand { Sender = box, AvailableEventList = conversation });
+                run.Publish(new StartEventCommand { eventInfo = box.ValidEventInfo });
+                GameHost.Run("click BtnOk", TextWriter.Null);  // the quest window asks before a first entry only
+            }
+            for (int i = 0; i < 100 && DialogueManager.IsConversationActive && Status(run) != GameStatus.MiniGame; i++)
+            {
+                run.Publish(new OnContinueDialogueCommand());
+                GameHost.Frames(5);
+            }
+        }
+
         static GameObject Active(string name) { return GameObject.Find(name); }
         static string TextOf(string path) { return GameObject.Find(path).GetComponent<TMPro.TextMeshProUGUI>().text; }
 
@@ -124,13 +144,14 @@ namespace Game.Tests
         public void BasketBuffFreeOnlyDuringTutorial()
         {
             var run = ToFirstLevel();
+            Gde<GDEGame_SaveDataData>(GDEItemKeys.Game_SaveData_SaveData).isBasketUITutorialFinished = false;
             run.Publish(new OpenBasketUICommand());
             Run("frames 3");
             Run("click Element0/UseButton");
             Assert.Equal(BuffType.StoneNavigator, Assert.Single(run.Published<ActivateBuffCommand>()).buffType);
 
+            // The shipped save data counts the tutorial as done.
             run = ToFirstLevel();
-            Gde<GDEGame_SaveDataData>(GDEItemKeys.Game_SaveData_SaveData).isBasketUITutorialFinished = true;
             run.Publish(new OpenBasketUICommand());
             Run("frames 3");
             Run("click Element0/UseButton");
@@ -159,6 +180,62 @@ namespace Game.Tests
             Assert.Single(run.Published<MinigameSuccessEvent>());
             Run("seconds 31");
             Assert.Single(run.Published<MinigameTimeupEvent>());
+        }
+        // V6: the HUD's story review shows chapter 0's running quest with its progress; its popup
+        // pages the stones, only the finished entry's stone readable.
+        [Fact]
+        public void StoryReviewShowsRunningQuestAndItsStones()
+        {
+            var run = ToFirstLevel();
+            PlayQuest(run, "Quest/MunchkinGirl");
+            Run("click BtnStoryReviewUI");
+            Run("frames 3");
+            Assert.Equal("화덕에 넣을 장작", TextOf("StoryReviewUIView/uiContainer/FrontPanel/QuestList/ScrollList/Contents/Quest0/QuestTitle"));
+            Assert.Equal("1/2", TextOf("Contents/Quest0/QuestProgress"));
+            Assert.Null(Active("Contents/Quest1"));
+            Run("click Quest0");
+            Assert.Equal("# 화덕에 넣을 장작", TextOf("StoneScriptPopup/Header/EventNameText"));
+            Assert.StartsWith("<color=#B3F537FF>먼치킨 소녀</color>", TextOf("StoneScriptPopup/StoneDialogueScript/Text"));
+            Assert.False(GameObject.Find("StoneList/Stone1").GetComponent<UnityEngine.UI.Button>().interactable);
+            Assert.Null(Active("StoneList/Stone2"));
+        }
+
+        // V8: the ending quest (from the axe once the girl's quest is done) waits for its minigame,
+        // then ShowEnding opens EndingScene; its close button goes back to the main menu with the
+        // episode reset and reloaded.
+        [Fact]
+        public void EndingQuestOpensEndingThenMainMenuWithEpisodeReset()
+        {
+            var run = ToFirstLevel();
+            PlayQuest(run, "Quest/MunchkinGirl");
+            PlayQuest(run, "Quest/MunchkinGirl");
+            PlayQuest(run, "Quest/Axe");
+            Assert.Equal(GameStatus.MiniGame, Status(run));
+            run.Publish(new PixelCrushers.DialogueSystem.SequencerCommands.FinishMiniGameCommand());
+            PlayQuest(run, null);
+            Run("seconds 6");
+            Assert.NotNull(UnityEngine.Object.FindObjectOfType<EndingScene>());
+            Run("click AppLinkPanel/CloseButton");
+            Run("seconds 8");
+            Assert.NotNull(Active("MenuScreenView/uiContainer/BtnNewGame"));
+            Assert.Equal("unassigned", DialogueLua.GetQuestField("Quest_74", "State").AsString);
+            Assert.Equal("unassigned", DialogueLua.GetQuestField("Quest_1", "State").AsString);
+            Assert.Equal(1, Gde<GDEGame_SaveDataData>(GDEItemKeys.Game_SaveData_SaveData).endingCount);
+        }
+
+        // V8 (GameManagerService): once the ending is asked for, the end of the current quest's last
+        // entry opens EndingScene titled with that quest.
+        [Fact]
+        public void AskedEndingFollowsTheQuestsLastEntry()
+        {
+            var run = ToFirstLevel();
+            PlayQuest(run, "Quest/MunchkinGirl");
+            run.Publish(new ShowEndingCommand());
+            Run("seconds 3");
+            Assert.Null(UnityEngine.Object.FindObjectOfType<EndingScene>());
+            PlayQuest(run, "Quest/MunchkinGirl");
+            Run("seconds 4");
+            Assert.Equal("Quest_1", UnityEngine.Object.FindObjectOfType<EndingScene>().Settings.endingTitle);
         }
     }
 }
