@@ -51,16 +51,17 @@ namespace Game.Tests
         static GDEGame_SaveDataData SaveData { get { return AutoSingletonManager<GDEHelper>.Instance.GetData<GDEGame_SaveDataData>(GDEItemKeys.Game_SaveData_SaveData); } }
 
         /// <summary>
-        /// From the start into the first level. basketTutorialDone: an earlier run left the save
-        /// data as the finished basket tutorial does, and the game starts again on it.
+        /// From the start into the first level (the shipped save data counts the basket tutorial as
+        /// done). basketTutorialDone false: an earlier run left the save data as it was before that
+        /// tutorial, and the game starts again on it.
         /// </summary>
-        static GameRun StartFirstLevel(bool basketTutorialDone = false)
+        static GameRun StartFirstLevel(bool basketTutorialDone = true)
         {
             var run = new GameRun();
             Run("seconds 15");
-            if (basketTutorialDone)
+            if (!basketTutorialDone)
             {
-                SaveData.isBasketUITutorialFinished = true;
+                SaveData.isBasketUITutorialFinished = false;
                 run = new GameRun(workFolder: run.WorkFolder);
                 Run("seconds 15");
             }
@@ -91,7 +92,7 @@ namespace Game.Tests
         [Fact]
         public void M1_FinishedAd_ActivatesTheStoneBuff_AndClosesTheBasket()
         {
-            var run = StartFirstLevel(basketTutorialDone: true);
+            var run = StartFirstLevel();
             OpenBasket();
 
             Run("ad finish");
@@ -105,7 +106,7 @@ namespace Game.Tests
         [Fact]
         public void M1_SkippedOrFailedAd_GrantsNoBuff_AndTheScreenStaysOpen()
         {
-            var run = StartFirstLevel(basketTutorialDone: true);
+            var run = StartFirstLevel();
             OpenBasket();
 
             Run("ad skip");
@@ -121,7 +122,7 @@ namespace Game.Tests
         [Fact]
         public void M1_NotReady_ShowsNothing_AndALaterFinishedAdGrantsTheBuffOnce()
         {
-            var run = StartFirstLevel(basketTutorialDone: true);
+            var run = StartFirstLevel();
             OpenBasket();
 
             Run("ad notready");
@@ -139,7 +140,7 @@ namespace Game.Tests
         [Fact]
         public void M1_BeforeItsTutorialEnds_TheBasketIsFreeAndAsksNoAd()
         {
-            var run = StartFirstLevel();
+            var run = StartFirstLevel(basketTutorialDone: false);
             // Before the tutorial the HUD button stays off; the tutorial's focus makes it pressable.
             Assert.False(Active("BtnBasketUI").GetComponent<Button>().interactable);
             run.Publish(new SetFocusingBasketUIBtnActiveCommand { Active = true });
@@ -160,9 +161,11 @@ namespace Game.Tests
         {
             BillingStandIn.SetListing(consts.IAPIDS.RUBY, "Ruby Pack (Game)", "100 rubies", 1.09m, "EUR");
             var run = StartFirstLevel();
-            // What the shop's triggers (the low-gold popup's confirm, the remove-ad button) publish.
-            run.Publish(new OpenIAPShopCommand());
+            // The basket's remove-ad button opens the shop (the basket closes).
+            OpenBasket();
+            Run("click RemoveAdButton");
             Run("frames 2");
+            Assert.False(BasketOpen);
 
             const string ruby = "IAPShopUIView/uiContainer/ShopPanel/ShopList/Ruby";
             Assert.Equal("Ruby Pack ", Text(ruby + "/Title"));
@@ -223,23 +226,20 @@ namespace Game.Tests
         public void M3_BannerModifiers_MakeRoomWhileAdsAreOn_AndGiveItBackWhenTheBannerIsOff()
         {
             var run = StartFirstLevel();
-            var go = new GameObject("BannerAware", typeof(RectTransform));
-            var rect = go.GetComponent<RectTransform>();
-            rect.anchoredPosition = new Vector2(5, 20);
-            rect.offsetMax = new Vector2(0, -30);
-            go.AddComponent<UIPositionModifierFromAdBanner>();
-            go.AddComponent<UISizeModifierFromAdBanner>();
+            run.Publish(new OpenIAPShopCommand());
             Run("frames 2");
+            var button = Active("BtnAction").GetComponent<RectTransform>();
+            var panel = Active("IAPShopUIView/uiContainer/ShopPanel").GetComponent<RectTransform>();
 
             // 720 px at 320 dpi: 2.25 in -> a 32 dp banner -> floor(32 * 2) * 1.5 + 10 = 106.
-            Assert.Equal(new Vector2(5, 126), rect.anchoredPosition);
-            Assert.Equal(new Vector2(0, 76), rect.offsetMax);
+            Assert.Equal(new Vector2(0, 106), button.anchoredPosition);
+            Assert.Equal(new Vector2(0, 106), panel.offsetMax);
 
             // The AdMob banner (stand-in) fails to load: the UI takes its room back.
             run.Publish(new AdInitCommand());
             Run("frames 1");
-            Assert.Equal(new Vector2(5, 20), rect.anchoredPosition);
-            Assert.Equal(new Vector2(0, -30), rect.offsetMax);
+            Assert.Equal(Vector2.zero, button.anchoredPosition);
+            Assert.Equal(Vector2.zero, panel.offsetMax);
         }
 
         // ---- M4 achievements ----
@@ -272,7 +272,7 @@ namespace Game.Tests
         [Fact]
         public void M5_BuffAndMinigameAndGallery_EventsReachTheAnalyticsStandIn()
         {
-            var run = StartFirstLevel(basketTutorialDone: true);
+            var run = StartFirstLevel();
             OpenBasket();
             Run("ad finish");
             Run("click Element0/UseButton");

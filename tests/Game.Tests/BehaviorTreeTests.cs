@@ -128,6 +128,24 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void B1_WithTheQuestRunning_TheQuestTreesSucceedAndTheMinigameSendsItsAnalytics()
+        {
+            // The girl's quest accepted and its first entry played, as host/minigame.txt does.
+            foreach (var line in new[] { "tap 734 421", "seconds 3", "tap MunchkinGirl/TriggerIcon", "seconds 1", "click BtnOk", "seconds 2",
+                "click continueButton", "seconds 2", "click continueButton", "seconds 6", "tap MiniGame", "seconds 2" })
+                Run(line);
+
+            Assert.Equal(TaskStatus.Success, Tree("MiniGame/QuestActive").ExecutionStatus);
+            Assert.Equal(TaskStatus.Success, Tree("MiniGame/EntrySuccess").ExecutionStatus);
+            Assert.Equal(TaskStatus.Failure, Tree("MiniGame/EntryActive").ExecutionStatus);
+            Assert.Equal(TaskStatus.Failure, Tree("MiniGame/QuestSuccess").ExecutionStatus);
+            var analytics = Assert.Single(run.Published<AnalyticsMinigameClearEvent>());
+            Assert.StartsWith("Quest_1_", analytics.gameName);
+            Assert.Equal(0, analytics.failCount);
+            OZTools.Player.OZPlayer.ForceBlockControl = false;
+        }
+
+        [Fact]
         public void B1_ConditionsSucceedOrFailOnPositionsAndThePlayerCharacter()
         {
             // Near the player (entrance 4,2) and inside the boundaries: every condition succeeds.
