@@ -1,14 +1,15 @@
 using System.IO;
 using Host;
 using PixelCrushers.DialogueSystem;
+using PixelCrushers.DialogueSystem.SequencerCommands;
 using UnityEngine;
 using Xunit;
 
 namespace Game.Tests
 {
     /// <summary>
-    /// Job Q1 (issue "Sequencer commands"): the direction played from its action tile, and the Lua SetObjStatus
-    /// (EventManagerService) behind SequencerCommandSetObjStatus, with the player's status-change Fx (issue "Sound and Fx").
+    /// Job Q1 (issue "Sequencer commands"): the directions played from their action tiles (ChangeLevel from the second
+    /// level back to the first), and the Lua SetObjStatus (EventManagerService) behind SequencerCommandSetObjStatus, with the player's status-change Fx (issue "Sound and Fx").
     /// </summary>
     public class DirectionTileTests
     {
@@ -40,6 +41,33 @@ namespace Game.Tests
             Assert.Equal(GameStatus.Normal, MMTools.GameManager.GameStatus);
             Assert.Equal(ObjectStatus.Status_2, PlayerView.OZPlayer.ObjectStatus);
             Assert.NotNull(Player.transform.Find("Fx_StatusChange"));
+        }
+
+        [Fact]
+        public void TheReturnTileInTheSecondLevelPlaysItsDirectionWhoseChangeLevelEndsAtTheFirstLevelsEntrance()
+        {
+            // The tile tutorial first (as host/field.txt plays it), then the portal into the second level.
+            foreach (var line in new[] { "tap Pos_Tile", "seconds 3", "click continueButton", "seconds 3", "tap Pos_Portal", "seconds 18" })
+                GameHost.Run(line, TextWriter.Null);
+            run.Events.Clear();
+            GameHost.Run("tap Pos_TileReturn", TextWriter.Null);
+            GameHost.Run("seconds 3", TextWriter.Null);
+            Assert.Contains(run.Published<ConversationEvent>(), e => e.State == ConversationEventState.DialogueStart && e.EventInfo.Title == "Direction/Tile_Return");
+
+            GameHost.Run("click continueButton", TextWriter.Null);
+            // ChangeLevel runs through the loading until the first level reports its start as ready.
+            int frames = 0;
+            while (!run.Published<LevelStartReadyEvent>().Exists(e => e.State == LevelStartReadyEventState.End) && frames++ < 900)
+            {
+                Assert.NotNull(Object.FindObjectOfType<SequencerCommandChangeLevel>());
+                GameHost.Frames(1);
+            }
+            GameHost.Frames(2);
+
+            Assert.Null(Object.FindObjectOfType<SequencerCommandChangeLevel>());
+            Assert.False(DialogueManager.IsConversationActive);
+            Assert.Equal("Level_East_TheEastCity", Object.FindObjectOfType<LevelScene>().levelName);
+            Assert.Equal(GameObject.Find("Entrance_TheEastCity_YellowBrickRoad").GetComponent<IsoObject>().Position, Player.GetComponent<IsoObject>().Position);
         }
 
         [Fact]
