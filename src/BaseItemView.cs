@@ -193,5 +193,23 @@ public class BaseItemView : BaseItemViewBase
         cmdRemove.Item = gameObject;
         Publish(cmdRemove);
     }
+
+    /// <summary>
+    /// The status is kept in step with the actor's Status in Lua, so a taken item stays taken;
+    /// Status_0 fades the item out, another status sets it up again.
+    /// </summary>
+    public override void ObjectStatusChanged(ObjectStatus value)
+    {
+        base.ObjectStatusChanged(value);
+        if (!BaseItem.IsUFrameBindingFinished)
+            return;
+        PixelCrushers.DialogueSystem.DialogueLua.SetActorField(BaseItem.Name, "Status", value.ToString());
+        if (!_isInitialized)
+            return;
+        if (value == ObjectStatus.Status_0)
+            StartCoroutine(FadeOut(false));
+        else
+            SetupItem();
+    }
     #endregion
 }

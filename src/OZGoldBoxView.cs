@@ -1,10 +1,9 @@
-using PixelCrushers.DialogueSystem;
 using UnityEngine;
 
 /// <summary>
 /// Gold box view: once set up it places its icon, trigger box and collider and joins its trigger
-/// box. Taking the box sets Status_0 (OZGoldBoxTriggerBoxVC.GetGold): the status is written to the
-/// actor in Lua, so a taken box stays taken, and the box fades out.
+/// box. Taking the box sets Status_0 (OZGoldBoxTriggerBoxVC.GetGold): BaseItemView writes it to the
+/// actor in Lua, so a taken box stays taken, and fades the box out.
 /// </summary>
 public class OZGoldBoxView : OZGoldBoxViewBase
 {
@@ -34,19 +33,5 @@ public class OZGoldBoxView : OZGoldBoxViewBase
         base.SetupTriggerBox();
         if (_trigger != null)
             TriggerBoxOffsetInfo.Apply(_trigger.boxCollider2D, _trigger.triggerBoxOffsetInfos, OZGoldBox.ObjectStatus);
-    }
-
-    public override void ObjectStatusChanged(ObjectStatus value)
-    {
-        base.ObjectStatusChanged(value);
-        if (!OZGoldBox.IsUFrameBindingFinished)
-            return;
-        DialogueLua.SetActorField(OZGoldBox.Name, "Status", value.ToString());
-        if (!_isInitialized)
-            return;
-        if (value == ObjectStatus.Status_0)
-            StartCoroutine(FadeOut(false));
-        else
-            SetupItem();
     }
 }

@@ -1,10 +1,8 @@
-using PixelCrushers.DialogueSystem;
 using UnityEngine;
 
 /// <summary>
 /// Item view: once set up it places its icon, trigger box and collider (BaseItemView.SetupItem)
-/// and joins its trigger box; its status is kept in step with the actor's Status in Lua, and
-/// Status_0 fades it out.
+/// and joins its trigger box; BaseItemView keeps its status in step with the actor's in Lua.
 /// </summary>
 public class OZItemView : OZItemViewBase
 {
@@ -34,19 +32,5 @@ public class OZItemView : OZItemViewBase
         base.SetupTriggerBox();
         if (_trigger != null)
             TriggerBoxOffsetInfo.Apply(_trigger.boxCollider2D, _trigger.triggerBoxOffsetInfos, OZItem.ObjectStatus);
-    }
-
-    public override void ObjectStatusChanged(ObjectStatus value)
-    {
-        base.ObjectStatusChanged(value);
-        if (!OZItem.IsUFrameBindingFinished)
-            return;
-        DialogueLua.SetActorField(OZItem.Name, "Status", value.ToString());
-        if (!_isInitialized)
-            return;
-        if (value == ObjectStatus.Status_0)
-            StartCoroutine(FadeOut(false));
-        else
-            SetupItem();
     }
 }
