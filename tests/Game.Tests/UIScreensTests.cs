@@ -159,6 +159,26 @@ namespace Game.Tests
             Assert.Empty(run.Published<ActivateBuffCommand>());
         }
 
+        // V5: the stone navigator's needle turns, after its first second, toward the object that
+        // offers the next quest (the girl, to the player's right); no buff, no needle.
+        [Fact]
+        public void StoneNavigatorNeedlePointsAtTheQuestGiver()
+        {
+            var run = ToFirstLevel();
+            run.Publish(new ActivateBuffCommand { buffType = BuffType.StoneNavigator, duration = DateTime.Now.AddHours(1) });
+            Run("seconds 2");
+            var needle = Active("BuffUIView/uiContainer/Needle0");
+            Assert.NotNull(needle);
+            Assert.Null(Active("BuffUIView/uiContainer/Needle1"));
+            var player = MMTools.GetObject(MMObjectType.Character, "Player").transform.position;
+            Assert.True(MMTools.GetObject(MMObjectType.Character, "MunchkinGirl").transform.position.x > player.x);
+            Assert.InRange(needle.transform.localEulerAngles.z, 180f, 360f);
+
+            run.Publish(new ActivateBuffCommand { buffType = BuffType.NoBuff });
+            Run("frames 2");
+            Assert.Null(Active("BuffUIView/uiContainer/Needle0"));
+        }
+
         // V7: the minigame timer counts down to time-up; reaching the goal count is a success.
         [Fact]
         public void MinigameTimerTimesUpAndGoalSucceeds()
