@@ -317,6 +317,8 @@ public class IllustUIView : IllustUIViewBase
 	{
 		StartCoroutine (CloseSequence ());
 
+		this.Publish (new UIDepthChangeEvent (UIDepthChangeType.Pop));
+
 		_closeButton.gameObject.SetActive (false);
 
 		_animCoroutine = null;

@@ -101,9 +101,9 @@ namespace Game.Tests
         }
 
         // V3: the story's ShowIllust sequence plays the cut-in with its caption and unlocks the
-        // illustration; the close button ends the sequence.
+        // illustration; the close button ends the sequence and gives Escape back to the pause menu.
         [Fact]
-        public void IllustrationCutInUnlocksAndEndsOnClose()
+        public void IllustrationCutInUnlocksAndEndsOnCloseThenEscapePauses()
         {
             var run = ToFirstLevel();
             Assert.False(Gde<GDEGame_IllustDataData>("Illust_1").unlocked);
@@ -116,6 +116,8 @@ namespace Game.Tests
             Run("click IllustPanel/CloseButton");
             Run("seconds 2");
             Assert.Null(Active("IllustUIView/IllustPanel"));
+            Run("key Escape");
+            Assert.NotNull(Active("PauseUIView/uiContainer"));
         }
 
         // V4: the main menu's illustration gallery: a locked picture does not enlarge, an unlocked
