@@ -30,7 +30,8 @@ namespace UnityEngine.Events
         public void AddListener(UnityAction call) { listeners.Add(call); }
         public void RemoveListener(UnityAction call) { listeners.Remove(call); }
         public void RemoveAllListeners() { listeners.Clear(); }
-        public void Invoke() { foreach (var l in listeners.ToList()) l(); }
+        /// <summary>As the engine does, a listener that throws is logged and the others still run.</summary>
+        public void Invoke() { foreach (var l in listeners.ToList()) try { l(); } catch (Exception e) { Debug.LogException(e); } }
     }
 
     public class UnityEvent<T0> : UnityEventBase
@@ -40,7 +41,7 @@ namespace UnityEngine.Events
         public void AddListener(UnityAction<T0> call) { listeners.Add(call); }
         public void RemoveListener(UnityAction<T0> call) { listeners.Remove(call); }
         public void RemoveAllListeners() { listeners.Clear(); }
-        public void Invoke(T0 arg) { foreach (var l in listeners.ToList()) l(arg); }
+        public void Invoke(T0 arg) { foreach (var l in listeners.ToList()) try { l(arg); } catch (Exception e) { Debug.LogException(e); } }
     }
 }
 

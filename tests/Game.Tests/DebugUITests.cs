@@ -142,6 +142,21 @@ namespace Game.Tests
             Assert.Null(run.Published<RefreshAllEventDataCommand>().Last().QuestInfo);
         }
 
+        [Fact]
+        public void G1_AQuestStateButtonThatThrowsIsLoggedAndThePanelGoesOn()
+        {
+            DebugRun();
+            string logged = null;
+            Application.logMessageReceived += (c, s, t) => { if (t == LogType.Exception) logged = c; };
+            Open("BtnDialogue");
+            Run("type inputQuest 99");
+
+            Run("click btnRightQuestState");
+            Assert.Contains("'nil'", logged);
+            Run("type inputQuest 1");
+            Assert.Equal("unassigned", Text("DialogueDebugUI/uiContainer/pnlQuestInfo/TextQuestState"));
+        }
+
         // ---- dashboard ----
 
         [Fact]
