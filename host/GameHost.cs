@@ -69,6 +69,7 @@ namespace Host
             AddLayouts("Scenes/KernelScene/World", kernel.transform);
             var gameManagerView = GameType("GameManagerView");
             if (gameManagerView != null) new GameObject("GameManager", gameManagerView) { tag = "GameManager" }.transform.SetParent(kernel.transform);
+            new GameObject("GSExceptionHandler", GameType("GSExceptionHandler")).transform.SetParent(kernel.transform);
         }
 
         static void Add(GameObject kernel, string folder, IEnumerable<Type> types)

@@ -42,6 +42,8 @@ namespace UnityEngine
     {
         public delegate void LogCallback(string condition, string stackTrace, LogType type);
         public static event LogCallback logMessageReceived;
+        /// <summary>A restart drops the handlers of the old run's objects, as a new process would.</summary>
+        static Application() { Engine.Resetting += () => logMessageReceived = null; }
         static bool raising;
         /// <summary>A log written inside a log handler is not handed to the handlers again.</summary>
         internal static void RaiseLog(string text, string stack, LogType type)

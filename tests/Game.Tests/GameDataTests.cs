@@ -431,7 +431,7 @@ namespace Game.Tests
         // ---- D10 last error ----
 
         [Fact]
-        public void D10_ExceptionHandlerKeepsTheLastErrorAndItsStackWhileEnabled()
+        public void D10_TheKernelsExceptionHandlerKeepsTheLastErrorAndItsStackWhileEnabled()
         {
             new GameRun(1);
             // Unity does not call a log handler again for a log made inside it; a handler that logs
@@ -439,10 +439,9 @@ namespace Game.Tests
             int calls = 0;
             Application.LogCallback guard = (c, s, t) => { if (++calls > 20) throw new InvalidOperationException("log handler re-entered by: " + c); };
             Application.logMessageReceived += guard;
-            GSExceptionHandler handler = null;
             try
             {
-                handler = new GameObject("ExceptionHandler").AddComponent<GSExceptionHandler>();
+                var handler = UnityEngine.Object.FindObjectOfType<GSExceptionHandler>();
                 Action<Action> log = a => { calls = 0; a(); };
 
                 log(() => Debug.LogError("first error"));
@@ -460,12 +459,7 @@ namespace Game.Tests
                 log(() => Debug.LogError("while disabled"));
                 Assert.Contains("broken", handler.con);
             }
-            finally
-            {
-                // The handler must not stay on the static log event for the next tests.
-                if (handler != null) Application.logMessageReceived -= (Application.LogCallback)Delegate.CreateDelegate(typeof(Application.LogCallback), handler, "HandleProcess");
-                Application.logMessageReceived -= guard;
-            }
+            finally { Application.logMessageReceived -= guard; }
         }
     }
 }
