@@ -3,18 +3,20 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// The menu screen of the main menu. Continue and New Game are its own buttons (the generated base
-/// wires only the gallery and credit buttons); Continue can be pressed only when a save exists.
+/// The menu screen of the main menu. Continue, New Game and the language button are its own buttons
+/// (the generated base wires only the gallery and credit buttons); Continue can be pressed only when
+/// a save exists, the language button opens the language picker.
 /// The device back key opens the quit popup through OnQuitPopupClicked.
 /// </summary>
 public class MenuScreenView : MenuScreenViewBase
 {
     private Button _btnContinue;
     private Button _btnNewGame;
+    private Button _btnLanguage;
 
     /// <summary>
-    /// Both buttons are looked up under uiContainer by name, so the layout must hold
-    /// uiContainer/BtnContinue and uiContainer/BtnNewGame.
+    /// The buttons are looked up under uiContainer by name, so the layout must hold
+    /// uiContainer/BtnContinue, uiContainer/BtnNewGame and uiContainer/BtnLanguage.
     /// </summary>
     protected override void Awake()
     {
@@ -22,6 +24,7 @@ public class MenuScreenView : MenuScreenViewBase
 
         _btnContinue = uiContainer.transform.Find("BtnContinue").GetComponent<Button>();
         _btnNewGame = uiContainer.transform.Find("BtnNewGame").GetComponent<Button>();
+        _btnLanguage = uiContainer.transform.Find("BtnLanguage").GetComponent<Button>();
     }
 
     public override void Bind()
@@ -30,6 +33,7 @@ public class MenuScreenView : MenuScreenViewBase
 
         this.BindButtonToHandler(_btnContinue, ExecuteSelectContinue);
         this.BindButtonToHandler(_btnNewGame, ExecuteSelectNewGame);
+        this.BindButtonToHandler(_btnLanguage, () => Publish(new OpenLanguageUICommand()));
     }
 
     protected override void Initialize()

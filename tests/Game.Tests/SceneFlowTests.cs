@@ -273,6 +273,15 @@ namespace Game.Tests
             Assert.Equal(GameStatus.MainMenu, Status(run));
         }
 
+        [Fact]
+        public void S4_TheMenusLanguageButtonOpensTheLanguagePicker()
+        {
+            new GameRun();
+            Run("seconds 9");
+            Run("click BtnLanguage");
+            Assert.Contains("ToggleEnglish", GameHost.Dump("LanguageUIView"));
+        }
+
         // ---- S5 credits ----
 
         [Fact]
