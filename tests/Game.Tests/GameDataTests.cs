@@ -398,13 +398,13 @@ namespace Game.Tests
         // ---- D9 localised text and styles ----
 
         [Fact]
-        public void D9_SwitchingLanguageInTheLanguageUiRelocalizesTextsAndStyles()
+        public void D9_SwitchingLanguageInTheLanguageUiRelocalizesTextsAndStylesWithTheMenusTapToStartLabel()
         {
             var run = new GameRun();
-            var label = new GameObject("Label", typeof(RectTransform), typeof(Text));
-            var localizer = label.AddComponent<TextLocalizer>();
-            localizer.localizedTextKey = GDEItemKeys.Game_LocalizedText_Local_MainMenu_TapToStart;
-            localizer.localizedTextStyleKey = GDEItemKeys.Game_LocalizedTextStyle_LocalStyle_UI_MainMenu_TapToStart;
+            GameHost.Run("seconds 9", TextWriter.Null);
+            var label = GameObject.Find("MenuScreenView/uiContainer/TextTapToStart");
+            var localizer = label.GetComponent<TextLocalizer>();
+            Assert.Equal(GDEItemKeys.Game_LocalizedText_Local_MainMenu_TapToStart, localizer.localizedTextKey);
             run.Publish(new OpenLanguageUICommand());
             GameHost.Frames(1);
 
