@@ -7,7 +7,8 @@
 // numbers, true/false, enum names, "@path" for an object of the layout (from its root), or "none"
 // for a saved reference that stays empty (the code finds that object itself). An event field
 // (onClick, onValueChanged) takes a call saved in the inspector: "@path#Method(arg)" calls Method of
-// that object's component with arg, "@path#Method" passes the event's own value (if any).
+// that object's component (or of the GameObject itself: SetActive) with arg, "@path#Method" passes the
+// event's own value (if any).
 // An array field takes its items comma-separated ("@a,@b"; empty: none); a struct item "@path" is
 // filled from the children of that object named after its fields.
 // Component names are the short type names of the game, the engine stand-in and its libraries.
@@ -115,7 +116,8 @@ namespace UnityEngine
             int open = call.IndexOf('(');
             var name = open < 0 ? call : call.Substring(0, open);
             var arg = open < 0 ? null : call.Substring(open + 1, call.Length - open - 2);
-            var target = t == null ? null : t.gameObject.components.FirstOrDefault(x => x.GetType().GetMethods().Any(m => m.Name == name));
+            Object target = t == null ? null : t.gameObject.components.FirstOrDefault(x => x.GetType().GetMethods().Any(m => m.Name == name));
+            if (target == null && t != null && typeof(GameObject).GetMethods().Any(m => m.Name == name)) target = t.gameObject;
             if (target == null) throw new ArgumentException("layout: no method " + name + " at " + path);
             var generic = evt.GetType();
             while (generic != null && !generic.IsGenericType) generic = generic.BaseType;
@@ -134,12 +136,12 @@ namespace UnityEngine
         /// <summary>A call saved with a prefab: Instantiate gives the copy's event the same call on the copied target (Engine.Clone).</summary>
         internal class SavedCall
         {
-            public Component target; public MethodInfo method; public Func<object, object[]> args;
+            public Object target; public MethodInfo method; public Func<object, object[]> args;
             public void Run() { method.Invoke(target, args(null)); }
             public void Run<T>(T v) { method.Invoke(target, args(v)); }
             public Delegate For(Delegate listener, Func<object, object> map)
             {
-                return Delegate.CreateDelegate(listener.GetType(), new SavedCall { target = (Component)map(target), method = method, args = args }, listener.Method);
+                return Delegate.CreateDelegate(listener.GetType(), new SavedCall { target = (Object)map(target), method = method, args = args }, listener.Method);
             }
         }
 

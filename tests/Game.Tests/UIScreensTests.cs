@@ -78,7 +78,7 @@ namespace Game.Tests
             Assert.Null(Active("StatusUIView/Status/EquipPopup"));
         }
 
-        // V2: a locked gallery entry shows its hint; the unlock the story's ShowGalleryWindow asks
+        // V2: a locked gallery entry shows its hint, closed by its button; the unlock the story's ShowGalleryWindow asks
         // for makes the entry open its popup with the name and the unlocked description.
         [Fact]
         public void GalleryTabHintThenUnlockedPopup()
@@ -90,6 +90,8 @@ namespace Game.Tests
             Run("click GalleryElement0");
             Assert.Null(Active("StatusUIView/GalleryPopup"));
             Assert.NotNull(Active("StatusUIView/GalleryHintPopup"));
+            Run("click GalleryHintPopup/CloseButton");
+            Assert.Null(Active("StatusUIView/GalleryHintPopup"));
             run.Publish(new UnlockGalleryCommand { galleryName = "MunchkinGirl", descriptionIndex = 0, shouldSave = true });
             Run("frames 3");
             Assert.True(Gde<GDEUser_GalleryUIData>("Gallery_MunchkinGirl").newUnlock);
@@ -204,7 +206,7 @@ namespace Game.Tests
             Assert.Single(run.Published<MinigameTimeupEvent>());
         }
         // V6: the HUD's story review shows chapter 0's running quest with its progress; its popup
-        // pages the stones, only the finished entry's stone readable.
+        // pages the stones, only the finished entry's stone readable, and closes by its button.
         [Fact]
         public void StoryReviewShowsRunningQuestAndItsStones()
         {
@@ -220,6 +222,8 @@ namespace Game.Tests
             Assert.StartsWith("<color=#B3F537FF>먼치킨 소녀</color>", TextOf("StoneScriptPopup/StoneDialogueScript/Text"));
             Assert.False(GameObject.Find("StoneList/Stone1").GetComponent<UnityEngine.UI.Button>().interactable);
             Assert.Null(Active("StoneList/Stone2"));
+            Run("click StoneScriptPopup/CloseButton");
+            Assert.Null(Active("StoneScriptPopup"));
         }
 
         // V8: the ending quest (from the axe once the girl's quest is done) waits for its minigame,
