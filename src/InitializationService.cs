@@ -75,6 +75,8 @@ public class InitializationService : InitializationServiceBase
 
     private void InitializeOptional()
     {
+        InitializeFacebook();
+        InitializeGoogleAnalytics();
     }
 
     private void InitializeFacebook()

@@ -27,7 +27,8 @@ namespace UnityEngine.Analytics
     }
 }
 
-/// <summary>Stand-in for the Google Analytics v4 component: a plain component; nothing is sent.</summary>
+/// <summary>Stand-in for the Google Analytics v4 component: a plain component, its creation logged; nothing is sent.</summary>
 public class GoogleAnalyticsV4 : UnityEngine.MonoBehaviour
 {
+    void Awake() { UnityEngine.Debug.Log("[Analytics stand-in] GoogleAnalyticsV4 created on " + name); }
 }

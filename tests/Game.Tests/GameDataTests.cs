@@ -395,6 +395,16 @@ namespace Game.Tests
             finally { Application.systemLanguage = device; }
         }
 
+        [Fact]
+        public void D8_StartUpInitializesFacebookAndCreatesTheAnalyticsComponent()
+        {
+            Facebook.Unity.FB.Calls.Clear();
+            new GameRun();
+
+            Assert.Equal(new[] { "Init" }, Facebook.Unity.FB.Calls.ToArray());
+            Assert.NotNull(UnityEngine.Object.FindObjectOfType<GoogleAnalyticsV4>());
+        }
+
         // ---- D9 localised text and styles ----
 
         [Fact]
