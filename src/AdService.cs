@@ -16,6 +16,7 @@ public class AdService : AdServiceBase
     const string InterstitialUnitId = "ADMOB_INTERSTITIAL_UNIT_ID";
 
     BannerView _banner;
+    bool _bannerFailed;
     InterstitialAd _interstitial;
 
     public override void Setup()
@@ -43,6 +44,7 @@ public class AdService : AdServiceBase
         _banner.OnAdFailedToLoad += (s, e) =>
         {
             Debug.Log("AdMob banner not loaded: " + e.Message);
+            _bannerFailed = true;
             Publish(new MatchUIWithAdMobBannerCommand { bannerEnabled = false });
         };
         _banner.LoadAd(new AdRequest.Builder().Build());
@@ -100,6 +102,9 @@ public class AdService : AdServiceBase
     {
         base.CheckNoAdPurchaseCommandHandler(data);
         Invoke(IsNoAdPurchased() ? data.adDisabledCallback : data.adEnabledCallback);
+        // The banner modifiers ask when they start: one that starts after the banner failed to
+        // load gets that state too.
+        if (_bannerFailed) Publish(new MatchUIWithAdMobBannerCommand { bannerEnabled = false });
     }
 
     static void Invoke(Action action)

@@ -77,6 +77,7 @@ public class InitializationService : InitializationServiceBase
     {
         InitializeFacebook();
         InitializeGoogleAnalytics();
+        Publish(new AdInitCommand());
     }
 
     private void InitializeFacebook()

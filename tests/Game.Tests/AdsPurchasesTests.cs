@@ -223,23 +223,23 @@ namespace Game.Tests
         // ---- M3 banner UI modifiers ----
 
         [Fact]
-        public void M3_BannerModifiers_MakeRoomWhileAdsAreOn_AndGiveItBackWhenTheBannerIsOff()
+        public void M3_BannerModifiers_FollowTheBannerRequestedAtBoot_AndMakeRoomForALoadedOne()
         {
-            var run = StartFirstLevel();
+            var run = new GameRun();
+            Run("seconds 15");
             run.Publish(new OpenIAPShopCommand());
             Run("frames 2");
             var button = Active("BtnAction").GetComponent<RectTransform>();
             var panel = Active("IAPShopUIView/uiContainer/ShopPanel").GetComponent<RectTransform>();
 
-            // 720 px at 320 dpi: 2.25 in -> a 32 dp banner -> floor(32 * 2) * 1.5 + 10 = 106.
-            Assert.Equal(new Vector2(0, 106), button.anchoredPosition);
-            Assert.Equal(new Vector2(0, 106), panel.offsetMax);
-
-            // The AdMob banner (stand-in) fails to load: the UI takes its room back.
-            run.Publish(new AdInitCommand());
-            Run("frames 1");
+            // The banner requested at boot (AdMob stand-in) failed to load: no room is taken.
             Assert.Equal(Vector2.zero, button.anchoredPosition);
             Assert.Equal(Vector2.zero, panel.offsetMax);
+
+            // 720 px at 320 dpi: 2.25 in -> a 32 dp banner -> floor(32 * 2) * 1.5 + 10 = 106.
+            run.Publish(new MatchUIWithAdMobBannerCommand { bannerEnabled = true });
+            Assert.Equal(new Vector2(0, 106), button.anchoredPosition);
+            Assert.Equal(new Vector2(0, 106), panel.offsetMax);
         }
 
         // ---- M4 achievements ----
