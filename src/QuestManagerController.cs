@@ -4,9 +4,14 @@ using PixelCrushers.DialogueSystem;
 using UniRx;
 using uFrame.MVVM;
 using uFrame.IOC;
+using UnityEngine;
 
 public class QuestManagerController : QuestManagerControllerBase
 {
+    // The time of the last quest start or end (the start-up before the first): a start reports the
+    // seconds since the previous end, an end the seconds its quest took.
+    float _questTime;
+
     public override void SetupQuest(QuestManagerViewModel questManager, OZEventSerial questSerial)
     {
         base.SetupQuest(questManager, questSerial);
@@ -27,6 +32,9 @@ public class QuestManagerController : QuestManagerControllerBase
         DialogueLua.SetQuestField(questInfo.MainName, "Entry_" + questInfo.QuestSerial.entryNum + "_State", "active");
         // The quest's main name ("Quest_N"): the stone navigator and a load read it back.
         DialogueLua.SetVariable("CurQuestEvent", questInfo.MainName);
+
+        Publish(new AnalyticsQuestStartEvent { questFullName = questInfo.FullName, timespan = (int)(Time.realtimeSinceStartup - _questTime) });
+        _questTime = Time.realtimeSinceStartup;
     }
 
     public override void CompleteQuest(QuestManagerViewModel questManager)
@@ -40,6 +48,8 @@ public class QuestManagerController : QuestManagerControllerBase
         // The entry just played ("Quest_N_M").
         questManager.LastQuestSerial = questInfo.QuestSerial;
         DialogueLua.SetVariable("LastQuestEvent", questInfo.FullName);
+        Publish(new AnalyticsQuestEndEvent { questFullName = questInfo.FullName, timespan = (int)(Time.realtimeSinceStartup - _questTime) });
+        _questTime = Time.realtimeSinceStartup;
 
         // The info stays current after its last entry: the listeners of the quest's DialogueEnd
         // and End read IsLastEntry, and the event data reset clears it afterwards.

@@ -185,6 +185,16 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void E4_M5_AQuestEntrySendsItsStartAndEndToAnalytics()
+        {
+            UnityEngine.Analytics.Analytics.Events.Clear();
+            PlayQuestEntry(1);
+
+            var sent = UnityEngine.Analytics.Analytics.Events.Where(e => e.StartsWith("Quest")).Select(e => e.Split(',')[0]);
+            Assert.Equal(new[] { "QuestStart questFullName=Quest_1_1", "QuestEnd questFullName=Quest_1_1" }, sent);
+        }
+
+        [Fact]
         public void E4_TheEndOfTheLastEntryEndsTheEvent()
         {
             // The intro goes on to the main menu meanwhile; it is over before the quest starts.
