@@ -177,17 +177,18 @@ namespace Host
         {
             var sb = new StringBuilder();
             var roots = string.IsNullOrEmpty(name) ? Engine.ActiveRoots() : new[] { FindActive(name) }.Where(g => g != null);
-            foreach (var r in roots) DumpTree(r.transform, 0, sb);
+            foreach (var r in roots) DumpTree(r.transform, 0, sb, !string.IsNullOrEmpty(name));
             return sb.ToString();
         }
 
-        static readonly string[] shown = { "text", "sprite", "alpha", "interactable", "isOn", "Name", "Position" };
+        static readonly string[] shown = { "text", "sprite", "alpha", "interactable", "isOn", "Name", "Position", "anchoredPosition", "offsetMax" };
 
-        static void DumpTree(Transform t, int depth, StringBuilder sb)
+        /// <summary>rect: the object named in a dump shows its UI rect's place too.</summary>
+        static void DumpTree(Transform t, int depth, StringBuilder sb, bool rect = false)
         {
             if (!t.gameObject.activeSelf) return;
             sb.Append(new string(' ', depth * 2)).Append(t.gameObject.name);
-            foreach (var c in t.gameObject.GetComponents<Component>().Where(c => !(c is Transform)))
+            foreach (var c in t.gameObject.GetComponents<Component>().Where(c => !(c is Transform) || rect && c is RectTransform))
             {
                 var state = shown.Select(p => Member(c, p)).Where(s => s != null).ToList();
                 sb.Append(" [").Append(c.GetType().Name).Append(state.Count > 0 ? " " + string.Join(" ", state) : "").Append(']');
