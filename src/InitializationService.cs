@@ -75,6 +75,9 @@ public class InitializationService : InitializationServiceBase
 
     private void InitializeOptional()
     {
+        InitializeFacebook();
+        InitializeGoogleAnalytics();
+        Publish(new AdInitCommand());
     }
 
     private void InitializeFacebook()
