@@ -1,7 +1,7 @@
 // Stand-in for Unity's 2D physics (Collider2D, BoxCollider2D, PolygonCollider2D, Rigidbody2D,
 // Physics2D) and the few 3D physics types src names: a small replacement written for this project.
-// No simulation: each frame a plain overlap test of the active, enabled colliders sends
-// OnTriggerEnter2D / OnTriggerStay2D / OnTriggerExit2D to the MonoBehaviours of both objects.
+// No simulation: each frame a plain overlap test of the active, enabled colliders (one of them on a
+// Rigidbody2D) sends OnTriggerEnter2D / OnTriggerStay2D / OnTriggerExit2D to the MonoBehaviours of both objects.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -15,7 +15,7 @@ namespace UnityEngine
 
         protected Collider2D() { Physics2D.Hook(); }
 
-        /// <summary>The Rigidbody2D the collider moves with (its own or a parent's); colliders of one body never meet.</summary>
+        /// <summary>The Rigidbody2D the collider moves with (its own or a parent's); colliders of one body never meet, nor two without one.</summary>
         public Rigidbody2D attachedRigidbody { get { return go == null ? null : go.GetComponentInParent<Rigidbody2D>(); } }
 
         public Bounds bounds
@@ -140,7 +140,7 @@ namespace UnityEngine
                     Collider2D a = active[i], b = active[j];
                     if (!a.isTrigger && !b.isTrigger || a.gameObject == b.gameObject) continue;
                     var body = a.attachedRigidbody;
-                    if (body != null && body == b.attachedRigidbody) continue;
+                    if (body == null ? b.attachedRigidbody == null : body == b.attachedRigidbody) continue;
                     if (Overlap(a, b)) now.Add(new KeyValuePair<Collider2D, Collider2D>(a, b));
                 }
             var before = touching.ToList();
