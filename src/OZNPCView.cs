@@ -117,4 +117,13 @@ public class OZNPCView : OZNPCViewBase
         if (rtGossipUI != null)
             rtGossipUI.position = new Vector3(bounds.center.x + bounds.extents.x * 0.85f, bounds.center.y + bounds.extents.y * TRIGGER_BOX_SIZE_OFFSET_Y_DAMPING_PERCENT, rtGossipUI.position.z);
     }
+
+    public override void ResetObject()
+    {
+        base.ResetObject();
+
+        // A pooled NPC goes back to the "NPC" pool it came from, as the player goes back to its own.
+        if (_isObjectPoolObj)
+            ObjectPoolingManager.Instance.PushToObjectPool("NPC", gameObject, OZNPC.Name);
+    }
 }
