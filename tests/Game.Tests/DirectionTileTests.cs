@@ -44,6 +44,21 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TheDirectionTakesTheGirlAwayAndBringsHerBackToHerPlace()
+        {
+            GameHost.Run("tap Pos_TileDirection", TextWriter.Null);
+            GameHost.Run("seconds 1.8", TextWriter.Null);
+            Assert.Null(MMTools.GetObject(MMObjectType.Character, "MunchkinGirl"));
+            Assert.Equal("None", DialogueLua.GetActorField("MunchkinGirl", "Status").AsString);
+
+            GameHost.Run("seconds 2.2", TextWriter.Null);
+            var girl = Assert.Single(Object.FindObjectsOfType<OZNPCView>(), v => v.name == "MunchkinGirl");
+            Assert.Same(girl.gameObject, MMTools.GetObject(MMObjectType.Character, "MunchkinGirl"));
+            Assert.Equal(GameObject.Find("Positions/Pos_MunchkinGirl").GetComponent<IsoObject>().Position, girl.GetComponent<IsoObject>().Position);
+            Assert.Equal("Status_1", DialogueLua.GetActorField("MunchkinGirl", "Status").AsString);
+        }
+
+        [Fact]
         public void TheReturnTileInTheSecondLevelPlaysItsDirectionWhoseChangeLevelEndsAtTheFirstLevelsEntrance()
         {
             // The tile tutorial first (as host/field.txt plays it), then the portal into the second level.

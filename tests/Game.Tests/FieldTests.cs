@@ -128,6 +128,45 @@ namespace Game.Tests
             Assert.True(Player.GetComponent<OZPlayerView>().OZPlayer.IsControllable);
         }
 
+        // ---- E7: the NPC's own gossip as the player comes near ----
+
+        [Fact]
+        public void WalkingNearTheNpcMakesHerBarkHerAutoGossip()
+        {
+            var bark = MMTools.GetObject(MMObjectType.Character, "MunchkinGirl").GetComponentInChildren<OZBarkUI>();
+            Run(NearGirl); Run("seconds 1");
+            Assert.True(bark.barkPanel.activeSelf);
+            Assert.Equal("오늘도 어머니 화덕이 차가워요.", bark.barkText.text);
+        }
+
+        // ---- F6, E1, E4: the axe's icon plays its gallery event while the entry is locked, its touch gossip once it is not ----
+
+        static GalleryUIItemViewModel GirlsGallery { get { return uFrame.Kernel.uFrameKernel.Container.Resolve<GalleryUIViewModel>("GalleryUI").GalleryItemList.First(i => i.name == "MunchkinGirl"); } }
+
+        [Fact]
+        public void TheAxesIconPlaysItsGalleryEventWhichUnlocksTheGalleryEntry()
+        {
+            Run("tap Pos_Axe"); Run("seconds 3");
+            Run("tap Axe/TriggerIcon"); Run("seconds 2");
+            Assert.Equal("Gallery/Gallery", GameManager.EventManager.CurEventInfo.Title);
+            Assert.True(GirlsGallery.descriptionList[1].unlocked);
+            Assert.NotNull(GameObject.Find("StatusUIView/GalleryPopup"));
+            Run("click GalleryPopup/CloseButton"); Run("seconds 2");
+            Assert.False(DialogueManager.IsConversationActive);
+            Assert.Equal(GameStatus.Normal, GameManager.GameStatus);
+        }
+
+        [Fact]
+        public void TheAxesIconBarksItsTouchGossipOnTheAxe()
+        {
+            run.Publish(new UnlockGalleryCommand { galleryName = "MunchkinGirl", descriptionIndex = 1, shouldSave = true });
+            Run("tap Pos_Axe"); Run("seconds 3");
+            Run("tap Axe/TriggerIcon"); Run("seconds 1");
+            var bark = MMTools.GetObject(MMObjectType.Item, "Axe").GetComponentInChildren<OZBarkUI>();
+            Assert.True(bark.barkPanel.activeSelf);
+            Assert.Equal("좋은 도끼다. 장작 패기에 딱이야.", bark.barkText.text);
+        }
+
         // ---- E10, F8: the tutorial arrow hides as the player walks into its trigger; the action tile starts its tutorial ----
 
         [Fact]

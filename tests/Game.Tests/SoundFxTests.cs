@@ -54,7 +54,7 @@ namespace Game.Tests
 
         /// <summary>What an NPC's trigger box publishes, then the trigger icon's start, OK in the quest window and continue to the end.</summary>
         class TriggerBox : IEventTriggerBox { public OZEventInfo ValidEventInfo { get; set; } }
-        void PlayQuestEntry(int entry)
+        void PlayQuestEntry(int entry, string musicDuringIt = null)
         {
             var box = new TriggerBox();
             run.Publish(new FindValidEventCommand { Sender = box, AvailableEventList = "Quest/MunchkinGirl" });
@@ -62,6 +62,7 @@ namespace Game.Tests
             run.Publish(new StartEventCommand { eventInfo = box.ValidEventInfo });
             GameHost.Frames(2);
             if (entry == 1) { Assert.True(GameHost.Run("click BtnOk", TextWriter.Null)); GameHost.Frames(2); }
+            if (musicDuringIt != null) { Run("seconds 3"); Assert.Equal(musicDuringIt, Music); }
             for (int i = 0; i < 600 && DialogueManager.IsConversationActive; i++)
             {
                 run.Publish(new OnContinueDialogueCommand());
@@ -74,7 +75,7 @@ namespace Game.Tests
         // ---- A1 music by layer ----
 
         [Fact]
-        public void A1_TheLevelStartsItsFieldMusic_TheQuestPlaysEventMusicOverItUntilItsLastEntry()
+        public void A1_TheLevelStartsItsFieldMusic_TheQuestPlaysEventMusicOverItUntilItsLastEntry_StoneMusicOverBothInItsFirstEntry()
         {
             NewGame();
             Assert.Equal("BGM_TheEastCity", Music);
@@ -83,7 +84,7 @@ namespace Game.Tests
             Assert.Contains("[audio] play people_noise BGM_env on GameSoundService", audioLog);
 
             GameManager.CharacterCollection.Add(new GameObject("MunchkinGirl"));
-            PlayQuestEntry(1);
+            PlayQuestEntry(1, "BGM_Stone_1");
             Assert.Equal("BGM_Mood_1", Music);
             PlayQuestEntry(2);
             Assert.Equal("BGM_TheEastCity", Music);
@@ -136,6 +137,18 @@ namespace Game.Tests
 
             run.Publish(new PlayEffectSound { soundName = "discover" });
             Assert.Equal(new[] { "[audio] play discover SFX on GameSoundService" }, audioLog);
+        }
+
+        [Fact]
+        public void A2_TheMinigamesStartAndWrongStoneSoundsPlay()
+        {
+            NewGame();
+            Run("tap MiniGame"); Run("seconds 2");
+            Assert.Contains("[audio] play SFX_MiniGameStart SFX on GameSoundService", audioLog);
+            foreach (var stone in GameObject.Find("MiniGame/Board").GetComponentsInChildren<BehaviorDesigner.Runtime.BehaviorTree>())
+                if (stone.BehaviorName == "True") stone.gameObject.SetActive(false);
+            Run("tap Stone(Clone)");
+            Assert.Contains("[audio] play SFX_Wrong SFX on GameSoundService", audioLog);
         }
 
         // ---- A3 volume ----
@@ -211,6 +224,20 @@ namespace Game.Tests
             run.Publish(new LevelEndReadyEvent { State = LevelEndReadyEventState.End });
             GameHost.Frames(1);
             Assert.Equal(0, root.childCount);
+        }
+
+        [Fact]
+        public void A4_TheDirectionPlaysAndStopsTheSmokeItGeneratedByItsName()
+        {
+            NewGame();
+            Run("tap Pos_TileDirection"); Run("seconds 1");
+            var smoke = GameObject.Find("FxRoot").transform.Find("Fx_Smoke").gameObject;
+            Assert.False(smoke.activeSelf);
+            Run("seconds 1");
+            Assert.True(smoke.activeSelf);
+            Assert.True(smoke.GetComponent<ParticleSystem>().isPlaying);
+            Run("seconds 1");
+            Assert.False(smoke.activeSelf);
         }
 
         // ---- A5 particle helpers and running Fx ----

@@ -100,6 +100,25 @@ namespace Game.Tests
             Assert.False(Gde<GDEUser_GalleryUIData>("Gallery_MunchkinGirl").newUnlock);
         }
 
+        // V2: the gallery tab plays its tutorial the first time it opens, and not again.
+        [Fact]
+        public void GalleryTabPlaysItsTutorialTheFirstTimeOnly()
+        {
+            var run = ToFirstLevel();
+            Run("click BtnStatusUI");
+            Run("click GalleryToggle/ToggleIcon");
+            Run("frames 3");
+            Assert.Equal("Tutorial/TutorialStatusUIGallery", run.Resolve<GameManagerViewModel>("GameManager").EventManager.CurEventInfo.Title);
+            Run("click continueButton");
+            Run("seconds 1");
+            Assert.False(DialogueManager.IsConversationActive);
+            Assert.Equal("success", DialogueLua.GetQuestField("Tutorial_3", "State").AsString);
+            Run("click InfoToggle/ToggleIcon");
+            Run("click GalleryToggle/ToggleIcon");
+            Run("frames 3");
+            Assert.False(DialogueManager.IsConversationActive);
+        }
+
         // V3: the story's ShowIllust sequence plays the cut-in with its caption and unlocks the
         // illustration; the close button ends the sequence.
         [Fact]
