@@ -196,7 +196,7 @@ public class BaseItemView : BaseItemViewBase
 
     /// <summary>
     /// The status is kept in step with the actor's Status in Lua, so a taken item stays taken;
-    /// Status_0 fades the item out, another status sets it up again.
+    /// Status_0 fades the item out (also when set up with it), another status sets it up again.
     /// </summary>
     public override void ObjectStatusChanged(ObjectStatus value)
     {
@@ -204,11 +204,9 @@ public class BaseItemView : BaseItemViewBase
         if (!BaseItem.IsUFrameBindingFinished)
             return;
         PixelCrushers.DialogueSystem.DialogueLua.SetActorField(BaseItem.Name, "Status", value.ToString());
-        if (!_isInitialized)
-            return;
         if (value == ObjectStatus.Status_0)
             StartCoroutine(FadeOut(false));
-        else
+        else if (_isInitialized)
             SetupItem();
     }
     #endregion

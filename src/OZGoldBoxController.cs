@@ -11,7 +11,8 @@ public class OZGoldBoxController : OZGoldBoxControllerBase
 
         var actor = DialogueManager.MasterDatabase.GetActor(goldBox.Name);
 
-        // The gold amount comes from the actor whose name matches this box.
+        // The gold amount and status come from the actor whose name matches this box.
         goldBox.Gold = DialogueLua.GetActorField(goldBox.Name, "Gold").AsInt;
+        goldBox.ObjectStatus = DialogueLua.GetActorField(goldBox.Name, "Status").AsString.ConvertStringToEnum<ObjectStatus>();
     }
 }
