@@ -8,6 +8,7 @@ using UnityEngine;
 /// - CameraOneWayMove: moves onto the point and stays (no way back).
 /// - CameraShaking: shakes around the current position with the x and y strengths.
 /// - CameraZoom: moves the camera's orthographic size.
+/// While no move runs and the camera is not fixed, it follows the player.
 /// The camera keeps its own depth (z).
 /// </summary>
 public class CameraMoveController : MonoBehaviour
@@ -140,6 +141,12 @@ public class CameraMoveController : MonoBehaviour
                 FinishMove();
             else
                 SetXY(Lerp2(_moveFrom, _moveTo, t));
+        }
+        else if (!isFixed)
+        {
+            GameObject player = GameObject.FindWithTag("Player");
+            if (player != null)
+                SetXY(player.transform.position);
         }
         if (!zoomEnd && Cam != null)
         {
