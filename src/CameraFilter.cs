@@ -1,10 +1,13 @@
+using uFrame.Kernel;
+using UniRx;
 using UnityEngine;
 
 /// <summary>
 /// Screen filters of the field camera, as plain state driven by the frame loop: a full-screen
 /// colour (gray is neutral, black hides the field), a corner (vignette) colour, and a focus
 /// size (the radius of a focus fade). Each change moves its value over its duration in Update and
-/// then sets its end flag; a zero duration applies at once.
+/// then sets its end flag; a zero duration applies at once. A CameraFilterCommand (the fade of a
+/// scene change) sets the screen colour.
 /// </summary>
 public class CameraFilter : MonoBehaviour
 {
@@ -20,6 +23,11 @@ public class CameraFilter : MonoBehaviour
     private float _focusFrom, _focusTo;
     private float _filterDuration, _filterTime, _cornerDuration, _cornerTime, _focusDuration, _focusTime;
 
+    private void Start()
+    {
+        uFrameKernel.EventAggregator.GetEvent<CameraFilterCommand>().Subscribe(c => SetFilter(c.Color, c.Duration));
+    }
+
     /// <summary>Sets the screen colour at once.</summary>
     public void SetFilter(Color color)
     {
@@ -29,6 +37,7 @@ public class CameraFilter : MonoBehaviour
     /// <summary>Moves the screen colour to color over duration seconds; filterEnd is false until then.</summary>
     public void SetFilter(Color color, float duration)
     {
+        Debug.Log("[camera] filter " + color + " over " + duration + "s");
         _filterFrom = filterColor;
         _filterTo = color;
         _filterDuration = duration;
