@@ -19,7 +19,8 @@ public class TouchReceived : Conditional
 
     void HandleOn_TouchStart(Gesture gesture)
     {
-        if (gesture.pickedObject == gameObject)
+        // Touches count only in the MiniGame status that StartMiniGame sets.
+        if (gesture.pickedObject == gameObject && MMTools.GameManager.GameStatus == GameStatus.MiniGame)
         {
             touch = true;
             Debug.Log("Touch Received");

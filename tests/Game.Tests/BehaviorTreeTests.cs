@@ -33,6 +33,21 @@ namespace Game.Tests
             Assert.DoesNotContain("no active", output.ToString());
         }
 
+        /// <summary>The MiniGame status as the ending quest's StartMiniGame sets it, then a tap on the board.</summary>
+        static void StartMiniGame()
+        {
+            PixelCrushers.DialogueSystem.DialogueManager.PlaySequence("StartMiniGame()");
+            Run("frames 1");
+            Run("tap MiniGame");
+        }
+
+        /// <summary>A tap at the object's centre on the screen.</summary>
+        static void TapAt(GameObject go)
+        {
+            var p = Camera.main.WorldToScreenPoint(go.transform.position);
+            Run("tap " + Mathf.RoundToInt(p.x) + " " + Mathf.RoundToInt(p.y));
+        }
+
         static GameObject Find(string path) { return GameObject.Find("_GameSceneRoot/Field/Settings/" + path); }
         static BehaviorTree Tree(string path) { return Find(path).GetComponent<BehaviorTree>(); }
         static GameObject Player { get { return GameObject.FindWithTag("Player"); } }
@@ -56,7 +71,7 @@ namespace Game.Tests
             var player = Player;
             var playerIso = Iso(player);
             var critterIso = Iso(Find("MiniGame/Critter"));
-            Run("tap MiniGame");
+            StartMiniGame();
             Run("seconds 2");
 
             // Start: player blocked, start sound, the children's trees enabled.
@@ -99,8 +114,8 @@ namespace Game.Tests
             Run("tap Stone(Clone)");
             Assert.Contains(run.Published<PlayEffectSound>(), c => c.soundName == "SFX_Wrong");
             Assert.Equal(TaskStatus.Running, Tree("MiniGame/Board").ExecutionStatus);
-            foreach (var s in stones) s.SetActive(s == real);
-            Run("tap Stone(Clone)");
+            foreach (var s in stones) s.SetActive(true);
+            TapAt(real);
             Run("seconds 2");
 
             // Real stone: goal reached, minigame won, achievement, fade out, back to the dialogue, minigame gone.
@@ -116,14 +131,42 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void B1_MinigameStateFailsOnTimeupAndTheBoardStopsBlocked()
+        public void B1_OutsideTheMiniGameStatusTappingTheMinigameDoesNothing()
         {
             Run("tap MiniGame");
+            Run("seconds 2");
+            Assert.False(OZTools.Player.OZPlayer.ForceBlockControl);
+            Assert.Empty(run.Published<SetMinigameTimerCommand>());
+            Assert.False(Find("MiniGame/Fx/Spark").GetComponent<ParticleSystem>().isPlaying);
+        }
+
+        [Fact]
+        public void B1_ATimeUpStartsTheMinigameAgainAndItsFailIsCounted()
+        {
+            StartMiniGame();
             Run("seconds 32");
             Assert.Single(run.Published<MinigameTimeupEvent>());
-            Assert.Equal(TaskStatus.Failure, Tree("MiniGame/Board").ExecutionStatus);
-            Assert.Empty(run.Published<FinishMiniGameCommand>());
-            Assert.True(OZTools.Player.OZPlayer.ForceBlockControl);
+            Assert.Equal(2, run.Published<SetMinigameTimerCommand>().Count);
+            Assert.Equal(TaskStatus.Running, Tree("MiniGame/Board").ExecutionStatus);
+            var stones = Find("MiniGame/Board").transform.Cast<Transform>().Where(t => t.name == "Stone(Clone)" && t.gameObject.activeSelf).ToList();
+            Assert.Equal(3, stones.Count);
+
+            TapAt(stones.Single(t => t.GetComponent<BehaviorTree>().BehaviorName == "True").gameObject);
+            Run("seconds 2");
+            Assert.Equal(1, Assert.Single(run.Published<AnalyticsMinigameClearEvent>()).failCount);
+            Assert.Single(run.Published<FinishMiniGameCommand>());
+        }
+
+        [Fact]
+        public void B1_TheSignBesideTheAxeSucceedsOnTheActionButton()
+        {
+            Run("tap Pos_Axe");
+            Run("seconds 4");
+            StartMiniGame();
+            Run("seconds 1");
+            Assert.Equal(TaskStatus.Running, Tree("MiniGame/Sign").ExecutionStatus);
+            Run("click BtnAction");
+            Assert.Equal(TaskStatus.Success, Tree("MiniGame/Sign").ExecutionStatus);
             OZTools.Player.OZPlayer.ForceBlockControl = false;
         }
 
@@ -132,8 +175,10 @@ namespace Game.Tests
         {
             // The girl's quest accepted and its first entry played, as host/minigame.txt does.
             foreach (var line in new[] { "tap 734 421", "seconds 3", "tap MunchkinGirl/TriggerIcon", "seconds 1", "click BtnOk", "seconds 2",
-                "click continueButton", "seconds 2", "click continueButton", "seconds 6", "tap MiniGame", "seconds 2" })
+                "click continueButton", "seconds 2", "click continueButton", "seconds 6" })
                 Run(line);
+            StartMiniGame();
+            Run("seconds 2");
 
             Assert.Equal(TaskStatus.Success, Tree("MiniGame/QuestActive").ExecutionStatus);
             Assert.Equal(TaskStatus.Success, Tree("MiniGame/EntrySuccess").ExecutionStatus);
