@@ -92,6 +92,25 @@ namespace Game.Tests
             Assert.NotEqual(tile, PlayerIso);
         }
 
+        // ---- F3: walk and stand animation by direction; F11: the field camera follows the player ----
+
+        [Fact]
+        public void ThePlayerPlaysWalkWhileWalkingAndStandOnceStopped()
+        {
+            var body = Player.GetComponentInChildren<SmoothMoves.BoneAnimation>();
+            Run("tap Pos_GoldBox"); Run("frames 5");
+            Assert.StartsWith("Walk_", body.currentClipName);
+            Run("seconds 4");
+            Assert.StartsWith("Stand_", body.currentClipName);
+        }
+
+        [Fact]
+        public void TheCameraFollowsThePlayerOffTheScreensMiddle()
+        {
+            Run("tap Pos_GoldBox"); Run("seconds 4");
+            Assert.True(Near(Camera.main.transform.position, Player.transform.position));
+        }
+
         // ---- F6, E1, E3, E4: the NPC's trigger box and icon start the quest ----
 
         [Fact]
@@ -165,6 +184,20 @@ namespace Game.Tests
             Assert.Equal("Status_0", DialogueLua.GetActorField("GoldBox_1", "Status").AsString);
         }
 
+        [Fact]
+        public void ATakenGoldBoxIsGoneAndStaysGoneAfterContinue()
+        {
+            Run("tap Pos_GoldBox"); Run("seconds 4");
+            Run("click BtnAction"); Run("seconds 2");
+            Assert.False(MMTools.GetObject(MMObjectType.Item, "GoldBox_1").activeSelf);
+            run.Publish(new SaveGameDataCommand { ShouldSavePlayerPosition = true });
+
+            new GameRun(1);
+            new GameRun(3, run.WorkFolder);
+            Run("seconds 9"); Run("click BtnContinue"); Run("seconds 8");
+            Assert.False(MMTools.GetObject(MMObjectType.Item, "GoldBox_1").activeSelf);
+        }
+
         // ---- F10: teleport ----
 
         [Fact]
@@ -190,6 +223,8 @@ namespace Game.Tests
             Run("tap " + GirlIcon); Run("seconds 2");
             PlayToEnd();
             Assert.False(portal.IsLevelGroupLocked);
+            // The second entry's red screen filter is set back to neutral gray.
+            Assert.Equal(Color.gray, Camera.main.GetComponent<CameraFilter>().filterColor);
 
             Run("tap Pos_Portal"); Run("seconds 18");
             Assert.NotNull(GameObject.Find("Level_East_YellowBrickRoad"));

@@ -155,6 +155,10 @@ namespace Game.Tests
             // Still fading: the level stays until the screen is black.
             var fade = Assert.Single(run.Published<CameraFilterCommand>());
             Assert.Equal((Color.black, 1.5f), (fade.Color, fade.Duration));
+            // The field camera's filter takes it: two thirds of the way from gray to black.
+            var filter = Camera.main.GetComponent<CameraFilter>();
+            Assert.False(filter.filterEnd);
+            Assert.InRange(filter.filterColor.r, 0.1f, 0.25f);
             Assert.Equal(new[] { "LevelEndStart", "Fade" }, Flow(run));
             Assert.Equal(GameStatus.LevelLoading, Status(run));
             Assert.Equal(new[] { FirstLevel }, LoadedScenes(run));
