@@ -201,6 +201,7 @@ namespace Host
             var type = c.GetType();
             if (!(c is IsoObject) && (type.Namespace == null || !(type.Namespace.StartsWith("UnityEngine") || type.Namespace.StartsWith("TMPro") || type.Namespace.StartsWith("uFrame")))) return null;
             object v = null;
+            if (c is Camera && name == "Position") return name + "=" + IsoObject.WorldToIso(c.transform.position, 0f);
             var f = type.GetField(name);
             var p = f == null ? type.GetProperty(name) : null;
             if (f != null) v = f.GetValue(c); else if (p != null && p.GetIndexParameters().Length == 0) v = p.GetValue(c);
