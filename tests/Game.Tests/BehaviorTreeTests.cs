@@ -173,7 +173,7 @@ namespace Game.Tests
         [Fact]
         public void B1_WithTheQuestRunning_TheQuestTreesSucceedAndTheMinigameSendsItsAnalytics()
         {
-            // The girl's quest accepted and its first entry played, as host/minigame.txt does.
+            // The girl's quest accepted and its first entry played, as host/field.txt does; then StartMiniGame.
             foreach (var line in new[] { "tap 734 421", "seconds 3", "tap MunchkinGirl/TriggerIcon", "seconds 1", "click BtnOk", "seconds 2",
                 "click continueButton", "seconds 2", "click continueButton", "seconds 6" })
                 Run(line);
