@@ -119,7 +119,8 @@ namespace UnityEngine
     /// <summary>
     /// Keeps its parameters and triggers as plain state; each call is logged. The common UI states
     /// play at once: trigger "Show" turns a CanvasGroup on the same object visible (alpha 1,
-    /// interactable, blocking raycasts), "Hide" and "Hidden" turn it invisible and inert; without a
+    /// interactable, blocking raycasts; "Show_VirtualJoystick", the minigame's controls, does the same),
+    /// "Hide" and "Hidden" turn it invisible and inert; without a
     /// CanvasGroup they are only recorded. A layout may name the method that the Show clip's
     /// animation event calls (showEvent), sent to the object once Show is set.
     /// </summary>
@@ -146,10 +147,10 @@ namespace UnityEngine
         public void SetTrigger(string name)
         {
             triggers.Add(name); Log("trigger " + name);
-            if (name != "Show" && name != "Hide" && name != "Hidden") return;
+            if (name != "Show" && name != "Show_VirtualJoystick" && name != "Hide" && name != "Hidden") return;
             CurrentState = name;
             var group = GetComponent<CanvasGroup>();
-            if (group != null) group.alpha = (group.interactable = group.blocksRaycasts = name == "Show") ? 1f : 0f;
+            if (group != null) group.alpha = (group.interactable = group.blocksRaycasts = name.StartsWith("Show")) ? 1f : 0f;
             if (name == "Show" && !string.IsNullOrEmpty(showEvent)) gameObject.SendMessage(showEvent);
         }
         public void ResetTrigger(string name) { triggers.Remove(name); }

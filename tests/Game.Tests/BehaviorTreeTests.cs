@@ -162,6 +162,8 @@ namespace Game.Tests
         {
             Run("tap Pos_Axe");
             Run("seconds 4");
+            // The ending quest's event (Event status) takes the axe out of the player's targets first.
+            run.Publish(new GameStatusChangeCommand { NextStatus = GameStatus.Event });
             StartMiniGame();
             Run("seconds 1");
             Assert.Equal(TaskStatus.Running, Tree("MiniGame/Sign").ExecutionStatus);

@@ -143,7 +143,8 @@ namespace Game.Tests
         public void A2_TheMinigamesStartAndWrongStoneSoundsPlay()
         {
             NewGame();
-            Run("tap MiniGame"); Run("seconds 2");
+            DialogueManager.PlaySequence("StartMiniGame()");
+            Run("frames 1"); Run("tap MiniGame"); Run("seconds 2");
             Assert.Contains("[audio] play SFX_MiniGameStart SFX on GameSoundService", audioLog);
             foreach (var stone in GameObject.Find("MiniGame/Board").GetComponentsInChildren<BehaviorDesigner.Runtime.BehaviorTree>())
                 if (stone.BehaviorName == "True") stone.gameObject.SetActive(false);
