@@ -182,7 +182,7 @@ namespace Host
             return sb.ToString();
         }
 
-        static readonly string[] shown = { "text", "sprite", "alpha", "interactable", "isOn", "Name", "Position", "anchoredPosition", "offsetMax" };
+        static readonly string[] shown = { "text", "sprite", "alpha", "interactable", "isOn", "Name", "Position", "anchoredPosition", "offsetMax", "orthographicSize", "shakeEnd", "cornerColor", "focusSize" };
 
         /// <summary>rect: the object named in a dump shows its UI rect's place too.</summary>
         static void DumpTree(Transform t, int depth, StringBuilder sb, bool rect = false)
@@ -201,7 +201,7 @@ namespace Host
         static string Member(Component c, string name)
         {
             var type = c.GetType();
-            if (!(c is IsoObject) && (type.Namespace == null || !(type.Namespace.StartsWith("UnityEngine") || type.Namespace.StartsWith("TMPro") || type.Namespace.StartsWith("uFrame")))) return null;
+            if (!(c is IsoObject || c is CameraFilter || c is CameraMoveController) && (type.Namespace == null || !(type.Namespace.StartsWith("UnityEngine") || type.Namespace.StartsWith("TMPro") || type.Namespace.StartsWith("uFrame")))) return null;
             object v = null;
             if (c is Camera && name == "Position") return name + "=" + IsoObject.WorldToIso(c.transform.position, 0f);
             var f = type.GetField(name);

@@ -25,7 +25,7 @@ public class CameraFxShake : Action {
 		}
 		else {
 			// The shake is only started; the task succeeds without waiting.
-			cam.CameraShaking(shakeX, shakeY, speed, duration);
+			cam.CameraShaking(shakeX, shakeY, duration, speed);
 			return TaskStatus.Success;
 		}
 	}

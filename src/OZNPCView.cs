@@ -122,6 +122,10 @@ public class OZNPCView : OZNPCViewBase
     {
         base.ResetObject();
 
+        // The trigger box forgets the player and its event list, so the next use checks them again.
+        if (_ozNPCTriggerBoxVC != null)
+            _ozNPCTriggerBoxVC.Reset();
+
         // A pooled NPC goes back to the "NPC" pool it came from, as the player goes back to its own.
         if (_isObjectPoolObj)
             ObjectPoolingManager.Instance.PushToObjectPool("NPC", gameObject, OZNPC.Name);

@@ -90,7 +90,7 @@ namespace UnityEngine.UI
         /// <summary>The group a layout puts this toggle in (saved in the prefab; src never sets it).</summary>
         public ToggleGroup group { get { return _group; } set { if (_group != null) _group.toggles.Remove(this); _group = value; if (value != null) value.toggles.Add(this); } }
         /// <summary>
-        /// In a group, turning on turns the group's other toggles off first (their callbacks
+        /// In an active group, turning on turns the group's other toggles off first (their callbacks
         /// run before this one's), and the last one on stays on unless the group allows none.
         /// </summary>
         public bool isOn
@@ -100,7 +100,7 @@ namespace UnityEngine.UI
             {
                 if (_isOn == value) return;
                 _isOn = value;
-                if (_group != null && (_isOn || (!_group.AnyTogglesOn() && !_group.allowSwitchOff)))
+                if (_group != null && _group.isActiveAndEnabled && (_isOn || (!_group.AnyTogglesOn() && !_group.allowSwitchOff)))
                 {
                     _isOn = true;
                     foreach (var t in _group.toggles.ToArray()) if (t != this) t.isOn = false;

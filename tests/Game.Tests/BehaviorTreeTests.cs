@@ -94,7 +94,8 @@ namespace Game.Tests
             Assert.Equal(TaskStatus.Success, Tree("MiniGame/Critter").ExecutionStatus);
             // Fx: the child system played, then stopped and hidden.
             Assert.False(Find("MiniGame").transform.Find("Fx/Spark").gameObject.activeSelf);
-            // Cam: corner filter reached, focus size set.
+            // Cam: the half-second shake over, corner filter reached, focus size set.
+            Assert.True(Camera.main.GetComponent<CameraMoveController>().shakeEnd);
             var filter = Camera.main.GetComponent<CameraFilter>();
             Assert.Equal((3f, true), (filter.focusSize, filter.cornerEnd));
             // Deco: parent sprite set, flags faded back in and moved up under Deco.

@@ -237,6 +237,19 @@ namespace Game.Tests
             Assert.False(MMTools.GetObject(MMObjectType.Item, "GoldBox_1").activeSelf);
         }
 
+        [Fact]
+        public void AfterContinueInTheSameRunTheGirlOffersHerQuestWindowAgain()
+        {
+            StartQuest(); PlayToEnd();
+            Run("click BtnPause"); Run("click BtnToMenu"); Run("click BtnGroup/BtnYes"); Run("seconds 15");
+            Run("click BtnContinue"); Run("seconds 15");
+            run.Events.Clear();
+            Run(NearGirl); Run("seconds 3");
+            Run("tap " + GirlIcon); Run("seconds 1");
+            Assert.Equal(GameStatus.Popup, GameManager.GameStatus);
+            Assert.Empty(run.Published<AnalyticsQuestStartEvent>());
+        }
+
         // ---- F10: teleport ----
 
         [Fact]
@@ -262,8 +275,9 @@ namespace Game.Tests
             Run("tap " + GirlIcon); Run("seconds 2");
             PlayToEnd();
             Assert.False(portal.IsLevelGroupLocked);
-            // The second entry's red screen filter is set back to neutral gray.
-            Assert.Equal(Color.gray, Camera.main.GetComponent<CameraFilter>().filterColor);
+            // The second entry's red screen filter, black corner and focus, and the first entry's zoom, are set back.
+            var filter = Camera.main.GetComponent<CameraFilter>();
+            Assert.Equal((Color.gray, Color.clear, 0f, 5f), (filter.filterColor, filter.cornerColor, filter.focusSize, Camera.main.orthographicSize));
 
             Run("tap Pos_Portal"); Run("seconds 18");
             Assert.NotNull(GameObject.Find("Level_East_YellowBrickRoad"));

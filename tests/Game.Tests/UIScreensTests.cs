@@ -78,6 +78,23 @@ namespace Game.Tests
             Assert.Null(Active("StatusUIView/Status/EquipPopup"));
         }
 
+        // V1: the status screen's two tabs are one group: one on at a time, the one on stays on when clicked.
+        [Fact]
+        public void StatusTabsAreOnOneAtATime()
+        {
+            ToFirstLevel();
+            Run("click BtnStatusUI");
+            var info = GameObject.Find("InfoToggle/ToggleIcon").GetComponent<UnityEngine.UI.Toggle>();
+            var gallery = GameObject.Find("GalleryToggle/ToggleIcon").GetComponent<UnityEngine.UI.Toggle>();
+            Run("click GalleryToggle/ToggleIcon");
+            Assert.Equal((false, true), (info.isOn, gallery.isOn));
+            Run("click InfoToggle/ToggleIcon");
+            Run("click InfoToggle/ToggleIcon");
+            Assert.Equal((true, false), (info.isOn, gallery.isOn));
+            Run("click Status/CloseButton");
+            Assert.Equal((false, false), (info.isOn, gallery.isOn));
+        }
+
         // V2: a locked gallery entry shows its hint, closed by its button; the unlock the story's ShowGalleryWindow asks
         // for makes the entry open its popup with the name and the unlocked description.
         [Fact]
