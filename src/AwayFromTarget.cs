@@ -39,7 +39,7 @@ public class AwayFromTarget : Action {
 			return;
 		}
 
-		_direction = (_thisIsoObj.Position - _targetIsoObj.Position).normalized * runDistance;
+		_direction = (_thisIsoObj.Position - _targetIsoObj.Position).normalized;
 		// Run time in seconds: runDistance 4 at speed 2 lasts 2 seconds.
 		_duration = runDistance / speed;
 		_elapsedTime = 0.0f;

@@ -210,6 +210,16 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void B1_AwayFromTargetRunsItsRunDistanceFromThePlayer()
+        {
+            var start = Iso(Player) + new Vector3(2, 0, 0);
+            var away = Build("GetObjectWithTag(tag=Player result={player}) > AwayFromTarget(target={player} speed=2 runDistance=3)", start);
+            Run("seconds 3");
+            Assert.Equal(TaskStatus.Success, away.ExecutionStatus);
+            Assert.InRange(Vector3.Distance(start, Iso(away.gameObject)), 2.8f, 3.2f);
+        }
+
+        [Fact]
         public void B1_WaitPlayerActionRunsInRangeAndSucceedsOnTheActionButton()
         {
             var wait = Build("GetObjectWithTag(tag=Player result={player}) > WaitPlayerAction(player={player} activationDistance=2) > PlaySFX(sfxName=Done)", Iso(Player) + new Vector3(1, 0, 0));
