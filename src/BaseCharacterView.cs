@@ -293,6 +293,7 @@ public class BaseCharacterView : BaseCharacterViewBase {
         characterAutoAction.isDirectionChangeAvailable = gdeGameObjectStatus.isDirectionChangeAvailable;
         characterAutoAction.isHumanType = gdeGameObjectStatus.isHumunType; 
         bodyType = gdeGameObjectStatus.bodyType;
+        curDressName = null;
         _polygonCollider2D = body.GetComponent<PolygonCollider2D>();
 
         body.name = "Body";
@@ -304,6 +305,7 @@ public class BaseCharacterView : BaseCharacterViewBase {
         if (string.IsNullOrEmpty(gdeGameObjectStatus.defaultDressName))
         {
             _boneAni.RestoreTextures();
+            curDressName = null;
         }
         else
         {
