@@ -174,7 +174,7 @@ public class BuffTimer
     {
         TimeSpan remainCooltimeTimeSpan = RemainCooltimeTimespan();
         // Example: 4 minutes 5 seconds of cooldown is shown as "4:05".
-        return string.Format("{0}:{1:D2}", remainCooltimeTimeSpan.Minutes, remainCooltimeTimeSpan.Seconds);
+        return string.Format("{0}:{1:D2}", (int)remainCooltimeTimeSpan.TotalMinutes, remainCooltimeTimeSpan.Seconds);
     }
 
     public string StateLog()
