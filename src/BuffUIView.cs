@@ -113,7 +113,7 @@ public class BuffUIView : BuffUIViewBase
             _isLevelChanging = false;
             RefreshNavigationObjectList();
             SetBuffUIActive(true);
-        });
+        }).DisposeWith(this);
 
         this.OnEvent<LevelEndReadyEvent>()
             .Where(a => a.State == LevelEndReadyEventState.End)
@@ -122,7 +122,7 @@ public class BuffUIView : BuffUIViewBase
             _isLevelChanging = true;
             ClearNavigationObjcetList();
             SetBuffUIActive(false);
-        });
+        }).DisposeWith(this);
 
         this.OnEvent<RefreshNavTargetCommand>().Subscribe(c =>
         {
@@ -252,6 +252,10 @@ public class BuffUIView : BuffUIViewBase
             {
                 //no available object, but there was a previous target.
                 //reset buff UI
+                for (int i = 0; i < _needles.childCount; ++i)
+                {
+                    _needles.GetChild(i).gameObject.SetActive(false);
+                }
                 BuffUI.IsActive = false;
             }
 
@@ -294,6 +298,11 @@ public class BuffUIView : BuffUIViewBase
         if (playerAgent == null || fxManager == null)
         {
             Debug.LogError("Player Object Does Not Have Component : PolyNavAgent, RunningFxController");
+        }
+
+        if (playerAgent != null)
+        {
+            playerAgent.maxSpeed = (_buffMode == BuffType.MoveSpeed) ? _buffedPlayerSpeed : player.GetComponent<BaseCharacterView>().BaseCharacter.Speed;
         }
 
         //Running FX handling
@@ -348,6 +357,11 @@ public class BuffUIView : BuffUIViewBase
         RunningFxController fxManager =
             player.transform.FindChild("PlayerFx").GetComponent<RunningFxController>();
         PolyNavAgent playerAgent = player.GetComponent<PolyNavAgent>();
+        // Only a speed that the buff raised is set back to the player's own.
+        if (playerAgent != null && playerAgent.maxSpeed == _buffedPlayerSpeed)
+        {
+            playerAgent.maxSpeed = player.GetComponent<BaseCharacterView>().BaseCharacter.Speed;
+        }
 
         fxManager.RunningFxOff();
         fxManager.FxOff();
@@ -709,7 +723,16 @@ public class BuffUIView : BuffUIViewBase
     {
         triggerObjectTarget.Clear();
 
-        // This throws if InitEventNavigator returned early and the list was never built.
+        // The quest list is built here if it has not been built yet.
+        if (_questList == null)
+        {
+            InitEventNavigator();
+            if (_questList == null)
+            {
+                return;
+            }
+        }
+
         for (int i = 0; i < _questList.Count; ++i)
         {
             QuestElement node = _questList[i];

@@ -265,6 +265,9 @@ namespace Game.Tests
             Assert.True(trail.gameObject.activeSelf);
             Run("seconds 1");
             Assert.False(trail.isPlaying);
+            // The buff's speed, then the player's own speed again when it is taken off.
+            var agent = OZTools.Player.GetComponent<PolyNavAgent>();
+            Assert.Equal(3.3f, agent.maxSpeed);
 
             // Sampled each frame: a step plays the trail, the next still frame stops it.
             OZTools.Player.transform.position += new Vector3(1f, 0f, 0f);
@@ -274,6 +277,8 @@ namespace Game.Tests
             Assert.False(trail.isPlaying);
             Run("seconds 6");
             Assert.False(buff.activeSelf);
+            run.Publish(new ActivateBuffCommand { buffType = BuffType.NoBuff, duration = DateTime.Now });
+            Assert.Equal(2.9f, agent.maxSpeed);
         }
     }
 }
