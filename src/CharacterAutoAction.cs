@@ -37,6 +37,7 @@ public class CharacterAutoAction : MonoBehaviour
     private StringBuilder _animClipName = new StringBuilder();
     private BoneAnimation _boneAnim;
     private Coroutine _fadeCoroutine;
+    private Coroutine _boneAnimCoroutine;
     private bool _isInstantiate;
     private Transform _transform;
     private string _prevAnimationClipName;
@@ -206,7 +207,9 @@ public class CharacterAutoAction : MonoBehaviour
                 return;
         }
 
-        StartCoroutine(PlayBoneAnim(animName, duration));
+        if (_boneAnimCoroutine != null)
+            StopCoroutine(_boneAnimCoroutine);
+        _boneAnimCoroutine = StartCoroutine(PlayBoneAnim(animName, duration));
     }
 
     IEnumerator PlayBoneAnim(string animName, float duration)
