@@ -387,6 +387,10 @@ public class DialogueDebugUIView : DialogueDebugUIViewBase
 
         _textQuestState.text = DialogueLua.GetQuestField(_textQuest.text, "State").AsString; 
 
+        var isActive = string.Equals(_textQuestState.text, "active");
+        btnLeftQuestState.interactable = !isActive;
+        btnRightQuestState.interactable = !isActive;
+
         SetQuestEntry();
     }
     void OnLeftQuestStateBtnClick()
@@ -416,7 +420,7 @@ public class DialogueDebugUIView : DialogueDebugUIViewBase
         {
             for (int i = 1; i <= QuestLog.GetQuestEntryCount(_textQuest.text); i++)
             {
-                pnlQuestEntryContainer.Find("PnlEntry_" + i + "/TextQuestEntryState").GetComponent<Text>().text = OZQuestState.success.ToString();
+                SetEntryPanelText(i, OZQuestState.success.ToString());
 
                 DialogueLua.SetQuestField(_textQuest.text, "Entry_"+ i + "_State", OZQuestState.success.ToString());
             }
@@ -426,7 +430,7 @@ public class DialogueDebugUIView : DialogueDebugUIViewBase
         {
             for (int i = 1; i <= QuestLog.GetQuestEntryCount(_textQuest.text); i++)
             {
-                pnlQuestEntryContainer.Find("PnlEntry_" + i + "/TextQuestEntryState").GetComponent<Text>().text = OZQuestState.unassigned.ToString();
+                SetEntryPanelText(i, OZQuestState.unassigned.ToString());
 
                 DialogueLua.SetQuestField(_textQuest.text, "Entry_" + i + "_State", OZQuestState.unassigned.ToString());
             }
@@ -464,7 +468,7 @@ public class DialogueDebugUIView : DialogueDebugUIViewBase
         {
             for (int i = 1; i <= QuestLog.GetQuestEntryCount(_textQuest.text); i++)
             {
-                pnlQuestEntryContainer.Find("PnlEntry_" + i + "/TextQuestEntryState").GetComponent<Text>().text = OZQuestState.success.ToString();
+                SetEntryPanelText(i, OZQuestState.success.ToString());
 
                 DialogueLua.SetQuestField(_textQuest.text, "Entry_"+ i + "_State", OZQuestState.success.ToString());
             }
@@ -475,7 +479,7 @@ public class DialogueDebugUIView : DialogueDebugUIViewBase
         {
             for (int i = 1; i <= QuestLog.GetQuestEntryCount(_textQuest.text); i++)
             {
-                pnlQuestEntryContainer.Find("PnlEntry_" + i + "/TextQuestEntryState").GetComponent<Text>().text = OZQuestState.unassigned.ToString();
+                SetEntryPanelText(i, OZQuestState.unassigned.ToString());
 
                 DialogueLua.SetQuestField(_textQuest.text, "Entry_" + i + "_State", OZQuestState.unassigned.ToString());
             }
@@ -596,6 +600,14 @@ public class DialogueDebugUIView : DialogueDebugUIViewBase
             // A checked toggle means unlocked, so IsLocked stores the inverse. Every location
             // whose name contains "WorldGroup" is changed together.
             DialogueLua.SetLocationField(worldGroupLocation[i].Name, "IsLocked", !value);
+        }
+    }
+    private void SetEntryPanelText(int entryNum, string state)
+    {
+        var entryText = pnlQuestEntryContainer.Find("PnlEntry_" + entryNum + "/TextQuestEntryState");
+        if (entryText != null)
+        {
+            entryText.GetComponent<Text>().text = state;
         }
     }
     #endregion
