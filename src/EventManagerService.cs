@@ -563,6 +563,8 @@ public class EventManagerService : EventManagerServiceBase
         if (MMTools.IsNullOrEmptyOrNil(galleryEvent))
             return false;
 
+        if (galleryEvent.Split('_').Length < 2)
+            return false;
         string galleryEventName = galleryEvent.Split('_')[0];
         int galleryDescriptionIndex = int.Parse(galleryEvent.Split('_')[1]);
 
