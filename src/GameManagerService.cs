@@ -107,10 +107,10 @@ public class GameManagerService : GameManagerServiceBase
         base.GameStatusChangeToPrevStatusCommandHandler(data);
 
         var prevStatus = gameManager.GameStatus;
-        // Throws on an empty stack, and Peek throws when this pop took the last entry; a pop needs
-        // at least two entries.
+        // Throws on an empty stack; when this pop took the last entry, the previous status falls
+        // back to the restored one.
         gameManager.GameStatus = _gameStatusStack.Pop();
-        gameManager.PrevGameStatus = _gameStatusStack.Peek();
+        gameManager.PrevGameStatus = _gameStatusStack.Count > 0 ? _gameStatusStack.Peek() : gameManager.GameStatus;
 
         // 팝업에서 메인메뉴 리턴하려는(GameToMainMenu) 경우와 이벤트에서 팝업으로 진입했다가 이벤트로 돌아가려는 경우를 예외처리 함.
         if (prevStatus == GameStatus.Event && gameManager.GameStatus == GameStatus.Popup

@@ -51,7 +51,9 @@ namespace Game.Tests
             Change(GameStatus.GameToMainMenu);
             Change(GameStatus.MainMenu);
 
-            // Only the GameToMainMenu entry is left: a pop takes it and finds nothing below.
+            // Only the GameToMainMenu entry is left: a pop takes it, and a second pop finds nothing.
+            Back();
+            Assert.Equal((GameStatus.GameToMainMenu, GameStatus.GameToMainMenu), (GameManager.GameStatus, GameManager.PrevGameStatus));
             Assert.Throws<InvalidOperationException>(() => Back());
         }
     }
