@@ -130,7 +130,7 @@ public class GameMessageUIService : GameMessageUIServiceBase {
 
         if (_gameMessageUIView.showGameMessageTask != null)
         {
-            _gameMessageUIView.showGameMessageTask.Stop();
+            _gameMessageUIView.showGameMessageTask.Pause();
         }
 
         // ToList copies the dictionary per check and per read; the loop only pauses, it does not

@@ -103,6 +103,22 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void U3_AMessageWaitingForAFreeSlotStillShowsAfterAnEvent()
+        {
+            foreach (var text in new[] { "1", "2", "3", "4" })
+                run.Publish(new EnqueueGameMessageCommand { MessageInfo = new GameMessageInfo { MessageType = GameMessageType.Status, Message = text } });
+            Run("click BtnPause");
+            Run("click PauseUIView/uiContainer/PnlBackground/BtnClose");
+            Run("seconds 3");
+            run.Publish(new GameStatusChangeCommand { NextStatus = GameStatus.Event });
+            Run("seconds 1");
+            run.Publish(new GameStatusChangeToPrevStatusCommand());
+            Run("seconds 12");
+            var texts = Enumerable.Range(0, 3).Select(i => Find("GameMessageUIView/uiContainer/GameMessageUI/GameMessagePiece" + i).GetComponentInChildren<TMPro.TextMeshProUGUI>(true).text);
+            Assert.Contains("4", texts);
+        }
+
+        [Fact]
         public void U4_ASystemMessageShowsItsTextAndClosesAfterTwoSecondsEvenWhenPaused()
         {
             Run("click BtnPause");
