@@ -225,6 +225,9 @@ public class GameMessageUIView : GameMessageUIViewBase {
     private void ResetGameMessage() {
         ResetGameMessagePiece();
         if(showGameMessageTask != null) showGameMessageTask.Stop();
+        foreach(Task messageTask in showingGameMessageTaskDic.Values) {
+            if(messageTask != null) messageTask.Stop();
+        }
         if(_gameMessageFadeOutCoroutine != null) StopCoroutine(_gameMessageFadeOutCoroutine);
         _gameMessageFadeOutCoroutine = null;
         // The counter and the queues are cleared with the tasks, so a later ShowGameMessage starts
