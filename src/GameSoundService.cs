@@ -597,9 +597,9 @@ public class GameSoundService : GameSoundServiceBase
             _envBgmPlayer[i] = null;
         }
 
-        // The player array has 5 slots, so a play point with more than 5 env entries would index
-        // past the end here.
-        for(int i = 0; i < tempClips.Count; ++i)
+        // The player array has 5 slots, so a play point with more than 5 env entries only runs
+        // the first 5 here.
+        for(int i = 0; i < Mathf.Min(tempClips.Count, _envBgmPlayer.Length); ++i)
         {
             _envBgmPlayer[i] = StartCoroutine(EnvBGMPlayer(tempClips[i], tempInfo[i]));
         }
