@@ -43,7 +43,11 @@ public class GameUIService : GameUIServiceBase {
             .Where(a => a.Status == GameStatus.MainMenu)
             .Subscribe(_ =>
             {
-                GameUICanvas.enabled = true;
+                var canvas = GameUICanvas;
+                if(canvas != null)
+                {
+                    canvas.enabled = true;
+                }
             })
             .DisposeWith(this);
     }
