@@ -147,20 +147,20 @@ public class IllustUIView : IllustUIViewBase
         this.OnEvent<LoadGDEDataCommand>().Subscribe(_ =>
         {
             ExecuteLoadIllustUI();
-        });
+        }).DisposeWith(this);
         this.OnEvent<SaveGDEDataCommand>().Subscribe(_ =>
         {
             ExecuteSaveIllustUI();
-        });
+        }).DisposeWith(this);
         this.OnEvent<ReloadGDEDataCommand>().Subscribe(_ =>
         {
             ExecuteReloadIllustUI();
-        });
+        }).DisposeWith(this);
 
 		this.OnEvent<ShowIllustCommand>().Subscribe (a=>
 		{
 			this.PlayIllustFx (a);
-		});
+		}).DisposeWith(this);
 
 		this.OnEvent<LanguageChangedEvent>().Subscribe(_ =>
 		{
@@ -315,6 +315,11 @@ public class IllustUIView : IllustUIViewBase
 	/// </summary>
 	private void	OnCloseButtonClicked()
 	{
+		if(null != _animCoroutine)
+		{
+			StopCoroutine (_animCoroutine);
+		}
+
 		StartCoroutine (CloseSequence ());
 
 		this.Publish (new UIDepthChangeEvent (UIDepthChangeType.Pop));
@@ -326,11 +331,23 @@ public class IllustUIView : IllustUIViewBase
 
 	private IEnumerator CloseSequence()
 	{
+		ShowIllustCommand sender = _commandSender;
+
 		StartCoroutine (Fade (_backImage, false));
 		StartCoroutine (Fade (_captionImage, false, _captionImageAlpha));
 		StartCoroutine (Fade (_captionText, false));
 
 		yield return StartCoroutine (Fade (_illustImage, false));
+
+		// A newer command has taken over the panels; only end the command this close belonged to.
+		if(null != _commandSender && sender != _commandSender)
+		{
+			if(null != sender)
+			{
+				sender.command.OnSequenceEnd ();
+			}
+			yield break;
+		}
 
 		_imagePanel.gameObject.SetActive (false);
 		_captionPanel.gameObject.SetActive (false);
