@@ -330,11 +330,11 @@ public static class MMTools {
             objTF = (objGO != null) ? objGO.transform.Find(objName) : null;
             if (objTF != null) return MMObjectType.Position;
 
-            objGO = GameObject.Find("_GameSceneRoot/Field/Entrances/");
+            objGO = GameObject.Find("_GameSceneRoot/Field/Positions/Entrances/");
             objTF = (objGO != null) ? objGO.transform.Find(objName) : null;
             if (objTF != null) return MMObjectType.Position_Entrance;
 
-            objGO = GameObject.Find("_GameSceneRoot/Field/QuestCancels/");
+            objGO = GameObject.Find("_GameSceneRoot/Field/Positions/QuestCancels/");
             objTF = (objGO != null) ? objGO.transform.Find(objName) : null;
             if (objTF != null) return MMObjectType.Position_QuestCancel;
 
