@@ -112,25 +112,25 @@ public class MinigameUIView : MinigameUIViewBase
         this.OnEvent<MinigameMessageCommand>().Subscribe((a) =>
         {
             ShowMessage(a.message,_defaultDuration);
-        });
+        }).DisposeWith(this);
 
         // 미니게임 타이머 설정
         this.OnEvent<SetMinigameTimerCommand>().Subscribe(a =>
         {
             this.StartMinigameTimer(a);
-        });
+        }).DisposeWith(this);
 
         // 미니게임 목표 설정
         this.OnEvent<SetMinigameGoalCommand>().Subscribe(a =>
         {
             SetMinigameGoalHandler(a);
-        });
+        }).DisposeWith(this);
 
         // 미니게임 타임 업
         this.OnEvent<MinigameTimeupEvent>().Subscribe(_ =>
         {
             EndMinigameTimer();
-        });
+        }).DisposeWith(this);
 
         // 언어 변경 이벤트
         this.OnEvent<LanguageChangedEvent>().Subscribe(_ =>
