@@ -126,6 +126,7 @@ public class ModalPopupUIView : ModalPopupUIViewBase
 
         _btnYes2.gameObject.SetActive(false);
         _btnNo.gameObject.SetActive(false);
+        _imgYesBtn.gameObject.SetActive(false);
 
         _textHeader.text = string.Empty;
         _textDescription.text = command.description;
