@@ -58,8 +58,8 @@ public class OZNPCAutoGossipTriggerBoxVC : OZNPCAutoGossipTriggerBoxVCBase
             return;
         }
 
-        // Auto gossip starts on every entry in Normal status while its entry is valid.
-        if (GameManager.GameStatus == GameStatus.Normal)
+        // Auto gossip starts on every player entry in Normal status while its entry is valid.
+        if (col.CompareTag("PlayerTriggerBox") && GameManager.GameStatus == GameStatus.Normal)
         {
             CheckAndShowName();
             if (HasValidAutoGossipEvent())
