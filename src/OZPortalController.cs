@@ -46,9 +46,14 @@ public class OZPortalController : OZPortalControllerBase
             var levelInfo = new OZLevelInfo();
             // The third part of a "Level_" location name must equal the key. If no location
             // matches, Find returns null.
-            levelInfo.LevelName = DialogueManager.MasterDatabase.locations.Find(location =>
+            var matchedLocation = DialogueManager.MasterDatabase.locations.Find(location =>
                                                                                 location.Name.Contains("Level_") &&
-                                                                                location.Name.Split('_')[2].Equals(nextLevelList[i])).Name;
+                                                                                location.Name.Split('_')[2].Equals(nextLevelList[i]));
+            if (matchedLocation == null)
+            {
+                continue;
+            }
+            levelInfo.LevelName = matchedLocation.Name;
             levelInfo.LevelGroup = DialogueLua.GetLocationField(levelInfo.LevelName, "LevelGroup").AsString;
             ozPortal.NextLevelCollections.Add(levelInfo);
         }
