@@ -71,7 +71,12 @@ public class OZPortalTriggerBoxVC : OZPortalTriggerBoxVCBase
             if (distanceBetweenPlayerAndPortal < _operatingDistance)
             {
                 if (OZPortal.Type == OZPortalType.Inner)
-                    TransitionLevelForInnerPortal(GetNextLevel());
+                {
+                    string nextLevelName = GetNextLevel();
+                    if (nextLevelName == null)
+                        return;
+                    TransitionLevelForInnerPortal(nextLevelName);
+                }
                 else
                     TransitionLevelForOuterLevel();
 

@@ -284,5 +284,15 @@ namespace Game.Tests
             Assert.Equal(Iso("Entrance_YellowBrickRoad_TheEastCity"), PlayerIso);
             Assert.True(Near(Camera.main.transform.position, Player.transform.position));
         }
+
+        [Fact]
+        public void OutsideTheQuestThePortalToALockedGroupLeadsNowhere()
+        {
+            DialogueLua.SetLocationField("LevelGroup_YellowBrickRoad", "IsLocked", true);
+            run.Events.Clear();
+            Run("tap Pos_Portal"); Run("seconds 5");
+            Assert.Empty(run.Published<SceneTransitionCommand>());
+            Assert.NotNull(GameObject.Find("Level_East_TheEastCity"));
+        }
     }
 }
