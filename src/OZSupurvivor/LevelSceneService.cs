@@ -311,7 +311,7 @@ namespace OZSupurvivor
 				}
 			}
 
-			return entrancePrefab.name;
+			return entrancePrefab != null ? entrancePrefab.name : entranceName;
 		}
 
 		/// <summary>
