@@ -17,8 +17,8 @@ public class OZTeleportView : OZTeleportViewBase
 
         if (OZTeleport != null && DialogueManager.Instance != null)
         {
-            // This removes every Dialogue System observer, not only this teleport's.
-            DialogueManager.RemoveAllObservers();
+            // This removes only this teleport's Dialogue System observer.
+            DialogueManager.RemoveLuaObserver("Actor[\"" + OZTeleport.Name + "\"].IsLocked", LuaWatchFrequency.EndOfConversation, OnIsLockedChangedForLuaObserver);
         }
     }
 

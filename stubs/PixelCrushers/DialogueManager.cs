@@ -554,11 +554,6 @@ namespace PixelCrushers.DialogueSystem
             if (Instance != null) Instance.observers.RemoveAll(o => o.Matches(luaExpression, frequency, luaChangedHandler));
         }
 
-        public static void RemoveAllObservers()
-        {
-            if (Instance != null) Instance.observers.Clear();
-        }
-
         // ---- helpers ----
 
         internal static float SubtitleSeconds(string text)
