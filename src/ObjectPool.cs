@@ -65,9 +65,11 @@ public class ObjectPool
 
 	public void Shrink(object sender)
 	{
-		// Requires an "NPC" pool to exist; if this is the "NPC" pool itself, AddRange doubles the
-		// list before Clear empties it.
-		ObjectPoolingManager.Instance.GetObjectPool("NPC").pooledObjects.AddRange(pooledObjects);
+		// Does nothing when there is no "NPC" pool or when this is the "NPC" pool itself.
+		var npcPool = ObjectPoolingManager.Instance.GetObjectPool("NPC");
+		if (npcPool == null || npcPool == this)
+			return;
+		npcPool.pooledObjects.AddRange(pooledObjects);
 		for (int i = 0; i < pooledObjects.Count; i++)
 		{
 			pooledObjects[i].gameObject.transform.SetParent(
