@@ -20,8 +20,11 @@ public class ParticleLooper : MonoBehaviour
     {
         if(_particle != null)
         {
-            // Each Play starts a new coroutine without stopping the old one, and Stop halts only
-            // the latest.
+            // Each Play stops any running loop before starting a new one.
+            if(loopCoroutine != null)
+            {
+                StopCoroutine(loopCoroutine);
+            }
             loopCoroutine = StartCoroutine(Loop());
         }
         else
