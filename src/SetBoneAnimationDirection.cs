@@ -29,18 +29,18 @@ public class SetBoneAnimationDirection : Action
         }
         // Directions 5, 6 and 7 mirror 3, 2 and 1 with the sprite flipped; for example 6 becomes 8
         // - 6 = 2 with flipToRight set.
-        if (direction.Value > 4)
+        int dir = direction.Value;
+        if (dir > 4)
         {
             _anim.flipToRight = true;
-            // This writes the folded index back into the shared variable, so other tasks reading
-            // it afterwards see 0 to 4, not the original value.
-            direction.Value = 8 - direction.Value;
+            // The folded index is kept locally, so the shared variable keeps its original value.
+            dir = 8 - dir;
         }
         else
         {
             _anim.flipToRight = false;
         }
-        _anim.animIndex = direction.Value;
+        _anim.animIndex = dir;
 
 
         return TaskStatus.Success;

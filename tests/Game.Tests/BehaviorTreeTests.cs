@@ -86,8 +86,9 @@ namespace Game.Tests
             Assert.All(stones, s => Assert.True(new Rect(18, 18, 4, 4).Contains(Iso(s))));
             Assert.Equal(new[] { "Fake", "Fake", "True" }, stones.Select(s => s.GetComponent<BehaviorTree>().BehaviorName).OrderBy(n => n));
             Assert.Equal(TaskStatus.Running, Tree("MiniGame/Board").ExecutionStatus);
-            // Critter: moved, facing folded back into its variable (6 -> 2), walk played and stopped, half transparent.
-            Assert.Equal(2, (int)Tree("MiniGame/Critter").GetVariable("dir").GetValue());
+            // Critter: moved, facing 6 shown as 2 (its variable kept), walk played and stopped, half transparent.
+            Assert.Equal(6, (int)Tree("MiniGame/Critter").GetVariable("dir").GetValue());
+            Assert.Equal(2, Find("MiniGame/Critter/Body").GetComponent<CharacterAutoAction>().animIndex);
             Assert.Equal(1f, Iso(Find("MiniGame/Critter")).z);
             Assert.NotEqual(critterIso, Iso(Find("MiniGame/Critter")));
             Assert.Equal(0.5f, Find("MiniGame/Critter").GetComponent<SpriteRenderer>().color.a);
