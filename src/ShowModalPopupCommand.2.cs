@@ -6,7 +6,7 @@ using uFrame.IOC;
 using uFrame.Attributes;
 using uFrame.Serialization;
 
-public class ShowModalPopupCommand : ShowModalPopupCommandBase
+public partial class ShowModalPopupCommand : ShowModalPopupCommandBase
 {
     public ShowModalPopupCommand() : base()
     {
