@@ -45,6 +45,7 @@ public class TargetIsInBoundary : Conditional
 
     void GetComponentsFromTarget()
     {
+        _iso = null;
         if (_oldTarget != null)
         {
             _iso = _oldTarget.GetComponent<IsoObject>();
