@@ -62,5 +62,7 @@ public class TargetIsNearby : Conditional
             if (_targetIso == null)
                 _targetIso = _oldTarget.GetComponentInChildren<IsoObject>();
         }
+        else
+            _targetIso = null;
     }
 }
