@@ -48,9 +48,8 @@ public class WaitPlayerAction : Conditional
     {
         base.OnStart();
         actionTriggered = false;
-        // Throws if the player value is unset at start, since the null check only happens in
-        // OnUpdate.
-        playerIso = player.Value.GetComponent<IsoObject>();
+        // The player value may be unset at start; OnUpdate then reports failure.
+        playerIso = player.Value != null ? player.Value.GetComponent<IsoObject>() : null;
         myIso = gameObject.GetComponent<IsoObject>();
     }
 
