@@ -66,6 +66,8 @@ public class AwayFromTarget : Action {
 	{
 		if (_oldTarget != null) {
 			_targetIsoObj = _oldTarget.GetComponent<IsoObject>();
+		} else {
+			_targetIsoObj = null;
 		}
 	}
 }

@@ -60,5 +60,7 @@ public class PlayBoneAnimation : Action
                 _anim = _oldTarget.GetComponentInChildren<CharacterAutoAction>();
             }
         }
+        else
+            _anim = null;
     }
 }

@@ -52,5 +52,7 @@ public class StopBoneAnimation : Action
                 _anim = _oldTarget.GetComponentInChildren<CharacterAutoAction>();
             }
         }
+        else
+            _anim = null;
     }
 }
