@@ -121,7 +121,7 @@ using UnityEngine.SceneManagement;
         {
         	// EnsureComponent runs only on a null reference. A component assigned in the inspector
         	// is returned as it is.
-        	get { return _TriggerIconVC ?? (_TriggerIconVC = ViewBindings.EnsureComponent<TriggerIconVC>(this.gameObject)); }
+        	get { return _TriggerIconVC != null ? _TriggerIconVC : (_TriggerIconVC = ViewBindings.EnsureComponent<TriggerIconVC>(this.gameObject)); }
         }
 
 

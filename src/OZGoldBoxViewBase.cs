@@ -69,7 +69,7 @@ public partial class OZGoldBoxViewBase : BaseItemView
         {
             // The ?? test is a plain reference check, so a destroyed component still cached is
             // returned rather than looked up again.
-            return _OZGoldBoxTriggerBoxVC??(_OZGoldBoxTriggerBoxVC = ViewBindings.EnsureComponent<OZGoldBoxTriggerBoxVC>(gameObject));
+            return _OZGoldBoxTriggerBoxVC != null ? _OZGoldBoxTriggerBoxVC : (_OZGoldBoxTriggerBoxVC = ViewBindings.EnsureComponent<OZGoldBoxTriggerBoxVC>(gameObject));
         }
     }
 	/// <summary>

@@ -53,7 +53,7 @@ using UnityEngine.SceneManagement;
         {
         	// A component assigned in the inspector is kept. Otherwise EnsureComponent is called
         	// once and its result cached.
-        	get { return _OZItemTriggerBoxVC ?? (_OZItemTriggerBoxVC = ViewBindings.EnsureComponent<OZItemTriggerBoxVC>(this.gameObject)); }
+        	get { return _OZItemTriggerBoxVC != null ? _OZItemTriggerBoxVC : (_OZItemTriggerBoxVC = ViewBindings.EnsureComponent<OZItemTriggerBoxVC>(this.gameObject)); }
         }
 
 

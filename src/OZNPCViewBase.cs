@@ -65,12 +65,12 @@ using UnityEngine.SceneManagement;
         {
         	// EnsureComponent fills this only when the serialized reference is null, and the
         	// result is cached.
-        	get { return _OZNPCTriggerBoxVC ?? (_OZNPCTriggerBoxVC = ViewBindings.EnsureComponent<OZNPCTriggerBoxVC>(this.gameObject)); }
+        	get { return _OZNPCTriggerBoxVC != null ? _OZNPCTriggerBoxVC : (_OZNPCTriggerBoxVC = ViewBindings.EnsureComponent<OZNPCTriggerBoxVC>(this.gameObject)); }
         }
         
         public virtual OZNPCAutoGossipTriggerBoxVC OZNPCAutoGossipTriggerBoxVC
         {
-        	get { return _OZNPCAutoGossipTriggerBoxVC ?? (_OZNPCAutoGossipTriggerBoxVC = ViewBindings.EnsureComponent<OZNPCAutoGossipTriggerBoxVC>(this.gameObject)); }
+        	get { return _OZNPCAutoGossipTriggerBoxVC != null ? _OZNPCAutoGossipTriggerBoxVC : (_OZNPCAutoGossipTriggerBoxVC = ViewBindings.EnsureComponent<OZNPCAutoGossipTriggerBoxVC>(this.gameObject)); }
         }
 
 

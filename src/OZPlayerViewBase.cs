@@ -98,17 +98,17 @@ using UnityEngine.SceneManagement;
         {
         	// EnsureComponent is called only when the reference is null. Its result is cached, so
         	// later reads skip the lookup.
-        	get { return _OZPlayerTriggerBoxVC ?? (_OZPlayerTriggerBoxVC = ViewBindings.EnsureComponent<OZPlayerTriggerBoxVC>(this.gameObject)); }
+        	get { return _OZPlayerTriggerBoxVC != null ? _OZPlayerTriggerBoxVC : (_OZPlayerTriggerBoxVC = ViewBindings.EnsureComponent<OZPlayerTriggerBoxVC>(this.gameObject)); }
         }
         
         public virtual OZPlayerTouchControllerVC OZPlayerTouchControllerVC
         {
-        	get { return _OZPlayerTouchControllerVC ?? (_OZPlayerTouchControllerVC = ViewBindings.EnsureComponent<OZPlayerTouchControllerVC>(this.gameObject)); }
+        	get { return _OZPlayerTouchControllerVC != null ? _OZPlayerTouchControllerVC : (_OZPlayerTouchControllerVC = ViewBindings.EnsureComponent<OZPlayerTouchControllerVC>(this.gameObject)); }
         }
         
         public virtual OZPlayerAutoGossipVC OZPlayerAutoGossipVC
         {
-        	get { return _OZPlayerAutoGossipVC ?? (_OZPlayerAutoGossipVC = ViewBindings.EnsureComponent<OZPlayerAutoGossipVC>(this.gameObject)); }
+        	get { return _OZPlayerAutoGossipVC != null ? _OZPlayerAutoGossipVC : (_OZPlayerAutoGossipVC = ViewBindings.EnsureComponent<OZPlayerAutoGossipVC>(this.gameObject)); }
         }
 
 

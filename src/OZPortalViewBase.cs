@@ -128,7 +128,7 @@ public partial class OZPortalViewBase : BaseObjectView
 		{
 			// The ?? test is a plain reference check, so a destroyed component still cached is
 			// returned rather than looked up again.
-			return _OZPortalTriggerBoxVC??(_OZPortalTriggerBoxVC = ViewBindings.EnsureComponent<OZPortalTriggerBoxVC>(gameObject));
+			return _OZPortalTriggerBoxVC != null ? _OZPortalTriggerBoxVC : (_OZPortalTriggerBoxVC = ViewBindings.EnsureComponent<OZPortalTriggerBoxVC>(gameObject));
 		}
 	}
 	/// <summary>

@@ -89,7 +89,7 @@ public partial class OZTeleportViewBase : BaseObjectView
 		{
 			// The ?? test is a plain reference check, so a destroyed component still cached is
 			// returned rather than looked up again.
-			return _OZTeleportTriggerBoxVC??(_OZTeleportTriggerBoxVC = ViewBindings.EnsureComponent<OZTeleportTriggerBoxVC>(gameObject));
+			return _OZTeleportTriggerBoxVC != null ? _OZTeleportTriggerBoxVC : (_OZTeleportTriggerBoxVC = ViewBindings.EnsureComponent<OZTeleportTriggerBoxVC>(gameObject));
 		}
 	}
 	
