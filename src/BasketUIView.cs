@@ -245,7 +245,7 @@ public class BasketUIView : BasketUIViewBase
                 {
                     DeactivateBuff(0);
                 }
-            });
+            }).DisposeWith(this);
 
         this.OnEvent<UnlockGalleryCommand>()
             .Subscribe(_ => CancelGalleryNavBuff())

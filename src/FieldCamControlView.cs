@@ -53,35 +53,35 @@ public class FieldCamControlView : FieldCamControlViewBase
 		this.OnEvent<LevelStartReadyEvent>().Where((LevelStartReadyEvent a) => a.State == LevelStartReadyEventState.Start).Subscribe(delegate(LevelStartReadyEvent e)
 		{
 			OnFieldLoaded(e);
-		});
+		}).DisposeWith(this);
 		this.OnEvent<LevelEndReadyEvent>().Where((LevelEndReadyEvent a) => a.State == LevelEndReadyEventState.End).Subscribe(delegate
 		{
 			OnFieldUnloaded();
-		});
+		}).DisposeWith(this);
 		this.OnEvent<OpenStatusUICommand>().Subscribe(delegate
 		{
 			// A far clip plane of zero hides the scene behind the status screen; 1000 brings it
 			// back.
 			_camera.farClipPlane = 0f;
-		});
+		}).DisposeWith(this);
 		this.OnEvent<OpenBasketUICommand>().Subscribe(delegate
 		{
 			_camera.farClipPlane = 0f;
-		});
+		}).DisposeWith(this);
 		// The scene is shown again only when a popup of the NewScreen type is left.
 		this.OnEvent<GameStatusChangedEvent>().Where((GameStatusChangedEvent a) => a.PrevStatus == GameStatus.Popup && a.PrevPopupType == OZPopupType.NewScreen).Subscribe(delegate
 		{
 			_camera.farClipPlane = 1000f;
-		});
+		}).DisposeWith(this);
 		this.OnEvent<GameStatusChangedEvent>().Where((GameStatusChangedEvent a) => a.Status == GameStatus.GameToMainMenu).Subscribe(delegate
 		{
 			_camera.farClipPlane = 0f;
 			_skybox.enabled = false;
-		});
+		}).DisposeWith(this);
 		this.OnEvent<GameStatusChangedEvent>().Where((GameStatusChangedEvent a) => a.Status == GameStatus.MainMenu).Subscribe(delegate
 		{
 			_camera.farClipPlane = 1000f;
-		});
+		}).DisposeWith(this);
 	}
 
 	private void OnFieldLoaded(LevelStartReadyEvent e)

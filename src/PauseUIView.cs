@@ -76,7 +76,7 @@ public class PauseUIView : PauseUIViewBase {
 		// happen in IsActiveChanged.
 		this.OnEvent<OpenPauseUICommand>().Subscribe(_ => {
 			PauseUI.IsActive = true;
-		});
+		}).DisposeWith(this);
 		// Labels and text styles are reapplied whenever the language changes, so the menu never
 		// keeps text from the previous language.
 		this.OnEvent<LanguageChangedEvent>().Subscribe(_ => {
