@@ -48,8 +48,14 @@ namespace PixelCrushers.DialogueSystem.SequencerCommands
 			var galleryEvent = DialogueLua.GetActorField(galleryEventTrigger, "GalleryEvent");
 			string galleryEventInfo = galleryEvent.AsString;
 			
+			// A GalleryEvent without an "_Index" part has nothing to unlock.
+			if(galleryEventInfo.Split('_').Length < 2) {
+				Stop();
+				yield break;
+			}
+			
 			// GalleryEvent is read as name_index, e.g. "Town_2" gives gallery "Town" and
-			// description 2; a value with no underscore or a non-number index throws.
+			// description 2; a non-number index throws.
 			_galleryName = galleryEventInfo.Split('_')[0];
 			_descriptionIndex = int.Parse(galleryEventInfo.Split('_')[1]);
 			
