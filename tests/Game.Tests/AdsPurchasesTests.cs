@@ -15,7 +15,7 @@ using AnalyticsLog = UnityEngine.Analytics.Analytics;
 namespace Game.Tests
 {
     /// <summary>
-    /// Jobs M1..M5 (issue "Ads, purchases, achievements and analytics"): the rewarded ad of the
+    /// Ads, purchases, achievements and analytics: the rewarded ad of the
     /// basket, the IAP shop over the billing stand-in (always unpaid), the banner UI modifiers, the
     /// achievements and the analytics events, played through the host from the start.
     /// </summary>
@@ -87,10 +87,10 @@ namespace Game.Tests
             Assert.Null(GameObject.Find("BasketUIView/uiContainer/Menu/Element0/UseButton/UseText"));
         }
 
-        // ---- M1 rewarded ad for a basket buff ----
+        // ---- rewarded ad for a basket buff ----
 
         [Fact]
-        public void M1_FinishedAd_ActivatesTheStoneBuff_AndClosesTheBasket()
+        public void FinishedAd_ActivatesTheStoneBuff_AndClosesTheBasket()
         {
             var run = StartFirstLevel();
             OpenBasket();
@@ -104,7 +104,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void M1_SkippedOrFailedAd_GrantsNoBuff_AndTheScreenStaysOpen()
+        public void SkippedOrFailedAd_GrantsNoBuff_AndTheScreenStaysOpen()
         {
             var run = StartFirstLevel();
             OpenBasket();
@@ -120,7 +120,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void M1_NotReady_ShowsNothing_AndALaterFinishedAdGrantsTheBuffOnce()
+        public void NotReady_ShowsNothing_AndALaterFinishedAdGrantsTheBuffOnce()
         {
             var run = StartFirstLevel();
             OpenBasket();
@@ -138,7 +138,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void M1_BeforeItsTutorialEnds_TheBasketIsFreeAndAsksNoAd()
+        public void BeforeItsTutorialEnds_TheBasketIsFreeAndAsksNoAd()
         {
             var run = StartFirstLevel(basketTutorialDone: false);
             // Before the tutorial the HUD button stays off; the tutorial's focus makes it pressable.
@@ -154,10 +154,10 @@ namespace Game.Tests
             Assert.Equal(new[] { BuffType.StoneNavigator }, Buffs(run));
         }
 
-        // ---- M2 IAP shop and no-ad purchase (billing answers unpaid) ----
+        // ---- IAP shop and no-ad purchase (billing answers unpaid) ----
 
         [Fact]
-        public void M2_Shop_ShowsTheStorePrices_AndAPurchaseIsAnsweredUnpaid_LeavingTheShopUnchanged()
+        public void Shop_ShowsTheStorePrices_AndAPurchaseIsAnsweredUnpaid_LeavingTheShopUnchanged()
         {
             BillingStandIn.SetListing(consts.IAPIDS.RUBY, "Ruby Pack (Game)", "100 rubies", 1.09m, "EUR");
             var run = StartFirstLevel();
@@ -188,7 +188,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void M2_NoAdPurchase_Unpaid_KeepsAds_OnlyAStorePurchaseTurnsThemOff()
+        public void NoAdPurchase_Unpaid_KeepsAds_OnlyAStorePurchaseTurnsThemOff()
         {
             var run = StartFirstLevel();
             bool? adEnabled = null;
@@ -207,7 +207,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void M2_AnOwnedProduct_ShowsPurchased_AndCannotBeBoughtAgain()
+        public void AnOwnedProduct_ShowsPurchased_AndCannotBeBoughtAgain()
         {
             BillingStandIn.SetPurchasedForTest(consts.IAPIDS.GOLD);
             var run = StartFirstLevel();
@@ -220,10 +220,10 @@ namespace Game.Tests
             Assert.False(Active(gold + "/Button").GetComponent<Button>().interactable);
         }
 
-        // ---- M3 banner UI modifiers ----
+        // ---- banner UI modifiers ----
 
         [Fact]
-        public void M3_BannerModifiers_FollowTheBannerRequestedAtBoot_AndMakeRoomForALoadedOne()
+        public void BannerModifiers_FollowTheBannerRequestedAtBoot_AndMakeRoomForALoadedOne()
         {
             var run = new GameRun();
             Run("seconds 15");
@@ -242,10 +242,10 @@ namespace Game.Tests
             Assert.Equal(new Vector2(0, 106), panel.offsetMax);
         }
 
-        // ---- M4 achievements ----
+        // ---- achievements ----
 
         [Fact]
-        public void M4_PauseMenu_ShowsTheAchievements_AndAMinigameUnlockIsReported()
+        public void PauseMenu_ShowsTheAchievements_AndAMinigameUnlockIsReported()
         {
             StartFirstLevel();
             Run("click BtnPause");
@@ -260,17 +260,17 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void M4_AnUnlockWithoutAnId_ReportsNothing()
+        public void AnUnlockWithoutAnId_ReportsNothing()
         {
             var run = StartFirstLevel();
             run.Publish(new UnlockAchievementCommand("", 100f));
             Assert.Empty(Social.Calls);
         }
 
-        // ---- M5 analytics events handed to the stand-in ----
+        // ---- analytics events handed to the stand-in ----
 
         [Fact]
-        public void M5_BuffAndMinigameAndGallery_EventsReachTheAnalyticsStandIn()
+        public void BuffAndMinigameAndGallery_EventsReachTheAnalyticsStandIn()
         {
             var run = StartFirstLevel();
             OpenBasket();

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>Job B1 (issue "Behaviour tree tasks"): the task classes in the trees the game builds from its layouts.</summary>
+    /// <summary>Behaviour tree tasks: the task classes in the trees the game builds from its layouts.</summary>
     public class BehaviorTreeTests
     {
         readonly GameRun run;
@@ -66,7 +66,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void B1_TappingTheMinigamePlaysItsTreesAndTappingTheRealStoneWinsIt()
+        public void TappingTheMinigamePlaysItsTreesAndTappingTheRealStoneWinsIt()
         {
             var player = Player;
             var playerIso = Iso(player);
@@ -133,7 +133,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void B1_OutsideTheMiniGameStatusTappingTheMinigameDoesNothing()
+        public void OutsideTheMiniGameStatusTappingTheMinigameDoesNothing()
         {
             Run("tap MiniGame");
             Run("seconds 2");
@@ -143,7 +143,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void B1_ATimeUpStartsTheMinigameAgainAndItsFailIsCounted()
+        public void ATimeUpStartsTheMinigameAgainAndItsFailIsCounted()
         {
             StartMiniGame();
             Run("seconds 32");
@@ -160,7 +160,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void B1_TheSignBesideTheAxeSucceedsOnTheActionButton()
+        public void TheSignBesideTheAxeSucceedsOnTheActionButton()
         {
             Run("tap Pos_Axe");
             Run("seconds 4");
@@ -175,7 +175,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void B1_WithTheQuestRunning_TheQuestTreesSucceedAndTheMinigameSendsItsAnalytics()
+        public void WithTheQuestRunning_TheQuestTreesSucceedAndTheMinigameSendsItsAnalytics()
         {
             // The girl's quest accepted and its first entry played, as host/field.txt does; then StartMiniGame.
             foreach (var line in new[] { "tap 734 421", "seconds 3", "tap MunchkinGirl/TriggerIcon", "seconds 1", "click BtnOk", "seconds 2",
@@ -195,7 +195,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void B1_ConditionsSucceedOrFailOnPositionsAndThePlayerCharacter()
+        public void ConditionsSucceedOrFailOnPositionsAndThePlayerCharacter()
         {
             // Near the player (entrance 4,2) and inside the boundaries: every condition succeeds.
             var near = Build("GetObjectWithTag(tag=Player result={player}) > TargetIsNearby(target={player} searchRadious=3) > TargetIsInBoundary(target={player} boundary=0,0,10,10) > IsInBoundary(boundary=0,0,10,10) > IsPlayerCharacterMatch(character=Tinwoodman)", new Vector3(5, 3, 0));
@@ -211,7 +211,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void B1_AwayFromTargetRunsItsRunDistanceFromThePlayer()
+        public void AwayFromTargetRunsItsRunDistanceFromThePlayer()
         {
             var start = Iso(Player) + new Vector3(2, 0, 0);
             var away = Build("GetObjectWithTag(tag=Player result={player}) > AwayFromTarget(target={player} speed=2 runDistance=3)", start);
@@ -221,7 +221,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void B1_WaitPlayerActionRunsInRangeAndSucceedsOnTheActionButton()
+        public void WaitPlayerActionRunsInRangeAndSucceedsOnTheActionButton()
         {
             var wait = Build("GetObjectWithTag(tag=Player result={player}) > WaitPlayerAction(player={player} activationDistance=2) > PlaySFX(sfxName=Done)", Iso(Player) + new Vector3(1, 0, 0));
             Run("frames 2");
@@ -246,7 +246,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void B1_ActionsFailWithoutWhatTheyWorkOn()
+        public void ActionsFailWithoutWhatTheyWorkOn()
         {
             // No child, no parent renderer, no renderer/collider, no generator template, no list, no target anim.
             var lone = Build("GetChildObject(result={x})", Vector3.zero);

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>Job G1 (issue "Debug UI"): the debug root and its panels in a debug build, driven by host commands.</summary>
+    /// <summary>Debug UI: the debug root and its panels in a debug build, driven by host commands.</summary>
     public class DebugUITests : IDisposable
     {
         // ---- helpers ----
@@ -54,7 +54,7 @@ namespace Game.Tests
         // ---- root ----
 
         [Fact]
-        public void G1_ReleaseBuildHasNoDebugCanvas()
+        public void ReleaseBuildHasNoDebugCanvas()
         {
             Debug.isDebugBuild = false;
             new GameRun();
@@ -62,7 +62,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void G1_RootButtonShowsTheSelectButtonsAndEachOpensItsOwnPanel()
+        public void RootButtonShowsTheSelectButtonsAndEachOpensItsOwnPanel()
         {
             DebugRun();
             Assert.False(Shown("DebugUIRoot/DebugBtnContainer"));
@@ -89,7 +89,7 @@ namespace Game.Tests
         // ---- dialogue panel ----
 
         [Fact]
-        public void G1_DialoguePanelChangesThePlayerCharacterAndAQuestEntry()
+        public void DialoguePanelChangesThePlayerCharacterAndAQuestEntry()
         {
             var run = DebugRun();
             Open("BtnDialogue");
@@ -123,7 +123,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void G1_DialoguePanelWholeQuestStateCascadesToEveryEntry()
+        public void DialoguePanelWholeQuestStateCascadesToEveryEntry()
         {
             var run = DebugRun();
             Open("BtnDialogue");
@@ -143,7 +143,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void G1_AQuestStateButtonThatThrowsIsLoggedAndThePanelGoesOn()
+        public void AQuestStateButtonThatThrowsIsLoggedAndThePanelGoesOn()
         {
             DebugRun();
             string logged = null;
@@ -160,7 +160,7 @@ namespace Game.Tests
         // ---- dashboard ----
 
         [Fact]
-        public void G1_DashBoardShowsLevelPhaseStatusAndTheQuestWhenOpened()
+        public void DashBoardShowsLevelPhaseStatusAndTheQuestWhenOpened()
         {
             DebugRun();
             Open("BtnDashBoard");
@@ -191,7 +191,7 @@ namespace Game.Tests
         // ---- data panel ----
 
         [Fact]
-        public void G1_DataPanelSavesAndResets()
+        public void DataPanelSavesAndResets()
         {
             var run = DebugRun();
             var saveFile = MMTools.GetPathForDocumentsFile(ResourceManager.SAVE_FILE_PATH + ResourceManager.SAVE_FILE_NAME);
@@ -218,7 +218,7 @@ namespace Game.Tests
         // ---- level selection ----
 
         [Fact]
-        public void G1_LevelSelectionListsTheLevelsAndMovesToTheSecond()
+        public void LevelSelectionListsTheLevelsAndMovesToTheSecond()
         {
             var run = DebugRun();
             Open("BtnLevelSelection");
@@ -239,7 +239,7 @@ namespace Game.Tests
         // ---- HUD ----
 
         [Fact]
-        public void G1_HudShowsFramesPerSecondAndVersion()
+        public void HudShowsFramesPerSecondAndVersion()
         {
             DebugRun();
             Assert.True(Shown("HudDebugUI/uiContainer"));
@@ -251,7 +251,7 @@ namespace Game.Tests
         // ---- Lua console ----
 
         [Fact]
-        public void G1_LuaConsoleRunsALineAndShowsItsResultAndAnEmptyLineDoesNothing()
+        public void LuaConsoleRunsALineAndShowsItsResultAndAnEmptyLineDoesNothing()
         {
             var run = DebugRun();
             Open("BtnLuaConsole");

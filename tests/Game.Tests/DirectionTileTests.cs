@@ -8,8 +8,8 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>
-    /// Job Q1 (issue "Sequencer commands"): the directions played from their action tiles (ChangeLevel from the second
-    /// level back to the first), and the Lua SetObjStatus (EventManagerService) behind SequencerCommandSetObjStatus, with the player's status-change Fx (issue "Sound and Fx").
+    /// Sequencer commands: the directions played from their action tiles (ChangeLevel from the second
+    /// level back to the first), and the Lua SetObjStatus (EventManagerService) behind SequencerCommandSetObjStatus, with the player's status-change Fx.
     /// </summary>
     public class DirectionTileTests
     {

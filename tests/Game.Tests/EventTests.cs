@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>Jobs E1..E11 (issue "Dialogue, events and quests"), each through what its real trigger publishes.</summary>
+    /// <summary>Dialogue, events and quests, each through what its real trigger publishes.</summary>
     public class EventTests
     {
         readonly GameRun run = new GameRun();
@@ -77,10 +77,8 @@ namespace Game.Tests
             return run.Published<ConversationEvent>().Select(e => e.State).ToList();
         }
 
-        // ---- E1, E2 ----
-
         [Fact]
-        public void E1_FindValidEventOffersTheQuestsFirstEntryOnlyWhileItIsUnassigned()
+        public void FindValidEventOffersTheQuestsFirstEntryOnlyWhileItIsUnassigned()
         {
             var info = Find("Quest/MunchkinGirl");
             Assert.Equal(OZEventType.Quest, info.EventType);
@@ -97,7 +95,7 @@ namespace Game.Tests
         [InlineData("Linear", false, false)]
         [InlineData("Parallel", true, false)]
         [InlineData("Optional", true, true)]
-        public void E2_EntryRulesDecideWhichEntryMayStartNext(string type, bool entry2, bool entry3)
+        public void EntryRulesDecideWhichEntryMayStartNext(string type, bool entry2, bool entry3)
         {
             DialogueLua.SetQuestField("Quest_1", "QuestType", type);
             DialogueLua.SetQuestField("Quest_1", "Entry_Count", 3);
@@ -112,10 +110,8 @@ namespace Game.Tests
             Assert.Equal(entry3, Condition("CheckQuestEventCondition", "Quest_1_3"));
         }
 
-        // ---- E3 ----
-
         [Fact]
-        public void E3_OkInTheQuestWindowStartsTheQuestInEventStatus()
+        public void OkInTheQuestWindowStartsTheQuestInEventStatus()
         {
             Start(Find("Quest/MunchkinGirl"));
             Assert.Equal(GameStatus.Popup, GameManager.GameStatus);
@@ -137,7 +133,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void E3_CancelInTheQuestWindowStartsNothingAndReturnsToNormal()
+        public void CancelInTheQuestWindowStartsNothingAndReturnsToNormal()
         {
             Start(Find("Quest/MunchkinGirl"));
 
@@ -151,10 +147,8 @@ namespace Game.Tests
             Assert.False(DialogueManager.IsConversationActive);
         }
 
-        // ---- E4, E11 ----
-
         [Fact]
-        public void E4_E11_AQuestPlaysEntryByEntryLockingOtherLevelGroupsUntilItsLastEntry()
+        public void AQuestPlaysEntryByEntryLockingOtherLevelGroupsUntilItsLastEntry()
         {
             PlayQuestEntry(1);
 
@@ -185,7 +179,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void E4_M5_AQuestEntrySendsItsStartAndEndToAnalytics()
+        public void AQuestEntrySendsItsStartAndEndToAnalytics()
         {
             UnityEngine.Analytics.Analytics.Events.Clear();
             PlayQuestEntry(1);
@@ -195,7 +189,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void E4_TheEndOfTheLastEntryEndsTheEvent()
+        public void TheEndOfTheLastEntryEndsTheEvent()
         {
             // The intro goes on to the main menu meanwhile; it is over before the quest starts.
             GameHost.Frames(450);
@@ -220,10 +214,8 @@ namespace Game.Tests
             Assert.Equal(OZEventType.Quest, pop.PrevEventType);
         }
 
-        // ---- E5 ----
-
         [Fact]
-        public void E5_ALoopDirectionPutsItselfBackSoItCanPlayAgain()
+        public void ALoopDirectionPutsItselfBackSoItCanPlayAgain()
         {
             for (int round = 0; round < 2; round++)
             {
@@ -241,7 +233,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void E5_ATutorialPlaysOnceWithoutLeavingNormalStatus()
+        public void ATutorialPlaysOnceWithoutLeavingNormalStatus()
         {
             Start("Tutorial/MunchkinGirl");
 
@@ -259,10 +251,8 @@ namespace Game.Tests
             Assert.False(Condition("CheckTutorialEventCondition", "Tutorial_1_1"));
         }
 
-        // ---- E6 ----
-
         [Fact]
-        public void E6_ALoadRebuildsTheRunningQuestFromTheSavedDialogueData()
+        public void ALoadRebuildsTheRunningQuestFromTheSavedDialogueData()
         {
             PlayQuestEntry(1);
             run.Publish(new SaveGameDataCommand());
@@ -283,7 +273,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void E6_ARefreshOfAFinishedQuestLeavesNoQuestRunning()
+        public void ARefreshOfAFinishedQuestLeavesNoQuestRunning()
         {
             DialogueLua.SetQuestField("Quest_1", "State", "success");
             DialogueLua.SetQuestField("Quest_1", "Entry_1_State", "success");
@@ -295,10 +285,8 @@ namespace Game.Tests
             Assert.Equal("", Var("CurQuestEvent"));
         }
 
-        // ---- E7 ----
-
         [Fact]
-        public void E7_PlayerGossipBarksInNormalStatusOnly()
+        public void PlayerGossipBarksInNormalStatusOnly()
         {
             var bark = player.GetComponentInChildren<OZBarkUI>();
             run.Publish(new GameStatusChangeCommand { NextStatus = GameStatus.Event });
@@ -314,10 +302,8 @@ namespace Game.Tests
             Assert.NotEmpty(bark.barkText.text);
         }
 
-        // ---- E8 ----
-
         [Fact]
-        public void E8_AddQuestNodeDrawsOneNodeAndFinishes()
+        public void AddQuestNodeDrawsOneNodeAndFinishes()
         {
             PlayQuestEntry(1);
 
@@ -330,10 +316,8 @@ namespace Game.Tests
             Assert.All(book, n => Assert.True(n.IsGained));
         }
 
-        // ---- E9 ----
-
         [Fact]
-        public void E9_QuestConditionsFollowTheQuestAndEntryStates()
+        public void QuestConditionsFollowTheQuestAndEntryStates()
         {
             var active = new IsQuestActive { questName = new SharedString { Value = "Quest_1" } };
             var entryActive = new IsQuestEntryActive { questName = new SharedString { Value = "Quest_1" }, questEntry = new SharedInt { Value = 1 } };

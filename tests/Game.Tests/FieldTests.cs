@@ -8,7 +8,7 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>
-    /// Jobs F1..F11 (issue "Field objects and characters") and the quest flow from the field (E1, E3, E4):
+    /// Field objects, characters and the quest flow from the field:
     /// a new game from the start, then host taps and clicks as host/field.txt plays them.
     /// </summary>
     public class FieldTests
@@ -55,7 +55,7 @@ namespace Game.Tests
             Run("click BtnOk"); Run("seconds 2");
         }
 
-        // ---- F1, F2: field objects set up from the level's object settings and their actors ----
+        // ---- field objects set up from the level's object settings and their actors ----
 
         [Fact]
         public void LevelObjectSettingsSpawnTheFieldObjectsSetUpFromTheirActors()
@@ -76,7 +76,7 @@ namespace Game.Tests
             Assert.Equal(MMObjectType.Trigger, GameObject.Find("Tile_Tutorial").GetComponent<OZActionTileView>().OZActionTile.ObjectType);
         }
 
-        // ---- F4: tap to move, blocked by the game status ----
+        // ---- tap to move, blocked by the game status ----
 
         [Fact]
         public void TapWalksThePlayerThereUnlessAPopupBlocksControl()
@@ -92,7 +92,7 @@ namespace Game.Tests
             Assert.NotEqual(tile, PlayerIso);
         }
 
-        // ---- F3: walk and stand animation by direction; F11: the field camera follows the player ----
+        // ---- walk and stand animation by direction; the field camera follows the player ----
 
         [Fact]
         public void ThePlayerPlaysWalkWhileWalkingAndStandOnceStopped()
@@ -111,7 +111,7 @@ namespace Game.Tests
             Assert.True(Near(Camera.main.transform.position, Player.transform.position));
         }
 
-        // ---- F6, E1, E3, E4: the NPC's trigger box and icon start the quest ----
+        // ---- the NPC's trigger box and icon start the quest ----
 
         [Fact]
         public void WalkingIntoTheNpcShowsItsIconAndTheIconOpensTheQuestWindow()
@@ -147,7 +147,7 @@ namespace Game.Tests
             Assert.True(Player.GetComponent<OZPlayerView>().OZPlayer.IsControllable);
         }
 
-        // ---- E7: the NPC's own gossip as the player comes near ----
+        // ---- the NPC's own gossip as the player comes near ----
 
         [Fact]
         public void WalkingNearTheNpcMakesHerBarkHerAutoGossip()
@@ -158,7 +158,7 @@ namespace Game.Tests
             Assert.Equal("오늘도 어머니 화덕이 차가워요.", bark.barkText.text);
         }
 
-        // ---- F6, E1, E4: the axe's icon plays its gallery event while the entry is locked, its touch gossip once it is not ----
+        // ---- the axe's icon plays its gallery event while the entry is locked, its touch gossip once it is not ----
 
         static GalleryUIItemViewModel GirlsGallery { get { return uFrame.Kernel.uFrameKernel.Container.Resolve<GalleryUIViewModel>("GalleryUI").GalleryItemList.First(i => i.name == "MunchkinGirl"); } }
 
@@ -186,7 +186,7 @@ namespace Game.Tests
             Assert.Equal("좋은 도끼다. 장작 패기에 딱이야.", bark.barkText.text);
         }
 
-        // ---- E10, F8: the tutorial arrow hides as the player walks into its trigger; the action tile starts its tutorial ----
+        // ---- the tutorial arrow hides as the player walks into its trigger; the action tile starts its tutorial ----
 
         [Fact]
         public void WalkingOntoTheActionTileRunsItsTutorialOnce()
@@ -205,7 +205,7 @@ namespace Game.Tests
             Assert.False(DialogueManager.IsConversationActive);
         }
 
-        // ---- F6, F7: closest target and the gold box ----
+        // ---- closest target and the gold box ----
 
         [Fact]
         public void TheClosestTargetFollowsThePlayerAndTheGoldBoxIsTakenByItsAction()
@@ -250,7 +250,7 @@ namespace Game.Tests
             Assert.Empty(run.Published<AnalyticsQuestStartEvent>());
         }
 
-        // ---- F10: teleport ----
+        // ---- teleport ----
 
         [Fact]
         public void TheTeleportAsksAndMovesThePlayerToItsTarget()
@@ -261,7 +261,7 @@ namespace Game.Tests
             Assert.Equal(Iso("Teleport_1/Target"), PlayerIso);
         }
 
-        // ---- F9, F11: the portal, locked while the quest runs, then into the next level ----
+        // ---- the portal, locked while the quest runs, then into the next level ----
 
         [Fact]
         public void ThePortalIsLockedDuringTheQuestAndLeadsToTheNextLevelAfterIt()

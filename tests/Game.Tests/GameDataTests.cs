@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>Jobs D1..D10 (issue "Game data"), each through the commands its real trigger publishes.</summary>
+    /// <summary>Game data, each part through the commands its real trigger publishes.</summary>
     public class GameDataTests
     {
         // ---- helpers ----
@@ -98,10 +98,10 @@ namespace Game.Tests
             Assert.Empty(none);
         }
 
-        // ---- D1 typed data ----
+        // ---- typed data ----
 
         [Fact]
-        public void D1_TypedDataHoldsTheShippedFileValues()
+        public void TypedDataHoldsTheShippedFileValues()
         {
             new GameRun(1);
 
@@ -125,7 +125,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void D1_ASetValueIsStoredAtOnceAndReadInTheNextRun()
+        public void ASetValueIsStoredAtOnceAndReadInTheNextRun()
         {
             var first = new GameRun(1);
             SaveData.endingCount = 3;
@@ -141,7 +141,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void D1_ResetOfOneFieldAndResetAllRestoreTheFileDefaults()
+        public void ResetOfOneFieldAndResetAllRestoreTheFileDefaults()
         {
             new GameRun(1);
             var save = FileItem(GDEItemKeys.Game_SaveData_SaveData);
@@ -160,10 +160,10 @@ namespace Game.Tests
             Assert.False(PlayerPrefs.HasKey("SaveData_currentLevelName"));
         }
 
-        // ---- D2 .. D6 GameDataService ----
+        // ---- GameDataService ----
 
         [Fact]
-        public void D2_SaveAllBracketsGdeSaveGameSaveAndMessageBetweenReadyAndCompleted()
+        public void SaveAllBracketsGdeSaveGameSaveAndMessageBetweenReadyAndCompleted()
         {
             var run = new GameRun();
             SpawnPlayer(new Vector3(2f, 5f, 0f));
@@ -180,7 +180,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void D3_SaveGameStoresPlayerPositionAndCurrentLevelInSaveData()
+        public void SaveGameStoresPlayerPositionAndCurrentLevelInSaveData()
         {
             var run = new GameRun();
             SpawnPlayer(new Vector3(3f, 4f, 0f));
@@ -199,7 +199,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void D3_SaveGameWritesTheDialogueSaveTextOnlyWhenItChanged()
+        public void SaveGameWritesTheDialogueSaveTextOnlyWhenItChanged()
         {
             var run = new GameRun();
             run.Publish(new SaveGameDataCommand());
@@ -217,7 +217,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void D3_SaveTextHoldsTheLocationValuesOnceAfterARestart()
+        public void SaveTextHoldsTheLocationValuesOnceAfterARestart()
         {
             var first = new GameRun(1);
             var run = Restart(first);
@@ -230,7 +230,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void D4_LoadGameAppliesTheSaveTextThenRefreshesEventDataFromLua()
+        public void LoadGameAppliesTheSaveTextThenRefreshesEventDataFromLua()
         {
             var run = new GameRun();
             DialogueLua.SetVariable("CurEvent", "GossipTouch/MunchkinGirl");
@@ -249,7 +249,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void D5_LoadAllAndReloadAllRunTheGdeStepBeforeTheGameDataStep()
+        public void LoadAllAndReloadAllRunTheGdeStepBeforeTheGameDataStep()
         {
             var run = new GameRun();
             run.Events.Clear();
@@ -262,7 +262,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void D6_ResetAllRestoresGdeDefaultsEmptiesTheSaveFileAndReloads()
+        public void ResetAllRestoresGdeDefaultsEmptiesTheSaveFileAndReloads()
         {
             var run = new GameRun();
             SaveData.endingCount = 2;
@@ -288,7 +288,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void D6_ResetGameDataEmptiesTheSaveFileKeepsGdeAndTheNextSaveWritesAgain()
+        public void ResetGameDataEmptiesTheSaveFileKeepsGdeAndTheNextSaveWritesAgain()
         {
             var run = new GameRun();
             run.Publish(new SaveGameDataCommand());
@@ -308,10 +308,10 @@ namespace Game.Tests
             Assert.Equal(startText, SaveText(run));
         }
 
-        // ---- D7 status / illustration / gallery UI data ----
+        // ---- status / illustration / gallery UI data ----
 
         [Fact]
-        public void D7_StatusIllustAndGalleryUiLoadSaveAndReloadTheirGdeData()
+        public void StatusIllustAndGalleryUiLoadSaveAndReloadTheirGdeData()
         {
             var run = new GameRun();
             var status = UnityEngine.Object.FindObjectOfType<StatusUIView>().StatusUI;
@@ -346,10 +346,10 @@ namespace Game.Tests
             Assert.True(gallery.GalleryItemList.Single(g => g.name == item.name).unlocked);
         }
 
-        // ---- D8 start-up ----
+        // ---- start-up ----
 
         [Fact]
-        public void D8_StartUpStoresVersionAndLanguageBuildsTablesAndCreatesPools()
+        public void StartUpStoresVersionAndLanguageBuildsTablesAndCreatesPools()
         {
             var device = Application.systemLanguage;
             try
@@ -396,7 +396,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void D8_StartUpInitializesFacebookAndCreatesTheAnalyticsComponent()
+        public void StartUpInitializesFacebookAndCreatesTheAnalyticsComponent()
         {
             Facebook.Unity.FB.Calls.Clear();
             new GameRun();
@@ -405,10 +405,10 @@ namespace Game.Tests
             Assert.NotNull(UnityEngine.Object.FindObjectOfType<GoogleAnalyticsV4>());
         }
 
-        // ---- D9 localised text and styles ----
+        // ---- localised text and styles ----
 
         [Fact]
-        public void D9_SwitchingLanguageInTheLanguageUiRelocalizesTextsAndStylesWithTheMenusTapToStartLabel()
+        public void SwitchingLanguageInTheLanguageUiRelocalizesTextsAndStylesWithTheMenusTapToStartLabel()
         {
             var run = new GameRun();
             GameHost.Run("seconds 9", TextWriter.Null);
@@ -438,10 +438,10 @@ namespace Game.Tests
             }
         }
 
-        // ---- D10 last error ----
+        // ---- last error ----
 
         [Fact]
-        public void D10_TheKernelsExceptionHandlerKeepsTheLastErrorAndItsStackWhileEnabled()
+        public void TheKernelsExceptionHandlerKeepsTheLastErrorAndItsStackWhileEnabled()
         {
             new GameRun(1);
             // Unity does not call a log handler again for a log made inside it; a handler that logs

@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>Jobs S1..S6 (issue "Scenes and flow"), driven by host commands as a script would.</summary>
+    /// <summary>Scenes and flow, driven by host commands as a script would.</summary>
     public class SceneFlowTests
     {
         // ---- helpers ----
@@ -85,10 +85,10 @@ namespace Game.Tests
             return run;
         }
 
-        // ---- S1 intro ----
+        // ---- intro ----
 
         [Fact]
-        public void S1_IntroShowsBothLogosThenTheHeadphoneHintInTheStoredLanguageThenTheMainMenu()
+        public void IntroShowsBothLogosThenTheHeadphoneHintInTheStoredLanguageThenTheMainMenu()
         {
             var device = Application.systemLanguage;
             try
@@ -132,10 +132,10 @@ namespace Game.Tests
             finally { Application.systemLanguage = device; }
         }
 
-        // ---- S2 transition through LoadingScene ----
+        // ---- transition through LoadingScene ----
 
         [Fact]
-        public void S2_LevelToLevelFadesEndsTheLevelUnloadsClearsAndLoadsTheTargetThroughLoadingScene_EmptyNameDoesNothing()
+        public void LevelToLevelFadesEndsTheLevelUnloadsClearsAndLoadsTheTargetThroughLoadingScene_EmptyNameDoesNothing()
         {
             var run = NewGame();
             Assert.Equal(new[] { FirstLevel }, LoadedScenes(run));
@@ -178,10 +178,10 @@ namespace Game.Tests
             Assert.Equal(EntranceIso(SecondLevel, "Entrance_YellowBrickRoad_TheEastCity"), PlayerIso(SecondLevel));
         }
 
-        // ---- S3 level set-up and start; New Game and Continue ----
+        // ---- level set-up and start; New Game and Continue ----
 
         [Fact]
-        public void S3_NewGameStartsTheFirstLevelAtItsEntrance_ContinueInALaterRunReturnsToTheSavedLevelAndPosition()
+        public void NewGameStartsTheFirstLevelAtItsEntrance_ContinueInALaterRunReturnsToTheSavedLevelAndPosition()
         {
             var startTimes = new List<float>();
             var run = NewGame(r => uFrameKernel.EventAggregator.GetEvent<LevelStartReadyEvent>().Subscribe(e => startTimes.Add(Time.time)));
@@ -235,10 +235,10 @@ namespace Game.Tests
             Assert.False(MainMenuRoot(second).IsFirstMainMenuSinceLogin);
         }
 
-        // ---- S4 main menu screens and the quit popup ----
+        // ---- main menu screens and the quit popup ----
 
         [Fact]
-        public void S4_CreditsOpenAndCloseByButtonAndBackKey_BackKeyOnTheMenuAsksToQuit()
+        public void CreditsOpenAndCloseByButtonAndBackKey_BackKeyOnTheMenuAsksToQuit()
         {
             var run = new GameRun();
             Run("seconds 9");
@@ -278,7 +278,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void S4_TheMenusLanguageButtonOpensTheLanguagePicker()
+        public void TheMenusLanguageButtonOpensTheLanguagePicker()
         {
             new GameRun();
             Run("seconds 9");
@@ -286,10 +286,10 @@ namespace Game.Tests
             Assert.Contains("ToggleEnglish", GameHost.Dump("LanguageUIView"));
         }
 
-        // ---- S5 credits ----
+        // ---- credits ----
 
         [Fact]
-        public void S5_CreditsShowLocalisedHeadersAndTheVersion()
+        public void CreditsShowLocalisedHeadersAndTheVersion()
         {
             new GameRun();
             Run("seconds 9");
@@ -318,10 +318,10 @@ namespace Game.Tests
 
         }
 
-        // ---- S6 object pools ----
+        // ---- object pools ----
 
         [Fact]
-        public void S6_PoolsHandOutPreferringTheCacheKeyTakeObjectsBackAndShrinkIntoNpcOnAWorldChange()
+        public void PoolsHandOutPreferringTheCacheKeyTakeObjectsBackAndShrinkIntoNpcOnAWorldChange()
         {
             new GameRun(1);
             var pools = ObjectPoolingManager.Instance;

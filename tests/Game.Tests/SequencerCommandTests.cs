@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>Job Q1 (issue "Sequencer commands"): commands run from sequences in the first level, as the game plays them.</summary>
+    /// <summary>Sequencer commands: commands run from sequences in the first level, as the game plays them.</summary>
     public class SequencerCommandTests
     {
         readonly GameRun run;

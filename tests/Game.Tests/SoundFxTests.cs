@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>Jobs A1..A5 (issue "Sound and Fx"), through GameSoundService and FxService as the kernel joins them.</summary>
+    /// <summary>Sound and Fx, through GameSoundService and FxService as the kernel joins them.</summary>
     public class SoundFxTests : IDisposable
     {
         readonly GameRun run = new GameRun();
@@ -72,10 +72,10 @@ namespace Game.Tests
             Run("seconds 3");
         }
 
-        // ---- A1 music by layer ----
+        // ---- music by layer ----
 
         [Fact]
-        public void A1_TheLevelStartsItsFieldMusic_TheQuestPlaysEventMusicOverItUntilItsLastEntry_StoneMusicOverBothInItsFirstEntry()
+        public void TheLevelStartsItsFieldMusic_TheQuestPlaysEventMusicOverItUntilItsLastEntry_StoneMusicOverBothInItsFirstEntry()
         {
             NewGame();
             Assert.Equal("BGM_TheEastCity", Music);
@@ -91,7 +91,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void A1_StoneMusicWinsOverEventOverField_ClearingALayerFallsBackToTheOneBelow()
+        public void StoneMusicWinsOverEventOverField_ClearingALayerFallsBackToTheOneBelow()
         {
             SetMusic("field", "Field_TheEastCity_1");
             Refresh();
@@ -117,7 +117,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void A1_ThePauseMenuMixesTheMusicDownUntilItCloses()
+        public void ThePauseMenuMixesTheMusicDownUntilItCloses()
         {
             NewGame();
             Run("click BtnPause");
@@ -127,10 +127,10 @@ namespace Game.Tests
             Assert.Same(Sound.snapshotDefault, AudioMixerSnapshot.Current);
         }
 
-        // ---- A2 effect sounds ----
+        // ---- effect sounds ----
 
         [Fact]
-        public void A2_TheGalleryDiscoverySoundPlaysOnTheEffectChannel_AMissingNamePlaysNothing()
+        public void TheGalleryDiscoverySoundPlaysOnTheEffectChannel_AMissingNamePlaysNothing()
         {
             run.Publish(new PlayEffectSound { soundName = "no_such_sound" });
             Assert.Empty(audioLog);
@@ -140,7 +140,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void A2_TheMinigamesStartAndWrongStoneSoundsPlay()
+        public void TheMinigamesStartAndWrongStoneSoundsPlay()
         {
             NewGame();
             DialogueManager.PlaySequence("StartMiniGame()");
@@ -152,10 +152,10 @@ namespace Game.Tests
             Assert.Contains("[audio] play SFX_Wrong SFX on GameSoundService", audioLog);
         }
 
-        // ---- A3 volume ----
+        // ---- volume ----
 
         [Fact]
-        public void A3_VolumeZeroToTenFollowsAFourthRootCurveInDecibels_OverADurationItGlidesThere()
+        public void VolumeZeroToTenFollowsAFourthRootCurveInDecibels_OverADurationItGlidesThere()
         {
             float db;
             run.Publish(new SetVolumeCommand { ChannelName = "BGMVolume", Volume = 5f, Duration = 0f });
@@ -177,10 +177,10 @@ namespace Game.Tests
             Assert.True(Sound.setVolumeEnd);
         }
 
-        // ---- A4 Fx service ----
+        // ---- Fx service ----
 
         [Fact]
-        public void A4_AStatusChangeQueuedInAQuestPlaysTheStatusFxOnThePlayerWhenTheEventEnds()
+        public void AStatusChangeQueuedInAQuestPlaysTheStatusFxOnThePlayerWhenTheEventEnds()
         {
             NewGame();
             var player = OZTools.Player;
@@ -199,7 +199,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void A4_FxAtAPositionIsPlacedOnTheIsoGrid_ControlledByName_ClearedByCommandAndAtLevelEnd()
+        public void FxAtAPositionIsPlacedOnTheIsoGrid_ControlledByName_ClearedByCommandAndAtLevelEnd()
         {
             run.Publish(new GenerateFxCommand { name = "Sparkle", fxName = "Fx_StatusChange", position = new Vector3(2, 1, 7), playOnAwake = false, loopDelay = 0f });
             run.Publish(new GenerateFxCommand { name = "Blank", fxName = "NoSuchFx", position = Vector3.zero, playOnAwake = true });
@@ -228,7 +228,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void A4_TheDirectionPlaysAndStopsTheSmokeItGeneratedByItsName()
+        public void TheDirectionPlaysAndStopsTheSmokeItGeneratedByItsName()
         {
             NewGame();
             Run("tap Pos_TileDirection"); Run("seconds 1");
@@ -241,10 +241,10 @@ namespace Game.Tests
             Assert.False(smoke.activeSelf);
         }
 
-        // ---- A5 particle helpers and running Fx ----
+        // ---- particle helpers and running Fx ----
 
         [Fact]
-        public void A5_ALoopDelayReplaysTheEffect_TheSpeedBuffRunsTheTrailOnlyWhileThePlayerMoves()
+        public void ALoopDelayReplaysTheEffect_TheSpeedBuffRunsTheTrailOnlyWhileThePlayerMoves()
         {
             NewGame();
             run.Publish(new GenerateFxCommand { name = "Loop", fxName = "Fx_StatusChange", playOnAwake = false, loopDelay = 2f });

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>Jobs U1..U10 (issue "UI core and popups"), from the start into the first level through host commands.</summary>
+    /// <summary>UI core and popups, from the start into the first level through host commands.</summary>
     public class UICoreTests
     {
         readonly GameRun run = new GameRun();
@@ -38,10 +38,8 @@ namespace Game.Tests
         static string Text(string path) { return Find(path).GetComponent<TMPro.TextMeshProUGUI>().text; }
         static float HudAlpha { get { return Find("GameHUDUIView").GetComponent<CanvasGroup>().alpha; } }
 
-        // ---- U1, U2 ----
-
         [Fact]
-        public void U1_APopupPushesThePopupStatusAndItsClosePopsIt()
+        public void APopupPushesThePopupStatusAndItsClosePopsIt()
         {
             Run("click BtnPause");
             Assert.True(Shown("PauseUIView"));
@@ -53,7 +51,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void U2_TheHudHidesInAnEventAndShowsAgainInNormalStatus()
+        public void TheHudHidesInAnEventAndShowsAgainInNormalStatus()
         {
             Assert.True(Shown("GameHUDUIView"));
             Assert.Equal(1f, HudAlpha);
@@ -72,7 +70,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void U2_AStatusNoticeAppearsOnlyWhenTheHudShowsAgain()
+        public void AStatusNoticeAppearsOnlyWhenTheHudShowsAgain()
         {
             var notice = Find("GameHUDUIView/uiContainer/GroupGameHUD/BtnStatusUI/ImgNotice");
             run.Publish(new StatusUIUpdateNotificationCommand());
@@ -84,10 +82,8 @@ namespace Game.Tests
             Assert.True(notice.activeSelf);
         }
 
-        // ---- U3, U4 ----
-
         [Fact]
-        public void U3_AQueuedGameMessageShowsWhenPlayResumesThenFades()
+        public void AQueuedGameMessageShowsWhenPlayResumesThenFades()
         {
             run.Publish(new EnqueueGameMessageCommand { MessageInfo = new GameMessageInfo { MessageType = GameMessageType.Status, Message = "Tin is rusty" } });
             Run("click BtnPause");
@@ -103,7 +99,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void U3_AMessageWaitingForAFreeSlotStillShowsAfterAnEvent()
+        public void AMessageWaitingForAFreeSlotStillShowsAfterAnEvent()
         {
             foreach (var text in new[] { "1", "2", "3", "4" })
                 run.Publish(new EnqueueGameMessageCommand { MessageInfo = new GameMessageInfo { MessageType = GameMessageType.Status, Message = text } });
@@ -119,7 +115,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void U4_ASystemMessageShowsItsTextAndClosesAfterTwoSecondsEvenWhenPaused()
+        public void ASystemMessageShowsItsTextAndClosesAfterTwoSecondsEvenWhenPaused()
         {
             Run("click BtnPause");
             Run("frames 2");
@@ -133,10 +129,8 @@ namespace Game.Tests
             Assert.False(Shown("SystemMessageUIView"));
         }
 
-        // ---- U5 ----
-
         [Fact]
-        public void U5_EachModalButtonClosesThePopupThenRunsItsOwnCallback()
+        public void EachModalButtonClosesThePopupThenRunsItsOwnCallback()
         {
             string answer = null;
             ShowModalPopupCommand Popup(bool forceYes)
@@ -170,7 +164,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void U5_APredefinedPopupHasOneButtonThatOpensTheShop()
+        public void APredefinedPopupHasOneButtonThatOpensTheShop()
         {
             run.Publish(new ShowPredefinedModalPopupCommand { predefinedPopup = PredefinedModalPopup.LowGold });
             GameHost.Frames(1);
@@ -181,10 +175,8 @@ namespace Game.Tests
             Assert.False(Shown("ModalPopupUIView"));
         }
 
-        // ---- U6 ----
-
         [Fact]
-        public void U6_ThePortalWindowRunsOkOnceAndTheBackKeyCountsAsCancel()
+        public void ThePortalWindowRunsOkOnceAndTheBackKeyCountsAsCancel()
         {
             int ok = 0, cancel = 0;
             var window = new ShowOXWindowPortalCommand { Body = "The Yellow Brick Road", Footer = "Go?", OkCallback = () => ok++, CancelCallback = () => cancel++ };
@@ -206,10 +198,8 @@ namespace Game.Tests
             Assert.Equal(GameStatus.Normal, Status);
         }
 
-        // ---- U7 ----
-
         [Fact]
-        public void U7_PauseStopsTimeSaveShowsTheSystemMessageAndCloseRestoresTime()
+        public void PauseStopsTimeSaveShowsTheSystemMessageAndCloseRestoresTime()
         {
             Run("click BtnPause");
             Run("frames 1");
@@ -223,7 +213,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void U7_U9_ToMainMenuAsksFirstTurnsTheGameUIOffAndOnAndReachesTheMainMenu()
+        public void ToMainMenuAsksFirstTurnsTheGameUIOffAndOnAndReachesTheMainMenu()
         {
             Run("click BtnPause");
             Run("click BtnToMenu");
@@ -239,10 +229,8 @@ namespace Game.Tests
             Assert.Equal(1f, Time.timeScale);
         }
 
-        // ---- U8 ----
-
         [Fact]
-        public void U8_PickingEnglishStoresItAndRelocalisesTheHud()
+        public void PickingEnglishStoresItAndRelocalisesTheHud()
         {
             run.Publish(new OpenLanguageUICommand());
             GameHost.Frames(1);
@@ -262,10 +250,8 @@ namespace Game.Tests
             Assert.Equal("en", Localization.Language);
         }
 
-        // ---- U9, U10 ----
-
         [Fact]
-        public void U9_TheBackKeyClosesOnlyTheTopPanelOfTheDepthStack()
+        public void TheBackKeyClosesOnlyTheTopPanelOfTheDepthStack()
         {
             Run("click BtnPause");
             Run("click BtnQuitGame");
@@ -279,7 +265,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void U10_TheBackKeyPausesInTheFieldButNotDuringAnEvent()
+        public void TheBackKeyPausesInTheFieldButNotDuringAnEvent()
         {
             Run("key Escape");
             Assert.True(Shown("PauseUIView"));
@@ -292,7 +278,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void U10_TheBackKeyInTheMainMenuAsksToQuit()
+        public void TheBackKeyInTheMainMenuAsksToQuit()
         {
             Run("click BtnPause");
             Run("click BtnToMenu");

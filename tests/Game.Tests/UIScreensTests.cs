@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>Jobs V1..V8 (issue "UI screens"): each screen opened from the start as its trigger opens it.</summary>
+    /// <summary>UI screens: each screen opened from the start as its trigger opens it.</summary>
     public class UIScreensTests
     {
         static string Run(string line)
@@ -59,7 +59,7 @@ namespace Game.Tests
         static GameObject Active(string name) { return GameObject.Find(name); }
         static string TextOf(string path) { return GameObject.Find(path).GetComponent<TMPro.TextMeshProUGUI>().text; }
 
-        // V1: the HUD's status button opens the screen with the player's character; an unlocked
+        // The HUD's status button opens the screen with the player's character; an unlocked
         // equipment slot opens its popup, a locked one is not shown.
         [Fact]
         public void StatusScreenShowsCharacterAndEquipmentPopup()
@@ -78,7 +78,7 @@ namespace Game.Tests
             Assert.Null(Active("StatusUIView/Status/EquipPopup"));
         }
 
-        // V1: the status screen's two tabs are one group: one on at a time, the one on stays on when clicked.
+        // The status screen's two tabs are one group: one on at a time, the one on stays on when clicked.
         [Fact]
         public void StatusTabsAreOnOneAtATime()
         {
@@ -95,7 +95,7 @@ namespace Game.Tests
             Assert.Equal((false, false), (info.isOn, gallery.isOn));
         }
 
-        // V2: a locked gallery entry shows its hint, closed by its button; the unlock the story's ShowGalleryWindow asks
+        // A locked gallery entry shows its hint, closed by its button; the unlock the story's ShowGalleryWindow asks
         // for makes the entry open its popup with the name and the unlocked description.
         [Fact]
         public void GalleryTabHintThenUnlockedPopup()
@@ -119,7 +119,7 @@ namespace Game.Tests
             Assert.False(Gde<GDEUser_GalleryUIData>("Gallery_MunchkinGirl").newUnlock);
         }
 
-        // V2: the gallery tab plays its tutorial the first time it opens, and not again.
+        // The gallery tab plays its tutorial the first time it opens, and not again.
         [Fact]
         public void GalleryTabPlaysItsTutorialTheFirstTimeOnly()
         {
@@ -138,7 +138,7 @@ namespace Game.Tests
             Assert.False(DialogueManager.IsConversationActive);
         }
 
-        // V3: the story's ShowIllust sequence plays the cut-in with its caption and unlocks the
+        // The story's ShowIllust sequence plays the cut-in with its caption and unlocks the
         // illustration; the close button ends the sequence and gives Escape back to the pause menu.
         [Fact]
         public void IllustrationCutInUnlocksAndEndsOnCloseThenEscapePauses()
@@ -158,7 +158,7 @@ namespace Game.Tests
             Assert.NotNull(Active("PauseUIView/uiContainer"));
         }
 
-        // V4: the main menu's illustration gallery: a locked picture does not enlarge, an unlocked
+        // The main menu's illustration gallery: a locked picture does not enlarge, an unlocked
         // one opens the enlarged picture with its caption.
         [Fact]
         public void MainMenuIllustGalleryEnlargesOnlyUnlockedPicture()
@@ -178,7 +178,7 @@ namespace Game.Tests
             Assert.Null(Active("PnlGalleryMenu/IllustPopup"));
         }
 
-        // V5: while the basket tutorial is unfinished a buff is free; once it is finished the
+        // While the basket tutorial is unfinished a buff is free; once it is finished the
         // buff needs a finished ad, which the stand-in never gives.
         [Fact]
         public void BasketBuffFreeOnlyDuringTutorial()
@@ -199,7 +199,7 @@ namespace Game.Tests
             Assert.Empty(run.Published<ActivateBuffCommand>());
         }
 
-        // V5: the stone navigator's needle turns, after its first second, toward the object that
+        // The stone navigator's needle turns, after its first second, toward the object that
         // offers the next quest (the girl, to the player's right); no buff, no needle.
         [Fact]
         public void StoneNavigatorNeedlePointsAtTheQuestGiver()
@@ -219,7 +219,7 @@ namespace Game.Tests
             Assert.Null(Active("BuffUIView/uiContainer/Needle0"));
         }
 
-        // V7: the minigame timer counts down to time-up; reaching the goal count is a success.
+        // The minigame timer counts down to time-up; reaching the goal count is a success.
         [Fact]
         public void MinigameTimerTimesUpAndGoalSucceeds()
         {
@@ -241,7 +241,7 @@ namespace Game.Tests
             Run("seconds 31");
             Assert.Single(run.Published<MinigameTimeupEvent>());
         }
-        // V6: the HUD's story review shows chapter 0's running quest with its progress; its popup
+        // The HUD's story review shows chapter 0's running quest with its progress; its popup
         // pages the stones, only the finished entry's stone readable, and closes by its button.
         [Fact]
         public void StoryReviewShowsRunningQuestAndItsStones()
@@ -262,7 +262,7 @@ namespace Game.Tests
             Assert.Null(Active("StoneScriptPopup"));
         }
 
-        // V8: the ending quest (from the axe once the girl's quest is done) waits for its minigame,
+        // The ending quest (from the axe once the girl's quest is done) waits for its minigame,
         // then ShowEnding opens EndingScene; its close button goes back to the main menu with the
         // episode reset and reloaded.
         [Fact]
@@ -285,7 +285,7 @@ namespace Game.Tests
             Assert.Equal(1, Gde<GDEGame_SaveDataData>(GDEItemKeys.Game_SaveData_SaveData).endingCount);
         }
 
-        // V8 (GameManagerService): once the ending is asked for, the end of the current quest's last
+        // GameManagerService: once the ending is asked for, the end of the current quest's last
         // entry opens EndingScene titled with that quest.
         [Fact]
         public void AskedEndingFollowsTheQuestsLastEntry()
