@@ -5,7 +5,7 @@ using uFrame.Kernel;
 using UniRx;
 
 //@Command
-public class ShowModalPopupCommand : ShowModalPopupCommandBase
+public partial class ShowModalPopupCommand : ShowModalPopupCommandBase
 {
 }
 

@@ -5,7 +5,7 @@ using uFrame.Kernel;
 using UniRx;
 
 //@Command
-public class ShowPredefinedModalPopupCommand : ShowPredefinedModalPopupCommandBase
+public partial class ShowPredefinedModalPopupCommand : ShowPredefinedModalPopupCommandBase
 {
 }
 

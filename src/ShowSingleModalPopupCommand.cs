@@ -5,7 +5,7 @@ using uFrame.Kernel;
 using UniRx;
 
 //@Command
-public class ShowSingleModalPopupCommand : ShowSingleModalPopupCommandBase
+public partial class ShowSingleModalPopupCommand : ShowSingleModalPopupCommandBase
 {
 }
 

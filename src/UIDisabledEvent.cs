@@ -4,7 +4,7 @@ using uFrame.Serialization;
 using uFrame.MVVM;
 
 //@Event
-public class UIDisabledEvent : UIDisabledEventBase
+public partial class UIDisabledEvent : UIDisabledEventBase
 {
 }
 

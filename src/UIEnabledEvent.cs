@@ -4,7 +4,7 @@ using uFrame.Serialization;
 using uFrame.MVVM;
 
 //@Event
-public class UIEnabledEvent : UIEnabledEventBase
+public partial class UIEnabledEvent : UIEnabledEventBase
 {
 }
 

@@ -6,7 +6,7 @@ using uFrame.IOC;
 using uFrame.Attributes;
 using uFrame.Serialization;
 
-public class ShowSingleModalPopupCommand : ShowSingleModalPopupCommandBase
+public partial class ShowSingleModalPopupCommand : ShowSingleModalPopupCommandBase
 {
     /// <summary>
     /// Only the generated base defines the fields; the constructor just chains to it.

@@ -6,7 +6,7 @@ using uFrame.IOC;
 using uFrame.Attributes;
 using uFrame.Serialization;
 
-public class UIEnabledEvent : UIEnabledEventBase
+public partial class UIEnabledEvent : UIEnabledEventBase
 {
     /// <summary>
     /// Carries no data; its arrival alone signals that the interface was enabled.

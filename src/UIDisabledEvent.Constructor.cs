@@ -6,7 +6,7 @@ using uFrame.IOC;
 using uFrame.Attributes;
 using uFrame.Serialization;
 
-public class UIDisabledEvent : UIDisabledEventBase
+public partial class UIDisabledEvent : UIDisabledEventBase
 {
     /// <summary>
     /// Carries no data; its arrival alone signals that the interface was disabled.

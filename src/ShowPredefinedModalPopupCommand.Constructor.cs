@@ -6,7 +6,7 @@ using uFrame.IOC;
 using uFrame.Attributes;
 using uFrame.Serialization;
 
-public class ShowPredefinedModalPopupCommand : ShowPredefinedModalPopupCommandBase
+public partial class ShowPredefinedModalPopupCommand : ShowPredefinedModalPopupCommandBase
 {
     /// <summary>
     /// Shape and handling come entirely from the generated base; this subclass adds nothing yet.
