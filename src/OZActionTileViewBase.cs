@@ -29,7 +29,7 @@ public class OZActionTileViewBase : BaseObjectView {
 				// The first read stores the component from EnsureComponent on this GameObject, and
 				// later reads reuse that reference. A reference set in the inspector is used as
 				// is.
-				return (OZActionTileTriggerBoxVC) (this._OZActionTileTriggerBoxVC != null ? this._OZActionTileTriggerBoxVC : (this._OZActionTileTriggerBoxVC = uFrame.MVVM.Bindings.ViewBindings.EnsureComponent<OZActionTileTriggerBoxVC>(this.gameObject)));
+				return this._OZActionTileTriggerBoxVC != null ? this._OZActionTileTriggerBoxVC : (this._OZActionTileTriggerBoxVC = uFrame.MVVM.Bindings.ViewBindings.EnsureComponent<OZActionTileTriggerBoxVC>(this.gameObject));
             }
         }
         
