@@ -157,8 +157,7 @@ public class FieldCamControlView : FieldCamControlViewBase
 	private IEnumerator FieldOpenSequence()
 	{
 		CameraFilter.SetFilter(Color.black);
-		// This wait matches timeWaitingFadeInAtFieldLoaded.
-		yield return new WaitForSeconds(2.5f);
+		yield return new WaitForSeconds(timeWaitingFadeInAtFieldLoaded);
 		CameraFilter.SetFilter(Color.gray, 1f);
 	}
 

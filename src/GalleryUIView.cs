@@ -342,9 +342,7 @@ public class GalleryUIView : GalleryUIViewBase
 
     public void GallerySelected(int galleryPageIndex)
     {
-        // Uses the literal 12, which must stay equal to _elementCount or selection and display
-        // will point at different entries.
-        int index = galleryPageIndex + _currentPage * 12;
+        int index = galleryPageIndex + _currentPage * _elementCount;
         if (index >= GalleryUI.GalleryItemList.Count) return;
 
         var gelleryItem = GalleryUI.GalleryItemList[index];
@@ -562,9 +560,8 @@ public class GalleryUIView : GalleryUIViewBase
 
     public void ShowGalleryHintPopup(int index)
     {
-        // Same slot-to-entry mapping as GallerySelected, with the same literal 12 tied to
-        // _elementCount.
-        int itemIndex = index + _currentPage * 12;
+        // Same slot-to-entry mapping as GallerySelected.
+        int itemIndex = index + _currentPage * _elementCount;
         if (itemIndex >= GalleryUI.GalleryItemList.Count) return;
 
         GalleryUIItemViewModel selectedGalleryItem = GalleryUI.GalleryItemList[itemIndex];
