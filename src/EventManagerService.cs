@@ -563,10 +563,11 @@ public class EventManagerService : EventManagerServiceBase
         if (MMTools.IsNullOrEmptyOrNil(galleryEvent))
             return false;
 
-        if (galleryEvent.Split('_').Length < 2)
+        string[] galInfo = galleryEvent.Split('_');
+        if (galInfo.Length < 2)
             return false;
-        string galleryEventName = galleryEvent.Split('_')[0];
-        int galleryDescriptionIndex = int.Parse(galleryEvent.Split('_')[1]);
+        string galleryEventName = galInfo[0];
+        int galleryDescriptionIndex = int.Parse(galInfo[1]);
 
         var galleryItem = galleryUI.GalleryItemList.FirstOrDefault((item) => string.Equals(item.name, galleryEventName));
         if (galleryItem.descriptionList[galleryDescriptionIndex].unlocked)

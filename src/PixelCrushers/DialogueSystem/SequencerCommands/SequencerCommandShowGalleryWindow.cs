@@ -49,15 +49,16 @@ namespace PixelCrushers.DialogueSystem.SequencerCommands
 			string galleryEventInfo = galleryEvent.AsString;
 			
 			// A GalleryEvent without an "_Index" part has nothing to unlock.
-			if(galleryEventInfo.Split('_').Length < 2) {
+			string[] galInfo = galleryEventInfo.Split('_');
+			if(galInfo.Length < 2) {
 				Stop();
 				yield break;
 			}
 			
 			// GalleryEvent is read as name_index, e.g. "Town_2" gives gallery "Town" and
 			// description 2; a non-number index throws.
-			_galleryName = galleryEventInfo.Split('_')[0];
-			_descriptionIndex = int.Parse(galleryEventInfo.Split('_')[1]);
+			_galleryName = galInfo[0];
+			_descriptionIndex = int.Parse(galInfo[1]);
 			
 			// Unlock gallery
 			var unlockGalleryCommand = new UnlockGalleryCommand();
