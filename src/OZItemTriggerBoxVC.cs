@@ -187,10 +187,9 @@ public class OZItemTriggerBoxVC : OZItemTriggerBoxVCBase, IEventTriggerBox
         if (col.CompareTag("PlayerTriggerBox"))
         {
             _isPlayerInTriggerBox = false;
+            RemoveObjectToPlayerTriggerBoxList();
+            _triggerIconVC.SetTriggerIconActive(false, _isClosestTarget);
         }
-        // The item is removed and the icon hidden on any collider's exit, not only the player's.
-        RemoveObjectToPlayerTriggerBoxList();
-        _triggerIconVC.SetTriggerIconActive(false, _isClosestTarget);
     }
 
     private void RemoveObjectToPlayerTriggerBoxList()

@@ -178,9 +178,9 @@ public class OZNPCTriggerBoxVC : OZNPCTriggerBoxVCBase, IEventTriggerBox
         if (col.CompareTag("PlayerTriggerBox"))
         {
             _isPlayerInTriggerBox = false;
+            RemoveObjectToPlayerTriggerBoxList();
+            _triggerIconVC.SetTriggerIconActive(false, _isClosestTarget);
         }
-        RemoveObjectToPlayerTriggerBoxList();
-        _triggerIconVC.SetTriggerIconActive(false, _isClosestTarget);
     }
     private void RemoveObjectToPlayerTriggerBoxList()
     {

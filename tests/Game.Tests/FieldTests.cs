@@ -131,6 +131,29 @@ namespace Game.Tests
             Assert.False(DialogueManager.IsConversationActive);
         }
 
+        // Another body passing through the girl's or the axe's trigger box leaves the player's target there.
+        [Fact]
+        public void AnotherBodyLeavingATriggerBoxKeepsThePlayersTarget()
+        {
+            Run(NearGirl); Run("seconds 3");
+            PassABodyThrough("MunchkinGirl/TriggerBox");
+            Assert.True(Shown(GirlIcon));
+
+            Run("tap Pos_Axe"); Run("seconds 3");
+            Assert.True(Shown("Axe/TriggerIcon"));
+            PassABodyThrough("Axe/TriggerBox");
+            Assert.True(Shown("Axe/TriggerIcon"));
+        }
+
+        static void PassABodyThrough(string box)
+        {
+            var body = new GameObject("Body");
+            body.AddComponent<Rigidbody2D>();
+            body.AddComponent<BoxCollider2D>().isTrigger = true;
+            body.transform.position = GameObject.Find(box).transform.position; GameHost.Frames(2);
+            body.transform.position = new Vector3(1000, 1000, 0); GameHost.Frames(2);
+        }
+
         [Fact]
         public void OkPlaysTheQuestEntryToItsEndAndGivesControlBack()
         {
