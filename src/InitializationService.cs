@@ -54,12 +54,12 @@ public class InitializationService : InitializationServiceBase
             if (nowMajor <= beforeMajor && nowMinor <= beforeMinor && nowRevision > beforeRevision)
             {
             }
+
+            // The rating flag is reset only when the version changes.
+            userData.didRateApp = false;
         }
 
         userData.version = nowVersion;
-        
-        // The rating flag is reset on every launch, not only on upgrade.
-        userData.didRateApp = false;
     }
 
     private void InitializeEssential()

@@ -391,6 +391,11 @@ namespace Game.Tests
                 Assert.Equal("ge", Localization.Language);
                 Assert.Equal("1.3.2", User.version);
                 Assert.False(User.didRateApp);
+
+                // A start on the same version keeps the rating flag.
+                User.didRateApp = true;
+                Restart(first);
+                Assert.True(User.didRateApp);
             }
             finally { Application.systemLanguage = device; }
         }
