@@ -347,9 +347,9 @@ public class MinigameUIView : MinigameUIViewBase
 
         _goalText.text = _sb.Clear().Append(_goalCount).Append(" / ").Append(_goalMaxCount).ToString();
 
-        // With a max of 0, any CountUp call counts as success. Success also ends the timer and
-        // resets both counts to 0.
-        if (_goalCount >= _goalMaxCount)
+        // Only a positive max counts as a goal, so a count after time-up or success is no success.
+        // Success also ends the timer and resets both counts to 0.
+        if (_goalMaxCount > 0 && _goalCount >= _goalMaxCount)
         {
             GoalSuccess();
         }

@@ -219,7 +219,7 @@ namespace Game.Tests
             Assert.Null(Active("BuffUIView/uiContainer/Needle0"));
         }
 
-        // The minigame timer counts down to time-up; reaching the goal count is a success.
+        // The minigame timer counts down to time-up, after which a count is no success; reaching the goal count is one.
         [Fact]
         public void MinigameTimerTimesUpAndGoalSucceeds()
         {
@@ -231,6 +231,8 @@ namespace Game.Tests
             Assert.Equal("0 / 2", TextOf("MinigameUIView/TimerPanel/Objective"));
             Run("seconds 3.5");
             Assert.Single(run.Published<MinigameTimeupEvent>());
+            run.Publish(new SetMinigameGoalCommand { controlCommand = MinigameGoalCommand.CountUp, value = 1 });
+            Assert.Empty(run.Published<MinigameSuccessEvent>());
 
             run.Publish(new SetMinigameTimerCommand { time = 30 });
             run.Publish(new SetMinigameGoalCommand { controlCommand = MinigameGoalCommand.SetMaxCount, value = 2 });
