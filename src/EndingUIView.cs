@@ -97,8 +97,8 @@ public class EndingUIView : EndingUIViewBase
 
     void GoToMainMenu()
     {
-        // Saves before the increment, so the new ending count is in memory only until the reset
-        // and reload that follow.
+        // The ending count's setter stores it at once; the reset and reload that follow touch only
+        // the dialogue data.
         Publish(new SaveGDEDataCommand());
 
         var saveData = AutoSingletonManager<GDEHelper>.Instance.GetData<GameDataEditor.GDEGame_SaveDataData>(GameDataEditor.GDEItemKeys.Game_SaveData_SaveData);
